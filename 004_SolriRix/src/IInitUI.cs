@@ -1,0 +1,7 @@
+public interface IInitUI
+{
+    /// <summary>
+    /// Takes no arguments, so anything Init needs must already be on the object.
+    /// </summary>
+    void Init();
+}

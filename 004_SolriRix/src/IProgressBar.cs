@@ -1,0 +1,7 @@
+public interface IProgressBar
+{
+    /// <summary>
+    /// A plain float; the interface sets no range for progress.
+    /// </summary>
+    void UpdateProgress(float progress);
+}

@@ -1,0 +1,49 @@
+using UnityEngine;
+using DataTable;
+
+/// <summary>
+/// 范围技能子弹（无子弹飞行，直接命中对象）
+/// </summary>
+public class RangeBullet : BattleSkillOjbect
+{
+    public override void Init(BattleActor caster, BattleActor target, BattleSkill skill)
+    {
+        base.Init(caster, target, skill);
+
+        InstantiateBulletEffect();
+    }
+
+    /// <summary>
+    /// Runs on Unity's first frame after Init, so m_Caster and f_HitRange must already be set by
+    /// then; the 3f argument is passed through to the line check unchanged.
+    /// </summary>
+    void Start()
+    {
+        BattleSkill.DoLineCollisionDetection(m_Caster.GetBone(NodePoint.Center).position, m_Caster.transform.forward, 3f, f_HitRange, Attack, false, (int)m_Caster.layer_Enemy);
+    }
+
+    /// <summary>
+    /// Every collider is expected to carry a BattleActor; one without it leaves b null and the
+    /// damage calls receive null.
+    /// </summary>
+    void Attack(Collider[] colliders)
+    {
+        for (int i = 0; i < colliders.Length; i++)
+        {
+            BattleActor b = colliders[i].GetComponent<BattleActor>();
+
+            // The damage pass repeats once per extra effect, so two extra effects hit each target
+            // twice and an empty list deals no damage at all.
+            for (int j = 0; j < m_Skill.arr_ExtraEffect.Length; j++)
+            {
+                m_Skill.ImpExtraEffect_BeforeATK(b);
+                BattleSkill.ImplSingleDamage(this.gameObject, m_Caster, b, m_Skill);
+                m_Skill.ImpExtraEffect_AfterATK(b);
+            }
+        }
+
+        // The object is removed two seconds after the hit, leaving time for the bullet effect to
+        // play.
+        GameObject.Destroy(this.gameObject, 2.0f);
+    }
+}

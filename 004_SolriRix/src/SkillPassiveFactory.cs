@@ -1,0 +1,13 @@
+using UnityEngine;
+using DataTable;
+
+/// <summary>
+/// Factory that creates SkillPassive instances.
+/// </summary>
+public class SkillPassiveFactory : BattleSkillFactory
+{
+    protected override BattleSkill CreateSkillInstImpl()
+    {
+        return new SkillPassive();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using DataTable;
+
+/// <summary>
+/// Factory that creates SkillRangeTrap instances.
+/// </summary>
+public class SkillRangeTrapFactory : BattleSkillFactory
+{
+    protected override BattleSkill CreateSkillInstImpl()
+    {
+        return new SkillRangeTrap();
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+using DataTable;
+
+/// <summary>
+/// Factory that creates SkillSampleBullet instances.
+/// </summary>
+public class SkillSampleBulletFactory : BattleSkillFactory
+{
+    protected override BattleSkill CreateSkillInstImpl()
+    {
+        return new SkillSampleBullet();
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using DataTable;
+
+public class SkillViewGapsHurtFactory : BattleSkillFactory
+{
+    /// <summary>
+    /// Factory that creates SkillViewGapsHurt instances.
+    /// </summary>
+    protected override BattleSkill CreateSkillInstImpl()
+    {
+        return new SkillViewGapsHurt();
+    }
+}

@@ -1,0 +1,19 @@
+using Debugger;
+using DG.Tweening;
+using S1;
+using S1Serializer;
+using UnityEngine;
+
+/// <summary>
+/// A window with no widgets and no behaviour of its own; it only exists as a UIWindow.
+/// </summary>
+public class UIBackground : UIWindow
+{
+    public override void BindComponent()
+    { 
+    }
+
+    protected override void OnInit()
+    { 
+    }
+}
