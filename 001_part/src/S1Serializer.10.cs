@@ -13,7 +13,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		// the protobuf varint rules, so -1 costs 11 bytes with its header, while 5 costs 2 (08
 		// 05).
 		if((value = obj.times) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 		}
 		// This re-emits fields that Read stored as extension data, after all known fields. Unknown
@@ -51,7 +51,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		if(obj.GetType() != typeof(global::S1.SCPlayerGuide)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::S1.SCPlayerGuide), obj.GetType());
 		int value;
 		if((value = obj.value) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -130,30 +130,30 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		}
 		int value2;
 		if((value2 = obj.itemId) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value2, writer);
 		}
 		int value3;
 		if((value3 = obj.number) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
 		}
 		global::S1.ContainerType value4;
 		// Backpack is treated as the default and never written. An item in the Backpack
 		// round-trips only if a new SCPlayerItem already starts as Backpack.
-		if((value4 = obj.containerType) != global::S1.ContainerType.Backpack) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+		if((value4 = obj.containerType) != global::S1.ContainerType.Bag) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			// The wire numbers 1, 2 and 3 are fixed here and in Read. Renaming or reordering the
 			// enum members does not change the bytes, but changing these numbers does. A Warehouse
 			// item writes 20 02.
 			switch(value4) {
-				case global::S1.ContainerType.Backpack:
+				case global::S1.ContainerType.Bag:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case global::S1.ContainerType.Warehouse:
+				case global::S1.ContainerType.Store:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
-				case global::S1.ContainerType.Eqiupment:
+				case global::S1.ContainerType.Body:
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					break;
 				default:
@@ -196,13 +196,13 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 				int raw4 = reader.ReadInt32();
 				switch(raw4) {
 					case 1:
-						val4 = global::S1.ContainerType.Backpack;
+						val4 = global::S1.ContainerType.Bag;
 						break;
 					case 2:
-						val4 = global::S1.ContainerType.Warehouse;
+						val4 = global::S1.ContainerType.Store;
 						break;
 					case 3:
-						val4 = global::S1.ContainerType.Eqiupment;
+						val4 = global::S1.ContainerType.Body;
 						break;
 					default:
 						// A wire value other than 1, 2 or 3 throws. The following assignment only
@@ -227,16 +227,16 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		global::S1.ContainerType value2;
 		// As in SCPlayerItem, Backpack is skipped on write and relies on a new instance starting
 		// as Backpack.
-		if((value2 = obj.type) != global::S1.ContainerType.Backpack) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		if((value2 = obj.type) != global::S1.ContainerType.Bag) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			switch(value2) {
-				case global::S1.ContainerType.Backpack:
+				case global::S1.ContainerType.Bag:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case global::S1.ContainerType.Warehouse:
+				case global::S1.ContainerType.Store:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
-				case global::S1.ContainerType.Eqiupment:
+				case global::S1.ContainerType.Body:
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					break;
 				default:
@@ -246,7 +246,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		}
 		int value3;
 		if((value3 = obj.number) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value3, writer);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -270,13 +270,13 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 				int raw2 = reader.ReadInt32();
 				switch(raw2) {
 					case 1:
-						val2 = global::S1.ContainerType.Backpack;
+						val2 = global::S1.ContainerType.Bag;
 						break;
 					case 2:
-						val2 = global::S1.ContainerType.Warehouse;
+						val2 = global::S1.ContainerType.Store;
 						break;
 					case 3:
-						val2 = global::S1.ContainerType.Eqiupment;
+						val2 = global::S1.ContainerType.Body;
 						break;
 					default:
 						reader.ThrowEnumException(typeof(global::S1.ContainerType), raw2);
@@ -304,7 +304,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 			System.Collections.Generic.List<int>.Enumerator en = globalcollectionValue.GetEnumerator();
 			while(en.MoveNext()) {
 				int value = en.Current;
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 				global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 			}
 			en.Dispose();
@@ -314,7 +314,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 			System.Collections.Generic.List<int>.Enumerator en = globalcollectionValue2.GetEnumerator();
 			while(en.MoveNext()) {
 				int value = en.Current;
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 				global::ProtoBuf.ProtoWriter.WriteInt32(value, writer);
 			}
 			en.Dispose();
@@ -323,7 +323,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		// A zero lastResetTime is not written, so it cannot be told apart on the wire from a field
 		// that was never set.
 		if((value2 = obj.lastResetTime) != default(long)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt64(value2, writer);
 		}
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
@@ -352,7 +352,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 					// HasSubValue reads varints until the packed block's length is used up. An
 					// empty block adds no elements.
-					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) {
+					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) {
 						globalcollectionValue.Add((int)reader.ReadInt32());
 					}
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
@@ -370,7 +370,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 					} while (reader.TryReadFieldHeader(num2));
 				} else {
 					global::ProtoBuf.SubItemToken token2 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) {
+					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) {
 						globalcollectionValue2.Add((int)reader.ReadInt32());
 					}
 					global::ProtoBuf.ProtoReader.EndSubItem(token2, reader);
@@ -406,22 +406,22 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		global::S1.MailType value4;
 		// System is wire value 0 and the default, so System mail carries no field 4. This differs
 		// from ContainerType, whose default Backpack is 1.
-		if((value4 = obj.type) != global::S1.MailType.System) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+		if((value4 = obj.type) != global::S1.MailType.NormalSystem) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			switch(value4) {
-				case global::S1.MailType.System:
+				case global::S1.MailType.NormalSystem:
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 					break;
-				case global::S1.MailType.Level:
+				case global::S1.MailType.GM:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 					break;
-				case global::S1.MailType.Guild:
+				case global::S1.MailType.ArenaPromotion:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 					break;
-				case global::S1.MailType.VIP:
+				case global::S1.MailType.ArenaDailyRewards:
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 					break;
-				case global::S1.MailType.More:
+				case global::S1.MailType.GiftCode:
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, writer);
 					break;
 				default:
@@ -431,23 +431,23 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 		}
 		int value5;
 		if((value5 = obj.gold) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value5, writer);
 		}
 		int value6;
 		if((value6 = obj.diamond) != default(int)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(value6, writer);
 		}
 		bool value7;
 		// Only true is written. False is the absent case.
 		if((value7 = obj.isRead) != default(bool)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(value7, writer);
 		}
 		long value8;
 		if((value8 = obj.time) != default(long)) {
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt64(value8, writer);
 		}
 		System.Collections.Generic.List<global::S1.KIVIStruct> globalcollectionValue;
@@ -497,19 +497,19 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
 				int raw4 = reader.ReadInt32();
 				switch(raw4) {
 					case 0:
-						val4 = global::S1.MailType.System;
+						val4 = global::S1.MailType.NormalSystem;
 						break;
 					case 1:
-						val4 = global::S1.MailType.Level;
+						val4 = global::S1.MailType.GM;
 						break;
 					case 2:
-						val4 = global::S1.MailType.Guild;
+						val4 = global::S1.MailType.ArenaPromotion;
 						break;
 					case 3:
-						val4 = global::S1.MailType.VIP;
+						val4 = global::S1.MailType.ArenaDailyRewards;
 						break;
 					case 4:
-						val4 = global::S1.MailType.More;
+						val4 = global::S1.MailType.GiftCode;
 						break;
 					default:
 						// A mail type outside 0 to 4 throws rather than falling back to System.

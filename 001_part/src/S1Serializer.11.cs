@@ -858,13 +858,13 @@ private static void Write(SCPlayerTask value, ProtoWriter dest)
 		// in code therefore does not change the wire values.
 		switch (status)
 		{
-		case S1.TaskStatus.EWait:
+		case S1.TaskStatus.Unfinished:
 			ProtoWriter.WriteInt32(0, dest);
 			break;
-		case S1.TaskStatus.ENotFinish:
+		case S1.TaskStatus.Finished:
 			ProtoWriter.WriteInt32(1, dest);
 			break;
-		case S1.TaskStatus.EFinished:
+		case S1.TaskStatus.Closed:
 			ProtoWriter.WriteInt32(2, dest);
 			break;
 		// A status with no wire mapping throws instead of writing an arbitrary number.
@@ -923,13 +923,13 @@ private static SCPlayerTask Read(SCPlayerTask value, ProtoReader source)
 			switch (num)
 			{
 			case 0:
-				status = S1.TaskStatus.EWait;
+				status = S1.TaskStatus.Unfinished;
 				break;
 			case 1:
-				status = S1.TaskStatus.ENotFinish;
+				status = S1.TaskStatus.Finished;
 				break;
 			case 2:
-				status = S1.TaskStatus.EFinished;
+				status = S1.TaskStatus.Closed;
 				break;
 			// An unknown wire number throws. It is not stored as an undefined enum value or kept
 			// as extension data.

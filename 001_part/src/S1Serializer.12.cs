@@ -112,7 +112,7 @@ private static void Write(global::S1.SCPlayerVip obj, ProtoBuf.ProtoWriter write
     if ((diamond = obj.diamond) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // For example, diamond = 300 writes header byte (1 << 3) | 0 = 0x08 and then varint 0xAC
         // 0x02. A negative int32 is sign-extended to 64 bits and takes ten bytes.
         ProtoWriter.WriteInt32(diamond, writer);
@@ -121,7 +121,7 @@ private static void Write(global::S1.SCPlayerVip obj, ProtoBuf.ProtoWriter write
     if ((level = obj.level) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(level, writer);
     }
     if (obj.history != null)
@@ -132,7 +132,7 @@ private static void Write(global::S1.SCPlayerVip obj, ProtoBuf.ProtoWriter write
         // 0x18. A null or empty list writes nothing, and the two look the same to a reader.
         foreach (int num in obj.history)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteInt32(num, writer);
         }
     }
@@ -211,7 +211,7 @@ private static global::S1.SCPlayerVip Read(global::S1.SCPlayerVip obj, ProtoBuf.
                 // at its end, so an empty block adds nothing. EndSubItem restores the outer
                 // message's limit; without it the reader would stay confined to this block.
                 SubItemToken subItemToken = ProtoReader.StartSubItem(reader);
-                while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                while (ProtoReader.HasSubValue(WireType.Variant, reader))
                 {
                     
                     history.Add(reader.ReadInt32());
@@ -254,7 +254,7 @@ private static void Write(global::S1.SCPowerRanking obj, ProtoBuf.ProtoWriter wr
     if ((order = obj.order) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(order, writer);
     }
     string id;
@@ -276,14 +276,14 @@ private static void Write(global::S1.SCPowerRanking obj, ProtoBuf.ProtoWriter wr
     if ((power = obj.power) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(power, writer);
     }
     int medal;
     if ((medal = obj.medal) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(medal, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -410,7 +410,7 @@ private static void Write(global::S1.SCResource obj, ProtoBuf.ProtoWriter writer
     if ((size = obj.size) != 0L)
     {
         
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt64(size, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -500,7 +500,7 @@ private static void Write(global::S1.SCRoundEndSuccess obj, ProtoBuf.ProtoWriter
     if ((id = obj.id) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(id, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -566,7 +566,7 @@ private static void Write(global::S1.SCServerList obj, ProtoBuf.ProtoWriter writ
     if ((id = obj.id) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(id, writer);
     }
     string text;
@@ -587,7 +587,7 @@ private static void Write(global::S1.SCServerList obj, ProtoBuf.ProtoWriter writ
     if ((status = obj.status) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(status, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -687,14 +687,14 @@ private static void Write(global::S1.SCServerTime obj, ProtoBuf.ProtoWriter writ
     if ((time = obj.time) != 0L)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt64(time, writer);
     }
     int offset;
     if ((offset = obj.offset) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         // offset is signed. A negative offset is written but costs ten bytes, because WriteInt32
         // sign-extends.
         ProtoWriter.WriteInt32(offset, writer);
@@ -767,14 +767,14 @@ private static void Write(global::S1.SCShowItem obj, ProtoBuf.ProtoWriter writer
     if ((id = obj.id) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(id, writer);
     }
     int num;
     if ((num = obj.number) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(num, writer);
     }
     string instanceId;
@@ -869,14 +869,14 @@ private static void Write(global::S1.SCSignInData obj, ProtoBuf.ProtoWriter writ
     if ((day = obj.day) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(day, writer);
     }
     long receivedTime;
     if ((receivedTime = obj.receivedTime) != 0L)
     {
         
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt64(receivedTime, writer);
     }
     ProtoWriter.AppendExtensionData(obj, writer);
@@ -954,28 +954,28 @@ private static void Write(global::S1.SCVersionData obj, ProtoBuf.ProtoWriter wri
     if ((version = obj.projectVersion) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(version, writer);
     }
     int version2;
     if ((version2 = obj.serverVersion) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(version2, writer);
     }
     int version3;
     if ((version3 = obj.clientVersion) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(version3, writer);
     }
     int version4;
     if ((version4 = obj.resourceVersion) != 0)
     {
         
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(version4, writer);
     }
     string clientUrl;
@@ -1145,46 +1145,46 @@ private static void Write(global::S1.SkillSlots obj, ProtoBuf.ProtoWriter writer
 {
     // The header for field 1 is written before the value is checked, so for an undefined enum
     // value the header is already in the writer when ThrowEnumException runs.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
     // Members map to the wire numbers 1 to 7 by explicit comparison, not by a cast. The written
     // integers are literals, so they do not follow the enum's underlying values.
-    if (obj == global::S1.SkillSlots.FirstSlot)
+    if (obj == global::S1.SkillSlots.TJJN1)
     {
         
         ProtoWriter.WriteInt32(1, writer);
         return;
     }
-    if (obj == global::S1.SkillSlots.SecondSlot)
+    if (obj == global::S1.SkillSlots.BFJN1)
     {
         
         ProtoWriter.WriteInt32(2, writer);
         return;
     }
-    if (obj == global::S1.SkillSlots.ThirdSlot)
+    if (obj == global::S1.SkillSlots.BFJN2)
     {
         
         ProtoWriter.WriteInt32(3, writer);
         return;
     }
-    if (obj == global::S1.SkillSlots.FourthSlot)
+    if (obj == global::S1.SkillSlots.FZJN1)
     {
         
         ProtoWriter.WriteInt32(4, writer);
         return;
     }
-    if (obj == global::S1.SkillSlots.FifthSlot)
+    if (obj == global::S1.SkillSlots.TXJN1)
     {
         
         ProtoWriter.WriteInt32(5, writer);
         return;
     }
-    if (obj == global::S1.SkillSlots.SixthSlot)
+    if (obj == global::S1.SkillSlots.TXJN2)
     {
         
         ProtoWriter.WriteInt32(6, writer);
         return;
     }
-    if (obj == global::S1.SkillSlots.SeventhSlot)
+    if (obj == global::S1.SkillSlots.TXJN3)
     {
         
         ProtoWriter.WriteInt32(7, writer);

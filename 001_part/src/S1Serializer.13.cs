@@ -19,25 +19,25 @@ int wireValue = source.ReadInt32();
 switch (wireValue)
 {
     case 1:
-        result = SkillSlots.slot1;
+        result = SkillSlots.TJJN1;
         break;
     case 2:
-        result = SkillSlots.slot2;
+        result = SkillSlots.BFJN1;
         break;
     case 3:
-        result = SkillSlots.slot3;
+        result = SkillSlots.BFJN2;
         break;
     case 4:
-        result = SkillSlots.slot4;
+        result = SkillSlots.FZJN1;
         break;
     case 5:
-        result = SkillSlots.slot5;
+        result = SkillSlots.TXJN1;
         break;
     case 6:
-        result = SkillSlots.slot6;
+        result = SkillSlots.TXJN2;
         break;
     case 7:
-        result = SkillSlots.slot7;
+        result = SkillSlots.TXJN3;
         break;
     default:
         source.ThrowEnumException(typeof(SkillSlots), wireValue);
@@ -59,13 +59,13 @@ switch (value)
     // StageType numbering starts at 1, so none goes on the wire as 1, not 0. Reader and writer
     // must change together, or older peers reject or misread stage types. For example, arena is
     // written as field header 0x08 followed by the varint 0x03.
-    case StageType.none:
+    case StageType.Normal:
         ProtoWriter.WriteInt32(1, dest);
         break;
-    case StageType.pve:
+    case StageType.LegionInvasion:
         ProtoWriter.WriteInt32(2, dest);
         break;
-    case StageType.arena:
+    case StageType.Titan:
         ProtoWriter.WriteInt32(3, dest);
         break;
     // Any value outside the three named members, such as a number cast into the enum, makes the
@@ -86,13 +86,13 @@ int wireValue = source.ReadInt32();
 switch (wireValue)
 {
     case 1:
-        result = StageType.none;
+        result = StageType.Normal;
         break;
     case 2:
-        result = StageType.pve;
+        result = StageType.LegionInvasion;
         break;
     case 3:
-        result = StageType.arena;
+        result = StageType.Titan;
         break;
     default:
         source.ThrowEnumException(typeof(StageType), wireValue);
@@ -110,13 +110,13 @@ switch (value)
 {
     // notReceived is stored as 0, so it matches the default of a zeroed TaskStatus field on the
     // wire. Keep the 0/1/2 mapping in step with the reader below.
-    case TaskStatus.notReceived:
+    case TaskStatus.Unfinished:
         ProtoWriter.WriteInt32(0, dest);
         break;
-    case TaskStatus.received:
+    case TaskStatus.Finished:
         ProtoWriter.WriteInt32(1, dest);
         break;
-    case TaskStatus.rewarded:
+    case TaskStatus.Closed:
         ProtoWriter.WriteInt32(2, dest);
         break;
     default:
@@ -135,13 +135,13 @@ int wireValue = source.ReadInt32();
 switch (wireValue)
 {
     case 0:
-        result = TaskStatus.notReceived;
+        result = TaskStatus.Unfinished;
         break;
     case 1:
-        result = TaskStatus.received;
+        result = TaskStatus.Finished;
         break;
     case 2:
-        result = TaskStatus.rewarded;
+        result = TaskStatus.Closed;
         break;
     default:
         source.ThrowEnumException(typeof(TaskStatus), wireValue);
@@ -159,16 +159,16 @@ switch (value)
 {
     // TitanRewardType also starts at 1 for none, while TaskStatus starts at 0. Check each enum's
     // own table rather than assuming a shared offset.
-    case TitanRewardType.none:
+    case TitanRewardType.RewardNoraml:
         ProtoWriter.WriteInt32(1, dest);
         break;
-    case TitanRewardType.gold:
+    case TitanRewardType.Reward2:
         ProtoWriter.WriteInt32(2, dest);
         break;
-    case TitanRewardType.item:
+    case TitanRewardType.Reward4:
         ProtoWriter.WriteInt32(3, dest);
         break;
-    case TitanRewardType.stone:
+    case TitanRewardType.Reward6:
         ProtoWriter.WriteInt32(4, dest);
         break;
     default:
@@ -187,16 +187,16 @@ int wireValue = source.ReadInt32();
 switch (wireValue)
 {
     case 1:
-        result = TitanRewardType.none;
+        result = TitanRewardType.RewardNoraml;
         break;
     case 2:
-        result = TitanRewardType.gold;
+        result = TitanRewardType.Reward2;
         break;
     case 3:
-        result = TitanRewardType.item;
+        result = TitanRewardType.Reward4;
         break;
     case 4:
-        result = TitanRewardType.stone;
+        result = TitanRewardType.Reward6;
         break;
     default:
         source.ThrowEnumException(typeof(TitanRewardType), wireValue);

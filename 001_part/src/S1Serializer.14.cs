@@ -9,7 +9,7 @@ public sealed partial class S1Serializer : TypeModel
 	   /// yields null rather than throwing, so callers must treat null as "unknown key", not as an
 	   /// empty message.
 	   /// </summary>
-	   protected internal override object Deserialize(int key, object value, ProtoReader source)
+	   protected override object Deserialize(int key, object value, ProtoReader source)
 	   {
 
             // The key order here must stay aligned with whatever assigned the numbers to types;

@@ -139,15 +139,15 @@ public sealed partial class S1Serializer : TypeModel {
         S1.MarketType nue = @this.type;
         // Jade is the field default, so it is never put on the wire; a reader that sees no field 1
         // leaves the type at Jade. The Jade case in the switch below can therefore never run.
-        if (nue != S1.MarketType.Jade) {
+        if (nue != S1.MarketType.BlackMarket) {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             // The wire numbers are mapped one by one rather than cast, so the enum's declared
             // values can change without changing the bytes. Jade is sent as 1 and Coin as 2.
             switch (nue) {
-                case S1.MarketType.Jade:
+                case S1.MarketType.BlackMarket:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case S1.MarketType.Coin:
+                case S1.MarketType.Shop:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
                 default:
@@ -178,8 +178,8 @@ public sealed partial class S1Serializer : TypeModel {
                     // other number, such as 0 or 3, throws, so a message with an unknown market
                     // type cannot be read at all.
                     switch (nue2) {
-                        case 1: nue3 = S1.MarketType.Jade; break;
-                        case 2: nue3 = S1.MarketType.Coin; break;
+                        case 1: nue3 = S1.MarketType.BlackMarket; break;
+                        case 2: nue3 = S1.MarketType.Shop; break;
                         // ThrowEnumException is expected to throw, so the default assignment
                         // exists only to satisfy the compiler.
                         default: reader.ThrowEnumException(typeof(S1.MarketType), nue2); nue3 = default(S1.MarketType); break;
@@ -483,16 +483,16 @@ public sealed partial class S1Serializer : TypeModel {
         S1.ContainerType nue4 = @this.type;
         // Human is the field default and is left off the wire, so its case below never runs. Pet
         // and Book are always written, as 2 and 3.
-        if (nue4 != S1.ContainerType.Human) {
+        if (nue4 != S1.ContainerType.Bag) {
             ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             switch (nue4) {
-                case S1.ContainerType.Human:
+                case S1.ContainerType.Bag:
                     ProtoWriter.WriteInt32(1, writer);
                     break;
-                case S1.ContainerType.Pet:
+                case S1.ContainerType.Store:
                     ProtoWriter.WriteInt32(2, writer);
                     break;
-                case S1.ContainerType.Book:
+                case S1.ContainerType.Body:
                     ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -540,9 +540,9 @@ public sealed partial class S1Serializer : TypeModel {
                     // the assignment to the default after the throw only satisfies definite
                     // assignment.
                     switch (nue5) {
-                        case 1: nue6 = S1.ContainerType.Human; break;
-                        case 2: nue6 = S1.ContainerType.Pet; break;
-                        case 3: nue6 = S1.ContainerType.Book; break;
+                        case 1: nue6 = S1.ContainerType.Bag; break;
+                        case 2: nue6 = S1.ContainerType.Store; break;
+                        case 3: nue6 = S1.ContainerType.Body; break;
                         default: reader.ThrowEnumException(typeof(S1.ContainerType), nue5); nue6 = default(S1.ContainerType); break;
                     }
                     @this.type = nue6;

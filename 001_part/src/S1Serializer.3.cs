@@ -39,7 +39,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
         global::S1.ContainerType type = message.type;
         // Item is treated as the default and is skipped. Every other member is written as field 2
         // using its wire number (Bag as 2, Body as 3).
-        if (type != global::S1.ContainerType.Item)
+        if (type != global::S1.ContainerType.Bag)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::S1.ContainerType value = type;
@@ -52,10 +52,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                     break;
                 // This case is unreachable from the check above. It keeps the enum-to-number
                 // mapping complete and matching the reader's switch.
-                case global::S1.ContainerType.Item:
+                case global::S1.ContainerType.Bag:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::S1.ContainerType.Bag:
+                case global::S1.ContainerType.Store:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 case global::S1.ContainerType.Body:
@@ -119,10 +119,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                             reader.ThrowEnumException(typeof (global::S1.ContainerType), number);
                             break;
                         case 1:
-                            containerType = global::S1.ContainerType.Item;
+                            containerType = global::S1.ContainerType.Bag;
                             break;
                         case 2:
-                            containerType = global::S1.ContainerType.Bag;
+                            containerType = global::S1.ContainerType.Store;
                             break;
                         case 3:
                             containerType = global::S1.ContainerType.Body;
@@ -212,7 +212,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
         global::S1.ContainerType type = message.type;
         // Here the enum uses field 4, not field 2 as in CSEquipPunch. The wire numbers for each
         // member stay the same.
-        if (type != global::S1.ContainerType.Item)
+        if (type != global::S1.ContainerType.Bag)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
             global::S1.ContainerType value = type;
@@ -221,10 +221,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                     break;
-                case global::S1.ContainerType.Item:
+                case global::S1.ContainerType.Bag:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::S1.ContainerType.Bag:
+                case global::S1.ContainerType.Store:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 case global::S1.ContainerType.Body:
@@ -285,10 +285,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                                     reader.ThrowEnumException(typeof (global::S1.ContainerType), number);
                                     break;
                                 case 1:
-                                    containerType = global::S1.ContainerType.Item;
+                                    containerType = global::S1.ContainerType.Bag;
                                     break;
                                 case 2:
-                                    containerType = global::S1.ContainerType.Bag;
+                                    containerType = global::S1.ContainerType.Store;
                                     break;
                                 case 3:
                                     containerType = global::S1.ContainerType.Body;
@@ -555,7 +555,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
             }
         }
         global::S1.ContainerType type = message.type;
-        if (type != global::S1.ContainerType.Item)
+        if (type != global::S1.ContainerType.Bag)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::S1.ContainerType value = type;
@@ -564,10 +564,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                     break;
-                case global::S1.ContainerType.Item:
+                case global::S1.ContainerType.Bag:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::S1.ContainerType.Bag:
+                case global::S1.ContainerType.Store:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 case global::S1.ContainerType.Body:
@@ -647,10 +647,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                             reader.ThrowEnumException(typeof (global::S1.ContainerType), number);
                             break;
                         case 1:
-                            containerType = global::S1.ContainerType.Item;
+                            containerType = global::S1.ContainerType.Bag;
                             break;
                         case 2:
-                            containerType = global::S1.ContainerType.Bag;
+                            containerType = global::S1.ContainerType.Store;
                             break;
                         case 3:
                             containerType = global::S1.ContainerType.Body;
@@ -711,7 +711,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
             }
         }
         global::S1.ContainerType type = message.type;
-        if (type != global::S1.ContainerType.Item)
+        if (type != global::S1.ContainerType.Bag)
         {
             global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
             global::S1.ContainerType value = type;
@@ -720,10 +720,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
                     break;
-                case global::S1.ContainerType.Item:
+                case global::S1.ContainerType.Bag:
                     global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case global::S1.ContainerType.Bag:
+                case global::S1.ContainerType.Store:
                     global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
                 case global::S1.ContainerType.Body:
@@ -823,10 +823,10 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel
                             reader.ThrowEnumException(typeof (global::S1.ContainerType), number);
                             break;
                         case 1:
-                            containerType = global::S1.ContainerType.Item;
+                            containerType = global::S1.ContainerType.Bag;
                             break;
                         case 2:
-                            containerType = global::S1.ContainerType.Bag;
+                            containerType = global::S1.ContainerType.Store;
                             break;
                         case 3:
                             containerType = global::S1.ContainerType.Body;

@@ -121,13 +121,13 @@ public sealed partial class S1Serializer : TypeModel
             // CSPackUp writer, and in both readers.
             switch (source)
             {
-                case S1.ContainerType.Global:
+                case S1.ContainerType.Bag:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case S1.ContainerType.Hero:
+                case S1.ContainerType.Store:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case S1.ContainerType.DailyShop:
+                case S1.ContainerType.Body:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -171,13 +171,13 @@ public sealed partial class S1Serializer : TypeModel
                         switch (value)
                         {
                             case 1:
-                                source = S1.ContainerType.Global;
+                                source = S1.ContainerType.Bag;
                                 break;
                             case 2:
-                                source = S1.ContainerType.Hero;
+                                source = S1.ContainerType.Store;
                                 break;
                             case 3:
-                                source = S1.ContainerType.DailyShop;
+                                source = S1.ContainerType.Body;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(S1.ContainerType), value);
@@ -261,13 +261,13 @@ public sealed partial class S1Serializer : TypeModel
             ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             switch (type)
             {
-                case S1.ContainerType.Global:
+                case S1.ContainerType.Bag:
                     ProtoBuf.ProtoWriter.WriteInt32(1, writer);
                     break;
-                case S1.ContainerType.Hero:
+                case S1.ContainerType.Store:
                     ProtoBuf.ProtoWriter.WriteInt32(2, writer);
                     break;
-                case S1.ContainerType.DailyShop:
+                case S1.ContainerType.Body:
                     ProtoBuf.ProtoWriter.WriteInt32(3, writer);
                     break;
                 default:
@@ -306,13 +306,13 @@ public sealed partial class S1Serializer : TypeModel
                         switch (value)
                         {
                             case 1:
-                                type = S1.ContainerType.Global;
+                                type = S1.ContainerType.Bag;
                                 break;
                             case 2:
-                                type = S1.ContainerType.Hero;
+                                type = S1.ContainerType.Store;
                                 break;
                             case 3:
-                                type = S1.ContainerType.DailyShop;
+                                type = S1.ContainerType.Body;
                                 break;
                             default:
                                 reader.ThrowEnumException(typeof(S1.ContainerType), value);

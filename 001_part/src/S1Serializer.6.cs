@@ -137,7 +137,7 @@ public sealed partial class S1Serializer : global::ProtoBuf.Meta.TypeModel {
                         // case.
                         do { var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
 // Passing null makes each element a fresh instance, so elements are never merged into one another.
-tmp2.Add(Read(null, source));
+tmp2.Add(Read((global::S1.KIVIStruct)null, source));
 global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     break;
@@ -147,7 +147,7 @@ global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFie
                         var tmp2 = instance.skills ?? new System.Collections.Generic.List<global::S1.KIVIStruct>();
                         int fieldNumber = source.FieldNumber;
                         do { var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
-tmp2.Add(Read(null, source));
+tmp2.Add(Read((global::S1.KIVIStruct)null, source));
 global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     break;
@@ -211,7 +211,7 @@ global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFie
                         var tmp2 = instance.detail ?? new System.Collections.Generic.List<global::S1.SCArenaDataDetail>();
                         int fieldNumber = source.FieldNumber;
                         do { var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
-tmp2.Add(Read(null, source));
+tmp2.Add(Read((global::S1.SCArenaDataDetail)null, source));
 global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     break;
@@ -504,7 +504,7 @@ global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFie
                         var tmp2 = instance.dropItems ?? new System.Collections.Generic.List<global::S1.KIVIStruct>();
                         int fieldNumber = source.FieldNumber;
                         do { var tok = global::ProtoBuf.ProtoReader.StartSubItem(source);
-tmp2.Add(Read(null, source));
+tmp2.Add(Read((global::S1.KIVIStruct)null, source));
 global::ProtoBuf.ProtoReader.EndSubItem(tok, source); } while (source.TryReadFieldHeader(fieldNumber));
                     }
                     break;

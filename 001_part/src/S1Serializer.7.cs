@@ -325,10 +325,10 @@ public sealed partial class S1Serializer : TypeModel {
 		S1.NotificationType type = value.type;
 		// NT_PlayerUpgrade is treated as the default and is not written. On read, an absent field
 		// leaves type at its default.
-		if (type != S1.NotificationType.NT_PlayerUpgrade) {
+		if (type != S1.NotificationType.BagFreeSpaceNotEnough) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			switch (type) {
-				case S1.NotificationType.NT_PlayerUpgrade:
+				case S1.NotificationType.BagFreeSpaceNotEnough:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
 				default:
@@ -359,7 +359,7 @@ public sealed partial class S1Serializer : TypeModel {
 					source.ThrowEnumException(typeof(S1.NotificationType), num2);
 					break;
 					case 1:
-					type = S1.NotificationType.NT_PlayerUpgrade;
+					type = S1.NotificationType.BagFreeSpaceNotEnough;
 					break;
 				}
 				value.type = type;
@@ -519,7 +519,7 @@ public sealed partial class S1Serializer : TypeModel {
 						// Each element is read into a fresh instance, since null is passed in. The
 						// sub-item token bounds that read to the element's own bytes.
 						SubItemToken val = ProtoReader.StartSubItem(source);
-						S1.KIVIStruct item = Read(null, source);
+						S1.KIVIStruct item = Read((S1.KIVIStruct)null, source);
 						ProtoReader.EndSubItem(val, source);
 						list.Add(item);
 					}
@@ -542,7 +542,7 @@ public sealed partial class S1Serializer : TypeModel {
 					do {
 						List<S1.KIVIStruct> list2 = sellEquips;
 						SubItemToken val2 = ProtoReader.StartSubItem(source);
-						S1.KIVIStruct item2 = Read(null, source);
+						S1.KIVIStruct item2 = Read((S1.KIVIStruct)null, source);
 						ProtoReader.EndSubItem(val2, source);
 						list2.Add(item2);
 					}

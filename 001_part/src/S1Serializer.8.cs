@@ -130,7 +130,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                     // wants only the decoded entries must pass null or an empty object.
                     if (item3 == null)
                     {
-                        item3 = (object_out.receviedSevenDaysReward = new System.Collections.Generic.List<int>());
+                        item3 = new System.Collections.Generic.List<int>();
                     }
                     // This list may arrive unpacked, as Write emits it with one varint per header,
                     // or packed as one length-delimited block. Both forms append to the same list,
@@ -172,7 +172,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                     item3 = object_out.receviedRechargeReward;
                     if (item3 == null)
                     {
-                        item3 = (object_out.receviedRechargeReward = new System.Collections.Generic.List<int>());
+                        item3 = new System.Collections.Generic.List<int>();
                     }
                     if (object_in.WireType != ProtoBuf.WireType.String)
                     {
@@ -374,7 +374,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                     System.Collections.Generic.List<S1.KIVIStruct> skills = object_out.skills;
                     if (skills == null)
                     {
-                        skills = (object_out.skills = new System.Collections.Generic.List<S1.KIVIStruct>());
+                        skills = new System.Collections.Generic.List<S1.KIVIStruct>();
                     }
                     // Unlike the int lists, this branch accepts only the unpacked form. Message
                     // fields cannot be packed, so each element arrives with its own header.
@@ -700,7 +700,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                 item3 = object_out.attributes;
                 if (item3 == null)
                 {
-                    item3 = (object_out.attributes = new System.Collections.Generic.List<S1.KIVIStruct>());
+                    item3 = new System.Collections.Generic.List<S1.KIVIStruct>();
                 }
                 // Consecutive attribute entries are read in this loop. Entries that come back
                 // after other fields are appended through the outer loop.
@@ -726,7 +726,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                 item3 = object_out.skills;
                 if (item3 == null)
                 {
-                    item3 = (object_out.skills = new System.Collections.Generic.List<S1.KIVIStruct>());
+                    item3 = new System.Collections.Generic.List<S1.KIVIStruct>();
                 }
                 fieldNumber3 = object_in.FieldNumber;
                 do
@@ -764,7 +764,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                     item8 = object_out.specialSkill;
                     if (item8 == null)
                     {
-                        item8 = (object_out.specialSkill = new System.Collections.Generic.List<int>());
+                        item8 = new System.Collections.Generic.List<int>();
                     }
                     // specialSkill accepts both packed and unpacked input, like the int lists in
                     // SCPlayerActivityData.
@@ -868,7 +868,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                 System.Collections.Generic.List<S1.KIVBStruct> sellItems = object_out.sellItems;
                 if (sellItems == null)
                 {
-                    sellItems = (object_out.sellItems = new System.Collections.Generic.List<S1.KIVBStruct>());
+                    sellItems = new System.Collections.Generic.List<S1.KIVBStruct>();
                 }
                 // Each sellItems element has its own header and is read in this loop while the
                 // next header is still field 2.
@@ -943,7 +943,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
                 System.Collections.Generic.List<S1.KIVIStruct> intensify = object_out.intensify;
                 if (intensify == null)
                 {
-                    intensify = (object_out.intensify = new System.Collections.Generic.List<S1.KIVIStruct>());
+                    intensify = new System.Collections.Generic.List<S1.KIVIStruct>();
                 }
                 // Consecutive intensify entries are read together. A later field 1 after other
                 // fields appends to the same list.

@@ -116,7 +116,7 @@ public sealed partial class S1Serializer : TypeModel
 		// starts with, and 0 cannot be told apart from absent.
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		List<string> list = instance.items;
@@ -205,19 +205,19 @@ public sealed partial class S1Serializer : TypeModel
 		int num = instance.type;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num2 = instance.space;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num3 = instance.enlargeTimes;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -308,7 +308,7 @@ public sealed partial class S1Serializer : TypeModel
 		int num = instance.career;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		// The long timestamps go through WriteInt64. Narrowing them to int32 would change both the
@@ -316,31 +316,31 @@ public sealed partial class S1Serializer : TypeModel
 		long num2 = instance.lastLoginTime;
 		if (num2 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num2, dest);
 		}
 		int num3 = instance.status;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		long num4 = instance.delTime;
 		if (num4 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num4, dest);
 		}
 		int num5 = instance.level;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num5, dest);
 		}
 		long num6 = instance.registerTime;
 		if (num6 != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num6, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -475,7 +475,7 @@ public sealed partial class S1Serializer : TypeModel
 		int num = instance.diamond;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -536,25 +536,25 @@ public sealed partial class S1Serializer : TypeModel
 		int num = instance.itemId;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num2 = instance.level;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		int num3 = instance.proRange;
 		if (num3 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num3, dest);
 		}
 		int num4 = instance.punchNumber;
 		if (num4 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num4, dest);
 		}
 		// Gems, attrs and skills keep their list order on the wire, and the reader appends in the
@@ -595,21 +595,21 @@ public sealed partial class S1Serializer : TypeModel
 		ContainerType containerType = instance.containerType;
 		// EQUIP is treated as the default and omitted. The EQUIP case below is therefore only
 		// reached if this condition changes.
-		if (containerType != ContainerType.EQUIP)
+		if (containerType != ContainerType.Bag)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
 			// Wire numbers come from this switch, not from the enum's own values. Renumbering
 			// ContainerType leaves the wire format unchanged, but adding a member requires a case
 			// here and in Read.
 			switch (containerType)
 			{
-			case ContainerType.EQUIP:
+			case ContainerType.Bag:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case ContainerType.PACK:
+			case ContainerType.Store:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case ContainerType.BANK:
+			case ContainerType.Body:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -622,7 +622,7 @@ public sealed partial class S1Serializer : TypeModel
 		int num5 = instance.fightingCapacity;
 		if (num5 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num5, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -780,13 +780,13 @@ public sealed partial class S1Serializer : TypeModel
 				switch (num2)
 				{
 				case 1:
-					containerType = ContainerType.EQUIP;
+					containerType = ContainerType.Bag;
 					break;
 				case 2:
-					containerType = ContainerType.PACK;
+					containerType = ContainerType.Store;
 					break;
 				case 3:
-					containerType = ContainerType.BANK;
+					containerType = ContainerType.Body;
 					break;
 				default:
 					// Any other number, including 0, fails the read instead of producing an
@@ -838,13 +838,13 @@ public sealed partial class S1Serializer : TypeModel
 		int num = instance.exp;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		int num2 = instance.level;
 		if (num2 != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num2, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -915,7 +915,7 @@ public sealed partial class S1Serializer : TypeModel
 		long num = instance.time;
 		if (num != 0L)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			ProtoWriter.WriteInt64(num, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);
@@ -980,7 +980,7 @@ public sealed partial class S1Serializer : TypeModel
 		int num = instance.gold;
 		if (num != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(num, dest);
 		}
 		ProtoWriter.AppendExtensionData(instance, dest);

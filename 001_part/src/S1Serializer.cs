@@ -178,26 +178,26 @@ public sealed partial class S1Serializer : TypeModel
     {
         // The enum is written as field 1 of a small wrapper message. INVITE, INVITED, CHALLENGE
         // and CHALLENGED map to 0 to 3 in that order, and unknown values throw.
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
-        if ((S1.ArenaNoticeType.INVITE == a))
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if ((S1.ArenaNoticeType.ChallengeSuccess == a))
         {
             ProtoWriter.WriteInt32(((int)(0)), b);
         }
         else
         {
-            if ((S1.ArenaNoticeType.INVITED == a))
+            if ((S1.ArenaNoticeType.ChallengeFailed == a))
             {
                 ProtoWriter.WriteInt32(((int)(1)), b);
             }
             else
             {
-                if ((S1.ArenaNoticeType.CHALLENGE == a))
+                if ((S1.ArenaNoticeType.DefensiveSuccess == a))
                 {
                     ProtoWriter.WriteInt32(((int)(2)), b);
                 }
                 else
                 {
-                    if ((S1.ArenaNoticeType.CHALLENGED == a))
+                    if ((S1.ArenaNoticeType.DefenceFailed == a))
                     {
                         ProtoWriter.WriteInt32(((int)(3)), b);
                     }
@@ -220,25 +220,25 @@ public sealed partial class S1Serializer : TypeModel
         int i = b.ReadInt32();
         if (((int)(0) == i))
         {
-            z = S1.ArenaNoticeType.INVITE;
+            z = S1.ArenaNoticeType.ChallengeSuccess;
         }
         else
         {
             if (((int)(1) == i))
             {
-                z = S1.ArenaNoticeType.INVITED;
+                z = S1.ArenaNoticeType.ChallengeFailed;
             }
             else
             {
                 if (((int)(2) == i))
                 {
-                    z = S1.ArenaNoticeType.CHALLENGE;
+                    z = S1.ArenaNoticeType.DefensiveSuccess;
                 }
                 else
                 {
                     if (((int)(3) == i))
                     {
-                        z = S1.ArenaNoticeType.CHALLENGED;
+                        z = S1.ArenaNoticeType.DefenceFailed;
                     }
                     else
                     {
@@ -254,20 +254,20 @@ public sealed partial class S1Serializer : TypeModel
     {
         // ContainerType numbering starts at 1: BAG=1, EQUIP_CONTAINER=2, BODY_CONTAINER=3. There
         // is no wire value 0.
-        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
-        if ((S1.ContainerType.BAG == a))
+        ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if ((S1.ContainerType.Bag == a))
         {
             ProtoWriter.WriteInt32(((int)(1)), b);
         }
         else
         {
-            if ((S1.ContainerType.EQUIP_CONTAINER == a))
+            if ((S1.ContainerType.Store == a))
             {
                 ProtoWriter.WriteInt32(((int)(2)), b);
             }
             else
             {
-                if ((S1.ContainerType.BODY_CONTAINER == a))
+                if ((S1.ContainerType.Body == a))
                 {
                     ProtoWriter.WriteInt32(((int)(3)), b);
                 }
@@ -287,19 +287,19 @@ public sealed partial class S1Serializer : TypeModel
         int i = b.ReadInt32();
         if (((int)(1) == i))
         {
-            z = S1.ContainerType.BAG;
+            z = S1.ContainerType.Bag;
         }
         else
         {
             if (((int)(2) == i))
             {
-                z = S1.ContainerType.EQUIP_CONTAINER;
+                z = S1.ContainerType.Store;
             }
             else
             {
                 if (((int)(3) == i))
                 {
-                    z = S1.ContainerType.BODY_CONTAINER;
+                    z = S1.ContainerType.Body;
                 }
                 else
                 {
@@ -347,18 +347,18 @@ public sealed partial class S1Serializer : TypeModel
         S1.GameChannel e = a.channel;
         // GOOGLE is the omitted default for channel, mirroring StageType. Only APP_STORE, which is
         // written as 2, actually reaches the wire.
-        if (((S1.GameChannel.GOOGLE != e)))
+        if (((S1.GameChannel.Self != e)))
         {
-            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
             // The wire mapping is GOOGLE=1 and APP_STORE=2. Keep it identical to the mapping in
             // Read, or channels will swap on a round trip.
-            if ((S1.GameChannel.GOOGLE == e))
+            if ((S1.GameChannel.Self == e))
             {
                 ProtoWriter.WriteInt32(((int)(1)), b);
             }
             else
             {
-                if ((S1.GameChannel.APP_STORE == e))
+                if ((S1.GameChannel.XiaoMi == e))
                 {
                     ProtoWriter.WriteInt32(((int)(2)), b);
                 }
@@ -454,13 +454,13 @@ public sealed partial class S1Serializer : TypeModel
                 int loc_value = b.ReadInt32();
                 if (((int)(1) == loc_value))
                 {
-                    loc_channel = S1.GameChannel.GOOGLE;
+                    loc_channel = S1.GameChannel.Self;
                 }
                 else
                 {
                     if (((int)(2) == loc_value))
                     {
-                        loc_channel = S1.GameChannel.APP_STORE;
+                        loc_channel = S1.GameChannel.XiaoMi;
                     }
                     else
                     {
@@ -533,7 +533,7 @@ public sealed partial class S1Serializer : TypeModel
         // field's initial value.
         if (((0 != ((System.Int64)(c)))))
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
             ProtoWriter.WriteInt64(c, b);
         }
         System.String d = a.id;
@@ -609,7 +609,7 @@ public sealed partial class S1Serializer : TypeModel
         // Only true is written. False costs no bytes and is read back as the default.
         if ((false != c))
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
             ProtoWriter.WriteBoolean(c, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -694,7 +694,7 @@ public sealed partial class S1Serializer : TypeModel
         // Zero is not sent. A type of 0 round-trips only if the new instance also starts at 0.
         if (((0 != c)))
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
             ProtoWriter.WriteInt32(c, b);
         }
         ProtoWriter.AppendExtensionData(a, b);
@@ -742,32 +742,32 @@ public sealed partial class S1Serializer : TypeModel
         System.Int32 c = a.id;
         if (((0 != c)))
         {
-            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
             ProtoWriter.WriteInt32(c, b);
         }
         S1.StageType d = a.type;
         // TOWER is treated as the default and is left off the wire. A reader that finds no field 2
         // keeps the enum's default value instead. Both sides rely on that default meaning TOWER,
         // so changing which value is omitted changes how old messages decode.
-        if (((S1.StageType.TOWER != d)))
+        if (((S1.StageType.Normal != d)))
         {
-            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
             // Wire numbers start at 1 (TOWER=1, RAID=2, TITAN=3) and are independent of the enum's
             // own numeric values. Any value not listed throws rather than writing an unknown
             // number.
-            if ((S1.StageType.TOWER == d))
+            if ((S1.StageType.Normal == d))
             {
                 ProtoWriter.WriteInt32(((int)(1)), b);
             }
             else
             {
-                if ((S1.StageType.RAID == d))
+                if ((S1.StageType.LegionInvasion == d))
                 {
                     ProtoWriter.WriteInt32(((int)(2)), b);
                 }
                 else
                 {
-                    if ((S1.StageType.TITAN == d))
+                    if ((S1.StageType.Titan == d))
                     {
                         ProtoWriter.WriteInt32(((int)(3)), b);
                     }
@@ -835,19 +835,19 @@ public sealed partial class S1Serializer : TypeModel
                 int loc_value = b.ReadInt32();
                 if (((int)(1) == loc_value))
                 {
-                    loc_type = S1.StageType.TOWER;
+                    loc_type = S1.StageType.Normal;
                 }
                 else
                 {
                     if (((int)(2) == loc_value))
                     {
-                        loc_type = S1.StageType.RAID;
+                        loc_type = S1.StageType.LegionInvasion;
                     }
                     else
                     {
                         if (((int)(3) == loc_value))
                         {
-                            loc_type = S1.StageType.TITAN;
+                            loc_type = S1.StageType.Titan;
                         }
                         else
                         {

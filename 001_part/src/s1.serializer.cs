@@ -360,10 +360,10 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case global::S1.GameChannel.GameChannel_Apple:
+            case global::S1.GameChannel.Self:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::S1.GameChannel.GameChannel_Google:
+            case global::S1.GameChannel.XiaoMi:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -380,10 +380,10 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 1:
-                gameChannel = global::S1.GameChannel.GameChannel_Apple;
+                gameChannel = global::S1.GameChannel.Self;
                 break;
             case 2:
-                gameChannel = global::S1.GameChannel.GameChannel_Google;
+                gameChannel = global::S1.GameChannel.XiaoMi;
                 break;
             default:
                 reader.ThrowEnumException(typeof(global::S1.GameChannel), num);
@@ -592,19 +592,19 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         // written explicitly like the others, so it survives a round trip.
         switch (obj)
         {
-            case global::S1.MailType.MailType_PersonSystem:
+            case global::S1.MailType.NormalSystem:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case global::S1.MailType.MailType_WorldGM:
+            case global::S1.MailType.GM:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::S1.MailType.MailType_PersonGM:
+            case global::S1.MailType.ArenaPromotion:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case global::S1.MailType.MailType_Private:
+            case global::S1.MailType.ArenaDailyRewards:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case global::S1.MailType.MailType_Guild:
+            case global::S1.MailType.GiftCode:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
             default:
@@ -621,19 +621,19 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
             // Wire 0 is a valid MailType and maps to PersonSystem. Only numbers outside 0 to 4
             // throw.
             case 0:
-                mailType = global::S1.MailType.MailType_PersonSystem;
+                mailType = global::S1.MailType.NormalSystem;
                 break;
             case 1:
-                mailType = global::S1.MailType.MailType_WorldGM;
+                mailType = global::S1.MailType.GM;
                 break;
             case 2:
-                mailType = global::S1.MailType.MailType_PersonGM;
+                mailType = global::S1.MailType.ArenaPromotion;
                 break;
             case 3:
-                mailType = global::S1.MailType.MailType_Private;
+                mailType = global::S1.MailType.ArenaDailyRewards;
                 break;
             case 4:
-                mailType = global::S1.MailType.MailType_Guild;
+                mailType = global::S1.MailType.GiftCode;
                 break;
             default:
                 reader.ThrowEnumException(typeof(global::S1.MailType), num);
@@ -788,10 +788,10 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         // Global is 1 and EvlaTec is 2. No value is mapped to 0, so 0 throws on read.
         switch (obj)
         {
-            case global::S1.MarketType.MarketType_Global:
+            case global::S1.MarketType.BlackMarket:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case global::S1.MarketType.MarketType_EvlaTec:
+            case global::S1.MarketType.Shop:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -806,10 +806,10 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 1:
-                marketType = global::S1.MarketType.MarketType_Global;
+                marketType = global::S1.MarketType.BlackMarket;
                 break;
             case 2:
-                marketType = global::S1.MarketType.MarketType_EvlaTec;
+                marketType = global::S1.MarketType.Shop;
                 break;
             default:
                 reader.ThrowEnumException(typeof(global::S1.MarketType), num);
@@ -822,7 +822,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         // NotificationType has a single mapped member. Any other value throws on write, and any
         // wire number other than 1 throws on read.
-        if (obj == global::S1.NotificationType.NotificationType_Coin)
+        if (obj == global::S1.NotificationType.BagFreeSpaceNotEnough)
             ProtoWriter.WriteInt32(1, writer);
         else
             ProtoWriter.ThrowEnumException(writer, (object)obj);
@@ -834,7 +834,7 @@ public sealed partial class S1Serializer : ProtoBuf.Meta.TypeModel
         switch (num)
         {
             case 1:
-                notificationType = global::S1.NotificationType.NotificationType_Coin;
+                notificationType = global::S1.NotificationType.BagFreeSpaceNotEnough;
                 break;
             default:
                 reader.ThrowEnumException(typeof(global::S1.NotificationType), num);

@@ -1,0 +1,44 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace S1
+{
+    [Serializable, ProtoContract(Name=@"CSGemDemount")]
+    public class CSGemDemount : IExtensible
+    {
+        private IExtension extensionObject;
+        private string _equipId = @"";
+        private ContainerType _type = ContainerType.Bag;
+        private int _position = default(int);
+
+        public CSGemDemount() {}
+
+        [DefaultValue("")]
+        [ProtoMember(1, IsRequired = false, Name=@"equipId", DataFormat = DataFormat.Default)]
+        public string equipId
+        {
+            get { return _equipId; }
+            set { _equipId = value; }
+        }
+
+        [DefaultValue(ContainerType.Bag)]
+        [ProtoMember(2, IsRequired = false, Name=@"type", DataFormat = DataFormat.TwosComplement)]
+        public ContainerType type
+        {
+            get { return _type; }
+            set { _type = value; }
+        }
+
+        [DefaultValue(default(int))]
+        [ProtoMember(3, IsRequired = false, Name=@"position", DataFormat = DataFormat.TwosComplement)]
+        public int position
+        {
+            get { return _position; }
+            set { _position = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

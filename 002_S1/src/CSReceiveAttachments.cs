@@ -1,0 +1,26 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace S1
+{
+    [Serializable, ProtoContract(Name=@"CSReceiveAttachments")]
+    public class CSReceiveAttachments : IExtensible
+    {
+        private IExtension extensionObject;
+        private string _id = @"";
+
+        public CSReceiveAttachments() {}
+
+        [DefaultValue("")]
+        [ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.Default)]
+        public string id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace S1
+{
+    [Serializable, ProtoContract(Name=@"KIVSStruct")]
+    public class KIVSStruct : IExtensible
+    {
+        private IExtension extensionObject;
+        private int _key = default(int);
+        private string _value = @"";
+
+        public KIVSStruct() {}
+
+        [DefaultValue(default(int))]
+        [ProtoMember(1, IsRequired = false, Name=@"key", DataFormat = DataFormat.TwosComplement)]
+        public int key
+        {
+            get { return _key; }
+            set { _key = value; }
+        }
+
+        [DefaultValue("")]
+        [ProtoMember(2, IsRequired = false, Name=@"value", DataFormat = DataFormat.Default)]
+        public string value
+        {
+            get { return _value; }
+            set { _value = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}

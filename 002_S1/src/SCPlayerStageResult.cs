@@ -1,0 +1,53 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace S1
+{
+    [Serializable, ProtoContract(Name=@"SCPlayerStageResult")]
+    public class SCPlayerStageResult : IExtensible
+    {
+        private IExtension extensionObject;
+        private int _id = default(int);
+        private long _useTime = default(long);
+        private int _star = default(int);
+        private bool _win = default(bool);
+
+        public SCPlayerStageResult() {}
+
+        [DefaultValue(default(int))]
+        [ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+        public int id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+
+        [DefaultValue(default(long))]
+        [ProtoMember(2, IsRequired = false, Name=@"useTime", DataFormat = DataFormat.TwosComplement)]
+        public long useTime
+        {
+            get { return _useTime; }
+            set { _useTime = value; }
+        }
+
+        [DefaultValue(default(int))]
+        [ProtoMember(3, IsRequired = false, Name=@"star", DataFormat = DataFormat.TwosComplement)]
+        public int star
+        {
+            get { return _star; }
+            set { _star = value; }
+        }
+
+        [DefaultValue(default(bool))]
+        [ProtoMember(4, IsRequired = false, Name=@"win", DataFormat = DataFormat.Default)]
+        public bool win
+        {
+            get { return _win; }
+            set { _win = value; }
+        }
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+            => Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+}
