@@ -49,11 +49,11 @@ public class ActivityDataItem : MonoBehaviour, IBindComponent
             // id.
             switch (kivi.Key)
             {
-                case (int)eDataType.GOLD:
+                case (int)RewardItemType.Gold:
                     icon.SetIcon(eIconType.gold, kivi.Value);
                     icon.SetClickTips(null, 0, kivi.Value);
                     break;
-                case (int)eDataType.DIAMOND:
+                case (int)RewardItemType.Diamond:
                     icon.SetIcon(eIconType.diamond, kivi.Value);
                     icon.SetClickTips(null, 0, kivi.Value);
                     break;

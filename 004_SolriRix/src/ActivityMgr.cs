@@ -1,10 +1,7 @@
-using Debugger;
 using QUtils;
 using S1;
 using System;
 using System.Collections.Generic;
-using DataTable;
-using UI;
 
 public class ActivityData
 {

@@ -101,7 +101,7 @@ public class ArenaManager : MonoBehaviour
 
     private void CreateChallenger()
     {
-        ArenaActor = BattleActorMgr.Instance.CreateArenaPlayer(ChallengerJob, ChallengerName, ChallengerMetal, m_actorPlayerAttContainer);
+        ArenaActor = (BattleActor)BattleActorMgr.Instance.CreateArenaPlayer(ChallengerJob, ChallengerName, ChallengerMetal, m_actorPlayerAttContainer);
         ArenaActor.gameObject.AddComponent<ArenaActorController>();
 
         // The challenger stands at x = 2.83 and is turned -90 degrees about Y.

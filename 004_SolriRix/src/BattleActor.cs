@@ -280,7 +280,7 @@ public class BattleActor : Actor
         b_attrModifier = false;
 
         // 用基础属性重置人物最终属性
-        for (int i = (int)BattleAttribute.AttrType.MaxAttr; i < (int)BattleAttribute.AttrType.AttrEnd; ++i)
+        for (int i = (int)BattleAttribute.AttrType.Strength; i < (int)BattleAttribute.AttrType.Max; ++i)
         {
             attrTabFinal.GetAttr((BattleAttribute.AttrType)i).val = attrTabBase.GetAttr((BattleAttribute.AttrType)i).val;
         }
@@ -301,7 +301,7 @@ public class BattleActor : Actor
         // 加上装备属性加成
         foreach (var item in attrEquipModifiers)
         {
-            for (int i = (int)BattleAttribute.AttrType.MaxAttr; i < (int)BattleAttribute.AttrType.AttrEnd; ++i)
+            for (int i = (int)BattleAttribute.AttrType.Strength; i < (int)BattleAttribute.AttrType.Max; ++i)
             {
                 attrTabFinal.GetAttr((BattleAttribute.AttrType)i).val += item.Value.GetAttr((BattleAttribute.AttrType)i).val;
             }
@@ -311,7 +311,7 @@ public class BattleActor : Actor
 
         // This pass must stay last. Running it before the sums would scale only part of the total
         // and leave the modifiers unscaled.
-        for(int i=(int)BattleAttribute.AttrType.MaxAttr; i<(int)BattleAttribute.AttrType.AttrEnd; ++i)
+        for(int i=(int)BattleAttribute.AttrType.Strength; i<(int)BattleAttribute.AttrType.Max; ++i)
 		{
             float val = 0.0f;
             if (Singleton<AttributeLibraryMgr>.Instance.GetAttributeDataById(i) != null
@@ -801,7 +801,7 @@ public class BattleActor : Actor
         if (fac == null)
         { return false; }
         // EquipEffect skills are cast through CastEquipSkill and cannot be used directly.
-        if (fac.m_Desc.Type == eSkillType.EquipEffect)
+        if (fac.m_Desc.Type == (int)SkillType.EquipEffect)
         { return false; }
 
         var skill = fac.CreateSkillInst(this, Vector3.zero);

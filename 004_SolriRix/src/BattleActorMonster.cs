@@ -85,7 +85,7 @@ public class BattleActorMonster :BattleActor
 	public override void OnKilled(Actor killer)
 	{
 		base.OnKilled(killer);
-		GameCenter.HealthbarPool.RecycleHealthbar(GetBone(BattleActor.NodePoint.OverHead));
+		GameCenter.HealthbarPool.RecycleHealthbar(GetBone(NodePoint.OverHead));
 
 		BattleSystem.Instance.MonsterBattacks.AddDeathMonster(this);
 
@@ -101,7 +101,7 @@ public class BattleActorMonster :BattleActor
 	public override void ShowHPSlider(float HpScale)
 	{
 		base.ShowHPSlider(HpScale);
-		GameCenter.HealthbarPool.ShowHealthbar(GetBone(BattleActor.NodePoint.OverHead), HpScale);
+		GameCenter.HealthbarPool.ShowHealthbar(GetBone(NodePoint.OverHead), HpScale);
 	}
 
 	public void OnDestroy()

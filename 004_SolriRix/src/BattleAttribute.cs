@@ -290,12 +290,12 @@ public class BattleAttrContainer
         // 技能伤害有元素属性
         switch (skill.m_Desc.ElementType)
         {
-            case (int)eElementType.Null:
+            case (int)SkillElementalType.Common:
                 elementDamage = 0f;
                 elementResistance = 0f;
                 elementFinalDamage = 0f;
                 break;
-            case (int)eElementType.Ice:
+            case (int)SkillElementalType.Ice:
                 elementDamage = attacker.Attributes.GetAttr(BattleAttribute.AttrType.IceDamage).val;
                 elementResistance = target.Attributes.GetAttr(BattleAttribute.AttrType.IceResistance).val;
                 // The flat element damage minus resistance is floored at 0, then scaled by the
@@ -303,17 +303,17 @@ public class BattleAttrContainer
                 // multiplier itself is not floored, so it can come out negative.
                 elementFinalDamage = Mathf.Max(0f, elementDamage - elementResistance) * (1f + attacker.Attributes.GetAttr(BattleAttribute.AttrType.IceDamagePercent).val - (target.Attributes.GetAttr(BattleAttribute.AttrType.IceResistancePercent).val + target.Attributes.GetAttr(BattleAttribute.AttrType.ResistanceAdditionRate).val));
                 break;
-            case (int)eElementType.Fire:
+            case (int)SkillElementalType.Fire:
                 elementDamage = attacker.Attributes.GetAttr(BattleAttribute.AttrType.FireDamage).val;
                 elementResistance = target.Attributes.GetAttr(BattleAttribute.AttrType.FireResistance).val;
                 elementFinalDamage = Mathf.Max(0f, elementDamage - elementResistance) * (1f + attacker.Attributes.GetAttr(BattleAttribute.AttrType.FireDamagePercent).val - (target.Attributes.GetAttr(BattleAttribute.AttrType.FireResistancePercent).val + target.Attributes.GetAttr(BattleAttribute.AttrType.ResistanceAdditionRate).val));
                 break;
-            case (int)eElementType.Arcane:
+            case (int)SkillElementalType.Arcane:
                 elementDamage = attacker.Attributes.GetAttr(BattleAttribute.AttrType.ArcaneDamage).val;
                 elementResistance = target.Attributes.GetAttr(BattleAttribute.AttrType.ArcaneResistance).val;
                 elementFinalDamage = Mathf.Max(0f, elementDamage - elementResistance) * (1f + attacker.Attributes.GetAttr(BattleAttribute.AttrType.ArcaneDamagePercent).val - (target.Attributes.GetAttr(BattleAttribute.AttrType.ArcaneResistancePercent).val + target.Attributes.GetAttr(BattleAttribute.AttrType.ResistanceAdditionRate).val));
                 break;
-            case (int)eElementType.Dark:
+            case (int)SkillElementalType.Dark:
                 elementDamage = attacker.Attributes.GetAttr(BattleAttribute.AttrType.DarkDamage).val;
                 elementResistance = target.Attributes.GetAttr(BattleAttribute.AttrType.DarkResistance).val;
                 elementFinalDamage = Mathf.Max(0f, elementDamage - elementResistance) * (1f + attacker.Attributes.GetAttr(BattleAttribute.AttrType.DarkDamagePercent).val - (target.Attributes.GetAttr(BattleAttribute.AttrType.DarkResistancePercent).val + target.Attributes.GetAttr(BattleAttribute.AttrType.ResistanceAdditionRate).val));

@@ -1,4 +1,3 @@
-using HyperCasual;
 using UnityEngine;
 
 /// <summary>

@@ -553,7 +553,7 @@ public class BattleSkill {
 
     private static void AddStunToEnemy(BattleActor caster, BattleActor target,BattleSkill skill)
     {
-        if (skill.m_Desc.ElementType == (int)SkillElementalType.ICE
+        if (skill.m_Desc.ElementType == (int)SkillElementalType.Ice
             && caster.m_addStun.b_canUse)
         {
             int dice = BattleAttrContainer.Dice(100);
@@ -568,7 +568,7 @@ public class BattleSkill {
     }
     private static void AddBurnToEnemy(BattleActor caster , BattleActor target,BattleSkill skill)
     {
-        if (skill.m_Desc.ElementType == (int)SkillElementalType.FIRE
+        if (skill.m_Desc.ElementType == (int)SkillElementalType.Fire
             && caster.m_addBurn.b_canUse)
         {
             int dice = BattleAttrContainer.Dice(100);

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using code.DataTable;
 
 // 技能工厂创建出的技能，做一次伤害结算的技能
 public class BattleSkillFactory : IComparable

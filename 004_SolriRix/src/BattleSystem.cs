@@ -1,11 +1,10 @@
-using Debugger;
 using DG.Tweening; 
 using S1;
 using UnityEngine;
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using UIDataModels;
+using static UIDataModels;
 
 /// <summary>
 /// 战斗系统

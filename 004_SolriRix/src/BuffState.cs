@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using S1Data;
 
 /// <summary>
 /// 吸收伤害

@@ -46,7 +46,7 @@ public class EmailItem : MonoBehaviour,IItem<int>,IBindComponent
 
         // System mails take their title from the MailContent entry with Id 1, not from the mail
         // itself.
-        if (this.saveMailData.type == MailType.MailType_System)
+        if (this.saveMailData.type == MailType.NormalSystem)
         {
             MailContentTD mailContentTD_p = TableManager.Singleton.GetTable<MailContentTD>(eTableNames.MailContent).Find(o => { return (o.Id == 1)?true:false; });
 

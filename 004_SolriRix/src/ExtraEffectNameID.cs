@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using S1Data;
 
 /// <summary>
 /// Maps effect ids from skill data to the effect class created for them. Ids 5, 14 and 15 have no

@@ -1,5 +1,4 @@
 using SolriRix.StateControl;
-using StateMachine;
 using UIFw;
 
 public class GameCenter

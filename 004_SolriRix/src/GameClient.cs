@@ -442,7 +442,7 @@ public class GameClient
     {
         foreach (KeyValuePair<int, SCPlayerTask> item in roleTaskPool.taskList)
         {
-            if (item.Value.status == TaskStatus.canComplete)
+            if (item.Value.status == TaskStatus.Finished)
             {
                 return true;
             }
@@ -504,6 +504,6 @@ public class GameClient
     public void VerifyLogin(string uid, string sessionid)
     {
         // The channel is always WPF here.
-        MessagesSend.VerifyAccountLogin(uid, sessionid, GameChannel.WPF, null, null);
+        MessagesSend.VerifyAccountLogin(uid, sessionid, GameChannel.XiaoMi, null, null);
     }
 }

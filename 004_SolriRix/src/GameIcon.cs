@@ -65,7 +65,7 @@ public class GameIcon : GameButton, IInitUI, IBindComponent
         UpdateIcon();
     }
 
-    public void SetIcon(eIconType type, string iconName, int count)
+    public void SetIcon(eIconType type, string iconName, int count = 0)
     {
         m_iconName = iconName;
         SetIcon(type, count);

@@ -766,7 +766,7 @@ public static class GameUIExtend
     }
     #region 特效处理
 
-    public static Transform PlayUIEffect(this Transform trans, string effectName, float duration)
+    public static Transform PlayUIEffect(this Transform trans, string effectName, float duration = 1f)
     {
         Transform effect = trans.SetUIEffect(effectName);
         // Destruction is scheduled after duration seconds; the returned transform is invalid after

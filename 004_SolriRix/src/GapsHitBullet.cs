@@ -1,4 +1,3 @@
-using S1Data;
 using UnityEngine;
 
 public class SkillGapsHitBallFactory : BattleSkillFactory

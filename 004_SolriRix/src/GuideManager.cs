@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debugger;
 
 /// <summary>
 /// Drives the tutorial. The current step is GameClient.Instance.n_GuideID, which is also the key

@@ -1,4 +1,3 @@
-using BattleAttribute;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -69,7 +69,7 @@ public class ItemBagComponent : UIComponent
     /// </summary>
     private int GetBagExtendDiamond()
     {
-        int span = Singleton<GameDesignMgr>.Instance.GetDesignValue(Sys_SystemValueDesign.BagExtendIncrease);
+        int span = Singleton<GameDesignMgr>.Instance.GetDesignValue((int)Sys_SystemValueDesign.BagExtendIncrease);
         return (GameClient.Instance.ItemMap.BagInfo.enlargeTimes + 1) * span;
     }
 
@@ -140,7 +140,7 @@ public class ItemBagComponent : UIComponent
     public void ShowBag()
     {
         int maxCount = 0;
-        if (m_CurrentContainer == ContainerType.kBag)
+        if (m_CurrentContainer == ContainerType.Bag)
         {
             maxCount = GameClient.Instance.ItemMap.BagInfo.space;
         }
@@ -228,7 +228,7 @@ public class ItemBagComponent : UIComponent
         }
         // The extend button shows only for the bag and only while enlargements remain below the
         // design maximum.
-        btn_increase.SetActive(m_CurrentContainer == ContainerType.kBag && GameClient.Instance.ItemMap.BagInfo.enlargeTimes < Singleton<GameDesignMgr>.Instance.GetDesignValue(Sys_SystemValueDesign.BagMaxEnlargeTimes));
+        btn_increase.SetActive(m_CurrentContainer == ContainerType.Bag && GameClient.Instance.ItemMap.BagInfo.enlargeTimes < Singleton<GameDesignMgr>.Instance.GetDesignValue((int)Sys_SystemValueDesign.BagMaxEnlargeTimes));
     }
 
     /// <summary>
@@ -238,7 +238,7 @@ public class ItemBagComponent : UIComponent
     /// </summary>
     private int ItemsSort(ItemBase x, ItemBase y)
     {
-        if (x.ItemType <= eItemType.FashionArm && y.ItemType <= eItemType.FashionArm)
+        if (x.ItemType <= eItemType.Wrister && y.ItemType <= eItemType.Wrister)
         {
             if (x.quality == y.quality)
             {
@@ -285,7 +285,7 @@ public class ItemBagComponent : UIComponent
             case 1://装备
                 for (int i = 0; i < items.Count; i++)
                 {
-                    if (items[i].ItemType <= eItemType.FashionArm)
+                    if (items[i].ItemType <= eItemType.Wrister)
                     {
                         list.Add(items[i]);
                     }
@@ -304,7 +304,7 @@ public class ItemBagComponent : UIComponent
                 for (int i = 0; i < items.Count; i++)
                 {
                     // The "items" tab takes everything that is neither gear nor gem.
-                    if (items[i].ItemType > eItemType.FashionArm && items[i].ItemType != eItemType.Gem)
+                    if (items[i].ItemType > eItemType.Wrister && items[i].ItemType != eItemType.Gem)
                     {
                         list.Add(items[i]);
                     }

@@ -60,7 +60,7 @@ public abstract class ItemBase {
 
     public virtual void Access(int number) {
         // Moving items applies only between the normal and depot containers.
-        if (containerType == ContainerType.Normal || containerType == ContainerType.Depot) {
+        if (containerType == ContainerType.Bag || containerType == ContainerType.Store) {
             if (number <= this.itemNum) {
                 MessagesSend.AccessItem(id, number, containerType);
             }

@@ -188,7 +188,7 @@ public class ItemInfoComponent : UIComponent
         {
             for (int i = 0; i < equipData.slotCeiling; i++)
             {
-                Transform trans = nwa_EquipAttrList.Get(2 + i);
+                Transform trans = nwa_EquipAttrList.Get(2 + i).transform;
                 if (i < equip.punchNumber)
                 {
                     GameIcon icon = trans.GetComponent<GameIcon>();

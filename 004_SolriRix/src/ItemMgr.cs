@@ -1,24 +1,5 @@
 using System.Collections.Generic;
 
-public enum eItemType
-{
-    Item,
-    Currency,
-    Equip,
-    Gem = 4,
-	Fashion=5,
-}
-
-public enum eItemQuality
-{
-    White,
-    Green,
-	Blue,
-    Purple,
-	Orange,
-    Red
-}
-
 public enum eItemSource
 {
 	ByReward,

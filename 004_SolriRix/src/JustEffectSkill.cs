@@ -1,5 +1,4 @@
 using UnityEngine;
-using S1Data;
 
 public class SkillJustExtraEffectFactory : BattleSkillFactory
 {

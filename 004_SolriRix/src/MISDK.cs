@@ -1,11 +1,6 @@
 using UnityEngine;
-using HotfixInterface;
 using ICSharpCode.SharpZipLib.Zip;
-using LitJson;
 using S1;
-using Uncategorized;
-using Hotfix;
-using LuaInterface;
 
 public class MISDK : AndroidSDKManager
 {   

@@ -277,15 +277,15 @@ public class MessagesReceive : MonoBehaviour {
                 //if 1 then backpack else store
 				SCPlayerContainerSpaceData containerspace = (SCPlayerContainerSpaceData)_value;
                 // Any container type other than BACKPACK is stored as StoreInfo.
-                if ((int)containerspace.type == (int)ContainerType.BACKPACK)
+                if ((int)containerspace.type == (int)ContainerType.Bag)
                 {
                     GameClient.Instance.ItemMap.BagInfo = containerspace;
-                    AddItemContainerChangeMsg(ContainerType.BACKPACK, opcode);
+                    AddItemContainerChangeMsg(ContainerType.Bag, opcode);
                 }
                 else
                 {
                     GameClient.Instance.ItemMap.StoreInfo = containerspace;
-					AddItemContainerChangeMsg(ContainerType.STORAGE, opcode);
+					AddItemContainerChangeMsg(ContainerType.Store, opcode);
 				}
 			
                 break;
@@ -311,8 +311,8 @@ public class MessagesReceive : MonoBehaviour {
                 GameClient.Instance.ItemMap.ChangeItemInfo(playeritempos);
                 // A position change can move an item between the backpack and the equip bar, so
                 // both panels are queued for a refresh.
-                AddItemContainerChangeMsg(ContainerType.BACKPACK, opcode);
-				AddItemContainerChangeMsg(ContainerType.EQUIPBAR, opcode);
+                AddItemContainerChangeMsg(ContainerType.Bag, opcode);
+				AddItemContainerChangeMsg(ContainerType.Body, opcode);
 				break;
 
             case (int)networkDefineManager.ServerExplain.S2C_PlayerAttribute:
@@ -580,13 +580,13 @@ public class MessagesReceive : MonoBehaviour {
         // opcode of the batch is the payload.
         switch (type)
         {
-            case ContainerType.BACKPACK:
+            case ContainerType.Bag:
                 AddMsg(eNotifyMessage.C2C_Refresh_BackpackPanel, opcode);
                 break;
-            case ContainerType.EQUIPBAR:
+            case ContainerType.Body:
                 AddMsg(eNotifyMessage.C2C_Refresh_EquipPanel, opcode);
 				break;
-			case ContainerType.STORAGE:
+			case ContainerType.Store:
 				AddMsg(eNotifyMessage.C2C_Refresh_BackpackPanel, opcode);
 				break;
         }

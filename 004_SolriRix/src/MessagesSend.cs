@@ -1,7 +1,6 @@
 using UnityEngine;
 using S1; 
 using System.Collections.Generic;
-using Debugger = Util.Debugger;
 
 /// <summary>
 /// Static helpers that each build one request message and pass it to HttpSendMsg.MessageToServer
@@ -77,7 +76,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSBattleStart message = new CSBattleStart();
 		message.id = id;
-		message.type = type;
+		message.type = (S1.StageType)type;
 		// A null skill list is replaced by an empty list so AddRange below does not receive null;
 		// the battle start is then sent with no skills.
 		if(skills == null)

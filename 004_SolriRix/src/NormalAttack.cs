@@ -1,5 +1,4 @@
 using UnityEngine;
-using S1Data;
 
 /// <summary>
 /// 这是普攻的通用类模版
@@ -23,7 +22,7 @@ public class SkillNormalAttack : BattleSkill
     {
         base.OnCastBegin();
 
-        m_Target = m_Caster.DetectEnemyInFront(m_Desc.Skillactiondistance, m_Caster.layer_Enemy);
+        m_Target = (BattleActor)m_Caster.DetectEnemyInFront(m_Desc.Skillactiondistance, m_Caster.layer_Enemy);
 
         if (m_Target != null)
         {

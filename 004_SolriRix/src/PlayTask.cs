@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using DataTable;
 
 /// <summary>
 /// Reward list for a daily task or achievement row. rewardId and rewardCount are parallel lists at

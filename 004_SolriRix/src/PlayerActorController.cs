@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 
-using UIDataModels;
+using static UIDataModels;
 
 public class PlayerActorController : ActorController {
 

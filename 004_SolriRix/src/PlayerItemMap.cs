@@ -224,7 +224,7 @@ public class PlayerItemMap
     }
     AddToItemPosition(item.containerType,item.id);
 
-    if (item.containerType == S1.ContainerType.CT_EQUIPMENT)
+    if (item.containerType == S1.ContainerType.Body)
     {
       GameClient.Instance.Equip.WearEquip(item as Equip);
     }
@@ -261,7 +261,7 @@ public class PlayerItemMap
           // joins the new container.
           mItemPosition[item.containerType].Remove(item.id);
 
-          if (item.containerType == S1.ContainerType.CT_EQUIPMENT)
+          if (item.containerType == S1.ContainerType.Body)
           {
             GameClient.Instance.Equip.UnloadEquip(pip.id);
           }
@@ -269,7 +269,7 @@ public class PlayerItemMap
           item.containerType = pip.type;
           AddToItemPosition(item.containerType, item.id);
 
-          if (pip.type == S1.ContainerType.CT_EQUIPMENT)
+          if (pip.type == S1.ContainerType.Body)
           {
             GameClient.Instance.Equip.WearEquip(item as Equip);
           }
@@ -282,7 +282,7 @@ public class PlayerItemMap
         // Removal uses the container type from the message, not the type stored on the item.
         mItemPosition[pip.type].Remove(pip.id);
 
-        if (pip.type == S1.ContainerType.CT_EQUIPMENT)
+        if (pip.type == S1.ContainerType.Body)
         {
           GameClient.Instance.Equip.UnloadEquip(pip.id);
         }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// 范围技能子弹（无子弹飞行，直接命中对象）

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Priveza;
 using SolriRix;
 using S1;
 using ProtoBuf;

@@ -21,7 +21,7 @@ public class RoleEquipComponent : UIComponent {
         equipIcons = new GameIcon[10];
         for (int i = 0; i < equipIcons.Length; i++)
         {
-            QUtil.FindTo<GameIcon>(transform, (eEquipPosition.EquipPosition_Helmet+i).ToString(), ref equipIcons[i]);
+            QUtil.FindTo<GameIcon>(transform, (eEquipPosition.MainWeapon+i).ToString(), ref equipIcons[i]);
         }
         radio = GetComponent<RadioButton>();
 	}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debugger = Util.Debugger;
 
 /// <summary>
 /// Stores lists in PlayerPrefs as a single string, with every element followed by the separator

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using UnityEngine;
-using S1Data;
 
 /// <summary>
 /// Decides whether an automated fighter in an arena battle may cast a skill, one rule per

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DataTable;
 
 /// <summary>
 /// Factory that creates SkillSampleBullet instances.

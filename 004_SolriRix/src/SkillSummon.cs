@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 /// <summary>
 /// 召唤
 /// </summary>

@@ -27,15 +27,15 @@ public class SoundMgr : Singleton<SoundMgr>
         Button = 13,
     }
 
-    private Dictionary<int, DataTable.SoundTableTD> m_SoundMap;
+    private Dictionary<int, SoundTableTD> m_SoundMap;
 
     public SoundMgr()
     {
-        List<DataTable.SoundTableTD> sounds = DataTable.TableManager.Singleton.GetTable<DataTable.SoundTableTD>(DataTable.eTableNames.SoundTable);
-        m_SoundMap = new Dictionary<int, DataTable.SoundTableTD>();
+        List<SoundTableTD> sounds = TableManager.Singleton.GetTable<SoundTableTD>(eTableNames.SoundTable);
+        m_SoundMap = new Dictionary<int, SoundTableTD>();
         for (int i = 0; i < sounds.Count; i++)
         {
-            DataTable.SoundTableTD td = sounds[i];
+            SoundTableTD td = sounds[i];
             m_SoundMap.Add(td.ID, td);
         }
     }
@@ -54,7 +54,7 @@ public class SoundMgr : Singleton<SoundMgr>
     {
         if (m_SoundMap.ContainsKey(tableId))
         {
-            DataTable.SoundTableTD td = m_SoundMap[tableId];
+            SoundTableTD td = m_SoundMap[tableId];
             string name = td.FileName;
             if (string.IsNullOrEmpty(name))
             {

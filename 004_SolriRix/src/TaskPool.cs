@@ -1,6 +1,5 @@
 using S1;
 using System.Collections.Generic;
-using DataTable;
 
 /// <summary>
 /// 任务缓存
@@ -77,7 +76,7 @@ public class TaskPool
         // True if any daily task has status Complete.
         foreach (var item in taskList)
         {
-            if (item.Value.status == TaskStatus.Complete)
+            if (item.Value.status == TaskStatus.Finished)
             {
                 return true;
             }

@@ -326,13 +326,13 @@ public class TitanRewardItem : MonoBehaviour, IItem<int>,IBindComponent
         int a = 0;
         switch (type)
         {
-            case TitanRewardType.TitanGoal_TwofoldReward:
+            case TitanRewardType.Reward2:
                 a = 2;
                 break;
-            case TitanRewardType.TitanGoal_FourfoldReward:
+            case TitanRewardType.Reward4:
                 a = 4;
                 break;
-            case TitanRewardType.TitanGoal_SixfoldReward:
+            case TitanRewardType.Reward6:
                 a = 6;
                 break;
         }

@@ -73,7 +73,7 @@ public class UIActivity_FirstPay : UIWindow
     eClickResult GotoPay_Click(GameButton gb)
     {
         // Closes every popup, this window included, before opening the mall on the same layer.
-        GameCenter.WindowManager.CloseLayerWindow(GameUIProxy.eUILayer.Popup);
+        GameCenter.WindowManager.CloseLayerWindow(GameUIProxy.eUILayer.Popup, false);
         GameCenter.WindowManager.OpenWindow("UIMall", GameUIProxy.eUILayer.Popup);
         return eClickResult.None;
     }

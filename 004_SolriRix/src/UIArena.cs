@@ -1,10 +1,5 @@
-using Debugger;
 using DG.Tweening;
-using QFramework;
 using S1;
-using S1Network;
-using S1Schedule;
-using S1Serializer;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -65,41 +60,41 @@ public class UIArena : UIWindow
     /// </summary>
     public override void BindComponent()
     {
-        QUtil.FindTo<UILabel>(transform, "panel/title/GameLabel", out  Title);
-        QUtil.FindTo(transform, "btn_tips", out btn_tips);
-        QUtil.FindTo(transform, "btn_close", out btn_close);
-        QUtil.FindTo(transform, "btn_skill", out btn_skill);
-        QUtil.FindTo(transform, "btn_battleInfo", out btn_battleInfo);
-        QUtil.FindTo(transform, "btn_change", out btn_change);
-        QUtil.FindTo(transform, "Self/Bar/btn_Quicken", out btn_quicken);
-        QUtil.FindTo(transform, "Self/Bar/btn_Buy", out btn_buy);
-        QUtil.FindTo(transform, "Self/btn_rank", out btn_rank);
+        QUtil.FindTo<UILabel>(transform, "panel/title/GameLabel", ref  Title);
+        QUtil.FindTo(transform, "btn_tips", ref btn_tips);
+        QUtil.FindTo(transform, "btn_close", ref btn_close);
+        QUtil.FindTo(transform, "btn_skill", ref btn_skill);
+        QUtil.FindTo(transform, "btn_battleInfo", ref btn_battleInfo);
+        QUtil.FindTo(transform, "btn_change", ref btn_change);
+        QUtil.FindTo(transform, "Self/Bar/btn_Quicken", ref btn_quicken);
+        QUtil.FindTo(transform, "Self/Bar/btn_Buy", ref btn_buy);
+        QUtil.FindTo(transform, "Self/btn_rank", ref btn_rank);
 
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_name", out lab_PlayerName);
-        QUtil.FindTo<UISprite>(transform, "Self/Labs/metal", out spr_PlayerMetal);
-        QUtil.FindTo<UILabel>(transform, "Self/Info/Head/lab_Lv", out lab_PlayerLevel);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_rank", out lab_PlayerRank);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_power", out lab_PlayerPower);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/GameLabel", out lab_PlayerReward);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_gold", out lab_PlayerRewardGold);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_diamond", out lab_PlayerRewardDiamond);
-        QUtil.FindTo<UISprite>(transform, "Self/Labs/lab_gem/Sprite", out sprite_PlayerRewardItemIcon1);
-        QUtil.FindTo<UISprite>(transform, "Self/Labs/lab_chen/Sprite", out sprite_PlayerRewardItemIcon2);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_gem", out lab_PlayerRewardItemCount1);
-        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_chen", out lab_PlayerRewardItemCount2);
-        QUtil.FindTo<UILabel>(transform, "Self/Bar/lab_todayNumber", out lab_BattleTimes);
-        QUtil.FindTo<UILabel>(transform, "Self/Bar/lab_cool", out lab_CDTime);
-        QUtil.FindTo<UILabel>(transform, "Self/Info/lab_tips", out lab_BestRank);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_name", ref lab_PlayerName);
+        QUtil.FindTo<UISprite>(transform, "Self/Labs/metal", ref spr_PlayerMetal);
+        QUtil.FindTo<UILabel>(transform, "Self/Info/Head/lab_Lv", ref lab_PlayerLevel);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_rank", ref lab_PlayerRank);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_power", ref lab_PlayerPower);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/GameLabel", ref lab_PlayerReward);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_gold", ref lab_PlayerRewardGold);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_diamond", ref lab_PlayerRewardDiamond);
+        QUtil.FindTo<UISprite>(transform, "Self/Labs/lab_gem/Sprite", ref sprite_PlayerRewardItemIcon1);
+        QUtil.FindTo<UISprite>(transform, "Self/Labs/lab_chen/Sprite", ref sprite_PlayerRewardItemIcon2);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_gem", ref lab_PlayerRewardItemCount1);
+        QUtil.FindTo<UILabel>(transform, "Self/Labs/lab_chen", ref lab_PlayerRewardItemCount2);
+        QUtil.FindTo<UILabel>(transform, "Self/Bar/lab_todayNumber", ref lab_BattleTimes);
+        QUtil.FindTo<UILabel>(transform, "Self/Bar/lab_cool", ref lab_CDTime);
+        QUtil.FindTo<UILabel>(transform, "Self/Info/lab_tips", ref lab_BestRank);
 
-        QUtil.FindTo(transform, "BuyPopup", out g_BuyPopup);
-        QUtil.FindTo<UILabel>(transform, "BuyPopup/content_0", out lab_content0);
-        QUtil.FindTo<UILabel>(transform, "BuyPopup/content_1", out lab_content1);
-        QUtil.FindTo<UILabel>(transform, "BuyPopup/buttons/btn_ok/Count", out lab_Ok_Count);
-        QUtil.FindTo(transform, "BuyPopup/buttons/btn_ok", out btn_PopupOk);
-        QUtil.FindTo(transform, "BuyPopup/buttons/btn_cancel", out btn_PopupCancel);
+        QUtil.FindTo(transform, "BuyPopup", ref g_BuyPopup);
+        QUtil.FindTo<UILabel>(transform, "BuyPopup/content_0", ref lab_content0);
+        QUtil.FindTo<UILabel>(transform, "BuyPopup/content_1", ref lab_content1);
+        QUtil.FindTo<UILabel>(transform, "BuyPopup/buttons/btn_ok/Count", ref lab_Ok_Count);
+        QUtil.FindTo(transform, "BuyPopup/buttons/btn_ok", ref btn_PopupOk);
+        QUtil.FindTo(transform, "BuyPopup/buttons/btn_cancel", ref btn_PopupCancel);
 
-        QUtil.FindTo(transform, "TipsPopup", out g_TipsPopup);
-        QUtil.FindTo(transform, "TipsPopup/mask", out btn_tipsClose);
+        QUtil.FindTo(transform, "TipsPopup", ref g_TipsPopup);
+        QUtil.FindTo(transform, "TipsPopup/mask", ref btn_tipsClose);
     }
     protected override void OnInit()
     {
@@ -121,46 +116,46 @@ public class UIArena : UIWindow
         {
             ChallengerUIArray[i] = new ArrayList();
             UILabel lab = null;
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_name", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_name", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
             UISprite sp = null;
-            QUtil.FindTo<UISprite>(transform, string.Format("Player_{0}/Labs/metal", i + 1), out sp);
+            QUtil.FindTo<UISprite>(transform, string.Format("Player_{0}/Labs/metal", i + 1), ref sp);
             ChallengerUIArray[i].Add(sp);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Info/Head/lab_Lv", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Info/Head/lab_Lv", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_rank", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_rank", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_power", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_power", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/GameLabel", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/GameLabel", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_gold", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_gold", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_diamond", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_diamond", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_gem", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_gem", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
-            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_chen", i + 1), out lab);
+            QUtil.FindTo<UILabel>(transform, string.Format("Player_{0}/Labs/lab_chen", i + 1), ref lab);
             ChallengerUIArray[i].Add(lab);
 
             UISprite itemsp = null;
-            QUtil.FindTo<UISprite>(transform, string.Format("Player_{0}/Labs/lab_gem/Sprite", i + 1), out itemsp);
+            QUtil.FindTo<UISprite>(transform, string.Format("Player_{0}/Labs/lab_gem/Sprite", i + 1), ref itemsp);
             ChallengerUIArray[i].Add(itemsp);
 
-            QUtil.FindTo<UISprite>(transform, string.Format("Player_{0}/Labs/lab_chen/Sprite", i + 1), out itemsp);
+            QUtil.FindTo<UISprite>(transform, string.Format("Player_{0}/Labs/lab_chen/Sprite", i + 1), ref itemsp);
             ChallengerUIArray[i].Add(itemsp);
 
             GameObject btn = null;
-            QUtil.FindTo(transform, string.Format("Player_{0}/btn_Button", i + 1), out btn);
+            QUtil.FindTo(transform, string.Format("Player_{0}/btn_Button", i + 1), ref btn);
             ChallengerUIArray[i].Add(btn);
         }
 
@@ -174,40 +169,40 @@ public class UIArena : UIWindow
         ListeningNotify(eNotifyMessage.C2C_ArenaReward, RankChangePop);
     }
 
-    private GameButton.eClickResult Popup_Cancel_Click(GameButton gb)
+    private eClickResult Popup_Cancel_Click(GameButton gb)
     {
         g_BuyPopup.SetActive(false);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
     /// <summary>
     /// Only the request is sent here. The attempt count updates when the server's arena data comes
     /// back.
     /// </summary>
-    private GameButton.eClickResult Popup_OK_Click(GameButton gb)
+    private eClickResult Popup_OK_Click(GameButton gb)
     {
         MessagesSend.BuyArenaChallengeTimes();
         g_BuyPopup.SetActive(false);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult Skill_Click(GameButton gb)
+    private eClickResult Skill_Click(GameButton gb)
     {
         GameCenter.WindowManager.OpenWindow("UILearnOrChangeSkill", GameUIProxy.eUILayer.Popup, LearnSkillUIType.Arena);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult Rank_Click(GameButton gb)
+    private eClickResult Rank_Click(GameButton gb)
     {
         GameCenter.WindowManager.OpenWindow("UIRank", GameUIProxy.eUILayer.Popup, null);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
     /// <summary>
     /// The VIP table is read at vipLv + 1, so entry 0 belongs to no level and entry n holds level
     /// n-1. For example, a VIP 2 player reads entry 3.
     /// </summary>
-    private GameButton.eClickResult Buy_Click(GameButton gb)
+    private eClickResult Buy_Click(GameButton gb)
     {
         int vipLv = GameClient.Instance.m_UserData.n_vip;//Vip等级
         // A zero purchase allowance at this VIP level shows a hint instead of the buy popup.
@@ -237,7 +232,7 @@ public class UIArena : UIWindow
             GameCenter.TipsPool.ShowTips(GameCenter.LocalizeManager.GetFormat("ArenaNotEnoughBuy", vip), true);
         }
 
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
 
     }
 
@@ -276,34 +271,34 @@ public class UIArena : UIWindow
         lab_CDTime.text = GameCenter.LocalizeManager.Get("ArenaCDTimeComplete");
     }
 
-    private GameButton.eClickResult Change_Click(GameButton gb)
+    private eClickResult Change_Click(GameButton gb)
     {
         MessagesSend.ArenaRandomNewChallenger();
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult BattleInfo_Click(GameButton gb)
+    private eClickResult BattleInfo_Click(GameButton gb)
     {
         GameCenter.WindowManager.OpenWindow("UIArenaInfo", GameUIProxy.eUILayer.Popup, ArenaManager.Instance.ArenaNotice);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult Tips_Click(GameButton gb)
+    private eClickResult Tips_Click(GameButton gb)
     {
         g_TipsPopup.SetActive(true);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult CloseTips_Click(GameButton gb)
+    private eClickResult CloseTips_Click(GameButton gb)
     {
         g_TipsPopup.SetActive(false);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult Close_Click(GameButton gb)
+    private eClickResult Close_Click(GameButton gb)
     {
         Close();
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
     public override void OnOpenWindow(object data = null)
@@ -423,20 +418,20 @@ public class UIArena : UIWindow
         }
     }
 
-    private GameButton.eClickResult Challenge1_Click(GameButton gb)
+    private eClickResult Challenge1_Click(GameButton gb)
     {
         MessagesSend.ArenaBattle(list_challengerData[0].ranking, list_challengerData[0].id);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
-    private GameButton.eClickResult Challenge2_Click(GameButton gb)
+    private eClickResult Challenge2_Click(GameButton gb)
     {
         MessagesSend.ArenaBattle(list_challengerData[1].ranking, list_challengerData[1].id);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
-    private GameButton.eClickResult Challenge3_Click(GameButton gb)
+    private eClickResult Challenge3_Click(GameButton gb)
     {
         MessagesSend.ArenaBattle(list_challengerData[2].ranking, list_challengerData[2].id);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
     /// <summary>

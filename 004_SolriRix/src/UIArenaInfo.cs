@@ -1,10 +1,5 @@
-using Debugger;
 using DG.Tweening;
-using QFramework;
 using S1;
-using S1Network;
-using S1Schedule;
-using S1Serializer;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -21,9 +16,9 @@ public class UIArenaInfo : UIWindow
 
     public override void BindComponent()
     {
-        QUtil.FindTo(transform, "btn_close", out btn_close);
-        QUtil.FindTo<UIGrid>(transform, "Scroll View/Grid", out gd_grid);
-        QUtil.FindTo(transform, "Prefabs/Item", out pfb_item);
+        QUtil.FindTo(transform, "btn_close", ref btn_close);
+        QUtil.FindTo<UIGrid>(transform, "Scroll View/Grid", ref gd_grid);
+        QUtil.FindTo(transform, "Prefabs/Item", ref pfb_item);
     }
     private const string RedFlagName = "ui_common_91";
     private const string GreenFlagName = "ui_common_94";
@@ -33,10 +28,10 @@ public class UIArenaInfo : UIWindow
         GameButton.Get(btn_close).onClick = Close_Click;
     }
 
-    private GameButton.eClickResult Close_Click(GameButton gb)
+    private eClickResult Close_Click(GameButton gb)
     {
         Close();
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
     public override void OnOpenWindow(object data = null)
@@ -61,32 +56,32 @@ public class UIArenaInfo : UIWindow
         go.name = notice.id;
         DateTime time = QUtils.TimeConvert.ConvertTimestamp(notice.time);
         UILabel lab_Text = null;
-        QUtil.FindTo<UILabel>(go.transform, "lab_Text", out lab_Text);
+        QUtil.FindTo<UILabel>(go.transform, "lab_Text", ref lab_Text);
         // The localization key is chosen by the result enum's name, so each ArenaNoticeType value
         // needs a matching "ArenaNoticeInfo_" entry.
         string typeStr = string.Format("{0}{1}", "ArenaNoticeInfo_", notice.result.ToString());
         lab_Text.text = GameCenter.LocalizeManager.GetFormat(typeStr, time.Month, time.Day, time.Hour,
             time.Minute, notice.playerId, notice.name, notice.ranking);
 
-        GameObject win, fail;
+        GameObject win = null, fail = null;
         UISprite sp_Flag = null;
         UILabel lab_Flag = null;
         // For a win the "win" child is hidden, and for anything else the "fail" child is hidden.
-        if (notice.result == ArenaNoticeType.WinUnchanged || notice.result == ArenaNoticeType.WinRankingChange)
+        if (notice.result == ArenaNoticeType.ChallengeSuccess || notice.result == ArenaNoticeType.DefensiveSuccess)
         {
-            QUtil.FindTo(go.transform, "win", out win);
+            QUtil.FindTo(go.transform, "win", ref win);
             win.SetActive(false);
         }
         else
         {
-            QUtil.FindTo(go.transform, "fail", out fail);
+            QUtil.FindTo(go.transform, "fail", ref fail);
             fail.SetActive(false);
         }
-        QUtil.FindTo<UISprite>(go.transform, "Flag", out sp_Flag);
-        QUtil.FindTo<UILabel>(go.transform, "Flag/Label", out lab_Flag);
+        QUtil.FindTo<UISprite>(go.transform, "Flag", ref sp_Flag);
+        QUtil.FindTo<UILabel>(go.transform, "Flag/Label", ref lab_Flag);
         // The two Unchanged results get the red Challenge flag. Every other result gets the green
         // Defence flag.
-        if (notice.result == ArenaNoticeType.WinUnchanged || notice.result == ArenaNoticeType.FailUnchanged)
+        if (notice.result == ArenaNoticeType.ChallengeSuccess || notice.result == ArenaNoticeType.ChallengeFailed)
         {
             sp_Flag.spriteName = RedFlagName;
             lab_Flag.text = GameCenter.LocalizeManager.Get("ArenaNoticeFlagLabel_Challenge");

@@ -1,5 +1,3 @@
-using Debugger;
-using S1Serializer;
 using UnityEngine;
 
 /// <summary>
@@ -16,10 +14,10 @@ public class UIArenaRewardPopup : UIWindow
 
     public override void BindComponent()
     {
-        QUtil.FindTo<UILabel>(transform, "oldRank", out lab_oldRank);
-        QUtil.FindTo<UILabel>(transform, "newRank", out lab_newRank);
-        QUtil.FindTo<UILabel>(transform, "lab_rewardCount", out lab_rewardCount);
-        QUtil.FindTo(transform, "btn_ok", out btn_Ok);
+        QUtil.FindTo<UILabel>(transform, "oldRank", ref lab_oldRank);
+        QUtil.FindTo<UILabel>(transform, "newRank", ref lab_newRank);
+        QUtil.FindTo<UILabel>(transform, "lab_rewardCount", ref lab_rewardCount);
+        QUtil.FindTo(transform, "btn_ok", ref btn_Ok);
     }
 
     protected override void OnInit()
@@ -39,9 +37,9 @@ public class UIArenaRewardPopup : UIWindow
         lab_rewardCount.text = reward.diamond.ToString();
     }
 
-    private GameButton.eClickResult Ok_Click(GameButton gb)
+    private eClickResult Ok_Click(GameButton gb)
     {
         Close(false);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 }

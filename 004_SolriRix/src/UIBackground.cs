@@ -1,7 +1,5 @@
-using Debugger;
 using DG.Tweening;
 using S1;
-using S1Serializer;
 using UnityEngine;
 
 /// <summary>

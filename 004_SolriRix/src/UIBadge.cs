@@ -1,9 +1,4 @@
-using Debugger;
-using QFramework;
 using S1;
-using S1Network;
-using S1Schedule;
-using S1Serializer;
 using System;
 using DG.Tweening;
 using UnityEngine;
@@ -33,16 +28,16 @@ public class UIBadge : UIWindow
 
     public override void BindComponent()
     {
-        QUtil.FindTo(transform, "Container/btn_close", out this.btn_close);
-        QUtil.FindTo<UISprite>(transform, "Container/sp_badge", out this.sp_icon);
-        QUtil.FindTo(transform, "Container/btn_left", out this.btn_left);
-        QUtil.FindTo(transform, "Container/btn_right", out this.btn_right);
-        QUtil.FindTo<UILabel>(transform, "Container/lab_name", out this.lab_name);
-        QUtil.FindTo<UILabel>(transform, "Container/lab_badgeAttribute", out this.lab_attributeDescribe);
-        QUtil.FindTo<UILabel>(transform, "Container/lab_riseCondition", out this.lab_upDescribe);
-        QUtil.FindTo(transform, "Container/btn_riseBadge", out this.btn_riseBadge);
-        QUtil.FindTo(transform, "Container/lab_topBadgeTips", out this.go_topBadgeTips);
-        QUtil.FindTo(transform, "Container/lab_stamp", out this.go_stamp);
+        QUtil.FindTo(transform, "Container/btn_close", ref this.btn_close);
+        QUtil.FindTo<UISprite>(transform, "Container/sp_badge", ref this.sp_icon);
+        QUtil.FindTo(transform, "Container/btn_left", ref this.btn_left);
+        QUtil.FindTo(transform, "Container/btn_right", ref this.btn_right);
+        QUtil.FindTo<UILabel>(transform, "Container/lab_name", ref this.lab_name);
+        QUtil.FindTo<UILabel>(transform, "Container/lab_badgeAttribute", ref this.lab_attributeDescribe);
+        QUtil.FindTo<UILabel>(transform, "Container/lab_riseCondition", ref this.lab_upDescribe);
+        QUtil.FindTo(transform, "Container/btn_riseBadge", ref this.btn_riseBadge);
+        QUtil.FindTo(transform, "Container/lab_topBadgeTips", ref this.go_topBadgeTips);
+        QUtil.FindTo(transform, "Container/lab_stamp", ref this.go_stamp);
     }
 
     protected override void OnInit()
@@ -67,7 +62,7 @@ public class UIBadge : UIWindow
             win.SetBadgeData();
     }
 
-    private GameButton.eClickResult RiseBadge_Click(GameButton gb)
+    private eClickResult RiseBadge_Click(GameButton gb)
     {
         // This checks whether the next badge can be reached. The upgrade request goes to the
         // server, and the UI changes only when S2C_BadgeResponse arrives.
@@ -79,19 +74,19 @@ public class UIBadge : UIWindow
         {
             GameCenter.TipsPool.ShowTips(GameCenter.LocalizeManager.Get("errorCode_1004"), true);
         }
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult Left_Click(GameButton gb)
+    private eClickResult Left_Click(GameButton gb)
     {
         SwitchBadgePanel(m_index - 1);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
-    private GameButton.eClickResult Right_Click(GameButton gb)
+    private eClickResult Right_Click(GameButton gb)
     {
         SwitchBadgePanel(m_index + 1);
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 
     /// <summary>
@@ -138,9 +133,9 @@ public class UIBadge : UIWindow
     }
      
 
-    private GameButton.eClickResult Close_Click(GameButton gb)
+    private eClickResult Close_Click(GameButton gb)
     {
         Close();
-        return GameButton.eClickResult.None;
+        return eClickResult.None;
     }
 }

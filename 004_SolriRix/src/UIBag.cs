@@ -82,7 +82,7 @@ public class UIBag : UIWindow
     {
         // Tab 0 is the bag and any other tab is storage. The same mapping is used in
         // BagTypeOption_Change and CheckShowItemInfo.
-        MessagesSend.PackUp(typeOptions.SelectIndex == 0 ? ContainerType.kBagEquipType : ContainerType.kWarehouseType);
+        MessagesSend.PackUp(typeOptions.SelectIndex == 0 ? ContainerType.Bag : ContainerType.Store);
         return eClickResult.None;
     }
 
@@ -90,12 +90,12 @@ public class UIBag : UIWindow
     {
         if (index == 0)
         {
-            com_ItemBag.SetDisplayContainer(ContainerType.kBagEquipType);
+            com_ItemBag.SetDisplayContainer(ContainerType.Bag);
             GameUIExtend.TextLocalize(lab_SaveLabel, "moveToRepository");
         }
         else
         {
-            com_ItemBag.SetDisplayContainer(ContainerType.kWarehouseType);
+            com_ItemBag.SetDisplayContainer(ContainerType.Store);
             GameUIExtend.TextLocalize(lab_SaveLabel, "moveToBag");
         }
     }

@@ -69,7 +69,7 @@ public class UIBatchSell : UIWindow
         int[] prices = new int[5];
 
         // Only the bag is counted. Storage items are never part of batch-sell totals.
-        List<ItemBase> list = GameClient.Instance.ItemMap.GetContainerItems(ContainerType.kBagEquipType);
+        List<ItemBase> list = GameClient.Instance.ItemMap.GetContainerItems(ContainerType.Bag);
 
         for (int i = 0; i < list.Count; ++i)
         {

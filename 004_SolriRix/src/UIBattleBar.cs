@@ -350,7 +350,7 @@ public class UIBattleBar : UIWindow
                     GameButton.Get(btn_next).onClick = (gb) =>
                     {
                         UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                        s.SwitchButtons(SceneType.City);
+                        s.SwitchButtons((int)SceneType.City);
                         GameCenter.WindowManager.ToggleWindow("UIExpedition", GameUIProxy.eUILayer.Popup, 2);
                         // The postfix decrement passes the current map id to LoadLevel and only
                         // lowers the stored id afterwards. With n_curMapID 5 it loads map 5 and
@@ -370,7 +370,7 @@ public class UIBattleBar : UIWindow
                     GameButton.Get(btn_next).onClick = (gb) =>
                     {
                         UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                        s.SwitchButtons(SceneType.City);
+                        s.SwitchButtons((int)SceneType.City);
                         GameCenter.WindowManager.ToggleWindow("UIExpedition", GameUIProxy.eUILayer.Popup, 1);
                         LoadLevel(GameClient.Instance.m_UserData.n_curMapID > 1 ? GameClient.Instance.m_UserData.n_curMapID-- : 1);
                         CancelInvoke("SetPassTips");
@@ -385,7 +385,7 @@ public class UIBattleBar : UIWindow
                     GameButton.Get(btn_next).onClick = (gb) =>
                     {
                         UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                        s.SwitchButtons(SceneType.City);
+                        s.SwitchButtons((int)SceneType.City);
                         GameCenter.WindowManager.OpenWindow("UIArena", GameUIProxy.eUILayer.Popup);
                         LoadLevel(GameClient.Instance.m_UserData.n_curMapID > 1 ? GameClient.Instance.m_UserData.n_curMapID-- : 1);
                         CancelInvoke("SetPassTips");
@@ -424,7 +424,7 @@ public class UIBattleBar : UIWindow
                         // postfix decrement as the win branch.
                         LoadLevel(GameClient.Instance.m_UserData.n_curMapID > 1 ? GameClient.Instance.m_UserData.n_curMapID-- : 1);
                         UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                        s.SwitchButtons(SceneType.City);
+                        s.SwitchButtons((int)SceneType.City);
                         GameCenter.WindowManager.ToggleWindow("UIExpedition", GameUIProxy.eUILayer.Popup, 2);
 
                         return eClickResult.None;
@@ -437,7 +437,7 @@ public class UIBattleBar : UIWindow
                     {
                         LoadLevel(GameClient.Instance.m_UserData.n_curMapID > 1 ? GameClient.Instance.m_UserData.n_curMapID-- : 1);
                         UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                        s.SwitchButtons(SceneType.City);
+                        s.SwitchButtons((int)SceneType.City);
                         GameCenter.WindowManager.ToggleWindow("UIExpedition", GameUIProxy.eUILayer.Popup, 1);
 
                         return eClickResult.None;
@@ -450,7 +450,7 @@ public class UIBattleBar : UIWindow
                     {
                         LoadLevel(GameClient.Instance.m_UserData.n_curMapID > 1 ? GameClient.Instance.m_UserData.n_curMapID-- : 1);
                         UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                        s.SwitchButtons(SceneType.City);
+                        s.SwitchButtons((int)SceneType.City);
                         GameCenter.WindowManager.OpenWindow("UIArena", GameUIProxy.eUILayer.Popup);
 
                         return eClickResult.None;
@@ -537,7 +537,7 @@ public class UIBattleBar : UIWindow
             {
                 case StageType.LegionInvasion:
                     UIMainBar s = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                    s.SwitchButtons(SceneType.City);
+                    s.SwitchButtons((int)SceneType.City);
                     GameCenter.WindowManager.ToggleWindow("UIExpedition", GameUIProxy.eUILayer.Popup, 2);
                     curLevelName = BattlefiledData.Instance.CorpsCheck[GameClient.Instance.m_UserData.n_curLegionMapID].CheckName;
                     break;
@@ -546,13 +546,13 @@ public class UIBattleBar : UIWindow
                     break;
                 case StageType.Titan:
                     UIMainBar s2 = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                    s2.SwitchButtons(SceneType.City);
+                    s2.SwitchButtons((int)SceneType.City);
                     GameCenter.WindowManager.ToggleWindow("UIExpedition", GameUIProxy.eUILayer.Popup, 1);
                     curLevelName = BattlefiledData.Instance.TitanCheck[GameClient.Instance.m_UserData.n_curTitanMapID].CheckName;
                     break;
                 case StageType.Arena:
                     UIMainBar s3 = (UIMainBar)GameCenter.WindowManager.GetWindow("UIMainBar");
-                    s3.SwitchButtons(SceneType.City);
+                    s3.SwitchButtons((int)SceneType.City);
                     GameCenter.WindowManager.OpenWindow("UIArena", GameUIProxy.eUILayer.Popup, 1);
                     curLevelName = BattlefiledData.Instance.MapData[GameClient.Instance.m_UserData.n_curMapID].Name;
                     break;

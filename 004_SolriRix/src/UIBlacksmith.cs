@@ -586,7 +586,7 @@ public class UIBlacksmith : UIWindow
         else
         {
             //显示背包里面的装备
-            List<ItemBase> items = GameClient.Instance.ItemMap.GetContainerItems(ContainerType.Backpack);
+            List<ItemBase> items = GameClient.Instance.ItemMap.GetContainerItems(ContainerType.Bag);
             List<string> ids = new List<string>();
             for (int i = 0; i < items.Count; i++)
             {
@@ -653,7 +653,7 @@ public class UIBlacksmith : UIWindow
                             lab_upgrade_mat.gameObject.SetActive(true);
                             lab_upgrade_money.gameObject.SetActive(true);
                             btn_upgradeEquip.SetActive(true);
-                            int count = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Backpack, eud.upgradeItemId);
+                            int count = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, eud.upgradeItemId);
                             lab_upgrade_mat.TextLocalize("format{0}/{1}", count.ToString(), eud.GetCostItemNumber(mActionEquip.Level).ToString());
                             lab_upgrade_money.TextLocalize("formatX{0}", eud.GetCostGoldNumber(mActionEquip.Level).ToString());
                             
@@ -813,7 +813,7 @@ public class UIBlacksmith : UIWindow
     /// </summary>
     void LoadBreakdownList(Action<List<string>> autoAction = null)
     {
-        List<ItemBase> list = GameClient.Instance.ItemMap.FilterItems(ContainerType.Backpack,
+        List<ItemBase> list = GameClient.Instance.ItemMap.FilterItems(ContainerType.Bag,
            item =>
             {
                 Equip e = item as Equip;
@@ -987,7 +987,7 @@ public class UIBlacksmith : UIWindow
     {
         lab_functionTitle.TextLocalize("equipUpgrade");
         ShowLayout(2);
-        List<ItemBase> list = GameClient.Instance.ItemMap.GetContainerItems(ContainerType.Backpack);
+        List<ItemBase> list = GameClient.Instance.ItemMap.GetContainerItems(ContainerType.Bag);
         List<string> ids = new List<string>();
         for (int i = 0; i < list.Count; i++)
         {

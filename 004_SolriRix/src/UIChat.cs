@@ -1,4 +1,3 @@
-using NcEngine;
 using UnityEngine;
 
 /// <summary>

@@ -2,12 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Engine;
-using Engine.Utility;
-using GameCenter;
 using ProtoBuf;
 using S1;
-using S1Data;
 
 /// <summary>
 /// Mailbox window: lists the mails from roleEmailPool.GetShowEmail(), opens a reward or a plain
@@ -473,7 +469,7 @@ public class UIEmail : UIWindow
             // Arena defense mails take their title, text and signature from MailContent row Id 1.
             // The mail content is put into that row's Describe format, and the shortened title is
             // not used.
-            case MailType.enumMailType_ArenaDefense:
+            case MailType.ArenaDailyRewards:
                 MailContentTD contentTD = TableManager.Singleton.GetTable<MailContentTD>(eTableNames.MailContent).Find(
                 o =>
                 {

@@ -1,8 +1,4 @@
 using UnityEngine;
-using Engine;
-using Engine.Utility;
-using GameCenter;
-using S1Data;
 using S1;
 
 /// <summary>

@@ -172,8 +172,8 @@ public class UIGem : UIWindow
             this.inlayOption.OnChange = InlayOption_Change;
             // Counts of the two drilling materials, whose item ids come from design values 3 and
             // 4; the same ids are used for the first and second hole.
-            this.lab_punchItemNumber1.text = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.kBackpack, Singleton<GameDesignMgr>.Instance.GetDesignValue(3)).ToString();
-            this.lab_punchItemNumber2.text = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.kBackpack, Singleton<GameDesignMgr>.Instance.GetDesignValue(4)).ToString();
+            this.lab_punchItemNumber1.text = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, Singleton<GameDesignMgr>.Instance.GetDesignValue(3)).ToString();
+            this.lab_punchItemNumber2.text = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, Singleton<GameDesignMgr>.Instance.GetDesignValue(4)).ToString();
             this.ic_InlaySlots[0].onClick = Click_Punch_1;
             this.ic_InlaySlots[1].onClick = Click_Punch_2;
 
@@ -189,7 +189,7 @@ public class UIGem : UIWindow
             this.inlayPanel.SetActive(false);
             GameUIExtend.TextLocalize(this.lab_funcTitle, "gemComposite");
             GameUIExtend.TextLocalize(this.lab_action_title, "gemCompositeInfo");
-            var items = GameClient.Instance.ItemMap.FilterItemIds(ContainerType.kBackpack, (item) =>
+            var items = GameClient.Instance.ItemMap.FilterItemIds(ContainerType.Bag, (item) =>
             {
                 return item.ItemType == eItemType.Gem;
             });
@@ -281,7 +281,7 @@ public class UIGem : UIWindow
             if (equipData != null && equip.punchNumber < equipData.slotCeiling)
             {
                 var founId = Singleton<GameDesignMgr>.Instance.GetDesignValue(3 + equip.punchNumber);
-                var foumNumber = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.kBackpack, founId);
+                var foumNumber = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, founId);
                 if (foumNumber > 0)
                 {
                     equip.EquipPunch();
@@ -365,7 +365,7 @@ public class UIGem : UIWindow
         {
             var id = radio.Current.appendInfo as string;
             var gem = GameClient.Instance.ItemMap.GetItem<Item>(id);
-            var gemNumber = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.kBackpack, gem.itemId);
+            var gemNumber = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, gem.itemId);
             var defGem = Singleton<ItemMgr>.Instance.GetGemDataById(gem.itemId);
             // Number of merges the stock allows. For example, 7 gems at a cost of 3 each allow 2
             // merges, so the slider is shown; with 1 merge or fewer, one is sent directly. A
@@ -400,11 +400,11 @@ public class UIGem : UIWindow
         }
         else
         {
-            var items = GameClient.Instance.ItemMap.FilterItemIds(ContainerType.kBackpack, (item) =>
+            var items = GameClient.Instance.ItemMap.FilterItemIds(ContainerType.Bag, (item) =>
             {
                 // Keeps only item types ordered at or below Armor in the enum, which are treated
                 // as equipment for this list.
-                return item.ItemType <= eItemType.Armor;
+                return item.ItemType <= eItemType.Wrister;
             });
             this.LoadBag(this.bagGrid, items);
             radio = this.bagGrid.GetComponent<RadioButton>();
@@ -502,7 +502,7 @@ public class UIGem : UIWindow
                 this.lab_itemName2.text = nextGemDef.ItemName;
                 this.lab_itemName2.gameObject.SetActive(true);
                 this.lab_compositeExpend.text = curGemDef.compositeGold.ToString();
-                var gemNumber = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.kBackpack, gem.itemId);
+                var gemNumber = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, gem.itemId);
                 // The merge button appears only when the backpack holds at least one full set of
                 // this gem.
                 this.btn_compositeGem.SetActive(gemNumber >= curGemDef.compositeNumber);

@@ -627,13 +627,13 @@ public class UIGloblinShop : UIWindow
     public void BuyIn(object param)
     {
         b_IsRefreshLeft = true;
-        MessagesSend.ShopItemRefresh(MarketType.NORMAL);
+        MessagesSend.ShopItemRefresh(MarketType.Shop);
     }
 
     public void BuyInRightNow(object param)
     {
         b_IsRefreshRight = true;
-        MessagesSend.ShopItemRefresh(MarketType.VIP);
+        MessagesSend.ShopItemRefresh(MarketType.BlackMarket);
     }
 
     public eClickResult Click_BuyInRightNow(GameButton go)
@@ -662,7 +662,7 @@ public class UIGloblinShop : UIWindow
                 if (int.Parse(buyCostLabel.text) <= GameClient.Instance.m_UserData.NormalMoney)
                 {
                     // The slot index goes to the server, and the server decides which item it is.
-                    MessagesSend.ShopBuyItem(MarketType.NORMAL, i_NowSelectIndex);
+                    MessagesSend.ShopBuyItem(MarketType.Shop, i_NowSelectIndex);
                 }
                 else
                 {
@@ -674,7 +674,7 @@ public class UIGloblinShop : UIWindow
             {
                 if (int.Parse(buyCostLabel.text) <= GameClient.Instance.m_UserData.n_HighMoney)
                 {
-                    MessagesSend.ShopBuyItem(MarketType.VIP, i_NowSelectIndex);
+                    MessagesSend.ShopBuyItem(MarketType.BlackMarket, i_NowSelectIndex);
                 }
                 else
                 {

@@ -109,7 +109,7 @@ public class UIItemTips : UIWindow
 		});
 		// Bag count is read live from the item container, separate from the number passed in by
 		// the caller.
-		int countByItemId = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.CT_Items, itemdata.Id);
+		int countByItemId = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, itemdata.Id);
 		GameUIExtend.TextLocalize(this.lab_bagCount, "itemtips_bagCount@1", new object[]
 		{
 			countByItemId.ToString()

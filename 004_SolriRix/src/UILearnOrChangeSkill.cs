@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using MirzaBeig;
 using DG.Tweening;
 using S1;
 
@@ -292,13 +291,13 @@ public class UILearnOrChangeSkill : UIWindow
     {
         switch (skillElement)
         {
-            case (int)SkillElement.Metal:
+            case (int)SkillElementalType.Ice:
                 return GameString.eColor.Blue;
-            case (int)SkillElement.Fire:
+            case (int)SkillElementalType.Fire:
                 return GameString.eColor.Red;
-            case (int)SkillElement.Thunder:
+            case (int)SkillElementalType.Arcane:
                 return GameString.eColor.Purple;
-            case (int)SkillElement.Evil:
+            case (int)SkillElementalType.Dark:
                 return GameString.eColor.Black;
             default:
                 return GameString.eColor.White;

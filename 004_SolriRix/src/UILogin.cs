@@ -88,7 +88,7 @@ public class UILogin : UIWindow
     eClickResult Login_Click(GameButton gb)
     {
         // Only the account is sent. The password field is never read.
-        MessagesSend.VerifyAccountLogin(inp_account.value, string.Empty, GameChannel.Tencent);
+        MessagesSend.VerifyAccountLogin(inp_account.value, string.Empty, GameChannel.Self);
         return eClickResult.None;
     }
     void SignInBack(object pObj)

@@ -13,16 +13,16 @@ public class UIMainBar : UIWindow
 	/// </summary>
 	public override void BindComponent()
 	{
-		QUtil.FindTo(transform, "gold_bar/btn_add", out btn_addGold);
-		QUtil.FindTo(transform, "diamond_bar/btn_add", out btn_addDiamond);
-		QUtil.FindTo(transform, "sp_setting", out btn_setting);
-		QUtil.FindTo(transform, "sp_head", out btn_head);
-		QUtil.FindTo<RadioButton>(transform, "buttons", out rb_buttons);
-		QUtil.FindTo<UILabel>(transform, "lab_Name", out roleName);
-        QUtil.FindTo<UILabel>(transform, "lab_Level", out roleLevel);
-		QUtil.FindTo<UILabel>(transform, "gold_bar/Label", out gold);
-		QUtil.FindTo(transform, "gold_bar/sp_icon", out goldicon);
-		QUtil.FindTo<UILabel>(transform, "diamond_bar/Label", out diamond);
+		QUtil.FindTo(transform, "gold_bar/btn_add", ref btn_addGold);
+		QUtil.FindTo(transform, "diamond_bar/btn_add", ref btn_addDiamond);
+		QUtil.FindTo(transform, "sp_setting", ref btn_setting);
+		QUtil.FindTo(transform, "sp_head", ref btn_head);
+		QUtil.FindTo<RadioButton>(transform, "buttons", ref rb_buttons);
+		QUtil.FindTo<UILabel>(transform, "lab_Name", ref roleName);
+        QUtil.FindTo<UILabel>(transform, "lab_Level", ref roleLevel);
+		QUtil.FindTo<UILabel>(transform, "gold_bar/Label", ref gold);
+		QUtil.FindTo(transform, "gold_bar/sp_icon", ref goldicon);
+		QUtil.FindTo<UILabel>(transform, "diamond_bar/Label", ref diamond);
 	}
 	/// <summary>
 	/// 初始化

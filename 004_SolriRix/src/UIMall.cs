@@ -32,22 +32,22 @@ public class UIMall : UIWindow
         {
             // Toggle objects are named from 1 ("Toggle1".."Toggle4"), but the array is indexed
             // from 0.
-            QUtil.FindTo(transform ,"ToggleGroup/Toggle" + i,out mallToggleArray[i - 1]);
+            QUtil.FindTo(transform ,"ToggleGroup/Toggle" + i,ref mallToggleArray[i - 1]);
         }
 
-        QUtil.FindTo(transform, "RechargesView", out rechargesView);
-        QUtil.FindTo(transform, "RechargesView/Btn_VipInfo", out btn_RechargeVipInfo);
-        QUtil.FindTo(transform, "FunctionsView", out functionsView);
-        QUtil.FindTo(transform, "PropsView", out propsView);
-        QUtil.FindTo(transform, "MonthCardsView", out monthCardsView);
-        QUtil.FindTo(transform, "MonthCardsView/Btn_VipInfo", out btn_MonthCardVipInfo);
+        QUtil.FindTo(transform, "RechargesView", ref rechargesView);
+        QUtil.FindTo(transform, "RechargesView/Btn_VipInfo", ref btn_RechargeVipInfo);
+        QUtil.FindTo(transform, "FunctionsView", ref functionsView);
+        QUtil.FindTo(transform, "PropsView", ref propsView);
+        QUtil.FindTo(transform, "MonthCardsView", ref monthCardsView);
+        QUtil.FindTo(transform, "MonthCardsView/Btn_VipInfo", ref btn_MonthCardVipInfo);
 
-        QUtil.FindTo(transform, "InfoTipsShow", out infoTipsShow);
-        QUtil.FindTo(transform, "InfoTipsShow/Btn_Close", out btn_CloseTipsShow);
-        QUtil.FindTo(transform, "InfoTipsShow/TipsExplainLabel", out tipsExplainLabel);
-        QUtil.FindTo(transform, "InfoTipsShow/GameIcon", out infoTipsIcon);
+        QUtil.FindTo(transform, "InfoTipsShow", ref infoTipsShow);
+        QUtil.FindTo(transform, "InfoTipsShow/Btn_Close", ref btn_CloseTipsShow);
+        QUtil.FindTo(transform, "InfoTipsShow/TipsExplainLabel", ref tipsExplainLabel);
+        QUtil.FindTo(transform, "InfoTipsShow/GameIcon", ref infoTipsIcon);
 
-        QUtil.FindTo(transform, "Btn_Close", out btn_Close);
+        QUtil.FindTo(transform, "Btn_Close", ref btn_Close);
     }
 
     protected override void OnInit()

@@ -29,13 +29,13 @@ public class UIMap : UIWindow
 
     public override void BindComponent()
     {
-        QUtil.FindTo(transform, "title/lab_mapName", out lab_mapName);
-        QUtil.FindTo(transform, "title/lab_mapLvl", out lab_mapLvl);
-        QUtil.FindTo(transform, "btn_left", out btn_left);
-        QUtil.FindTo(transform, "btn_right", out btn_right);
-        QUtil.FindTo(transform, "points", out points);
-        QUtil.FindTo(transform, "PageTable", out pageGrid);
-        QUtil.FindTo(transform, "Prefabs/PageItem", out itemPrefab);
+        QUtil.FindTo(transform, "title/lab_mapName", ref lab_mapName);
+        QUtil.FindTo(transform, "title/lab_mapLvl", ref lab_mapLvl);
+        QUtil.FindTo(transform, "btn_left", ref btn_left);
+        QUtil.FindTo(transform, "btn_right", ref btn_right);
+        QUtil.FindTo(transform, "points", ref points);
+        QUtil.FindTo(transform, "PageTable", ref pageGrid);
+        QUtil.FindTo(transform, "Prefabs/PageItem", ref itemPrefab);
     }
 
     protected override void OnInit()

@@ -10,8 +10,8 @@ public class UINotice : UIWindow
 
     public override void BindComponent()
     {
-        QUtil.FindTo(transform, "panel/text", out text);
-        QUtil.FindTo(transform, "panel/btn_ok", out btn_ok);
+        QUtil.FindTo(transform, "panel/text", ref text);
+        QUtil.FindTo(transform, "panel/btn_ok", ref btn_ok);
     }
 
     protected override void OnInit()

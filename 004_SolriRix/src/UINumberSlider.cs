@@ -33,15 +33,15 @@ public class UINumberSlider : UIWindow
     private Action<int> m_OkCallback;
     public override void BindComponent()
     {
-        QUtil.FindTo(transform, "Container/lab_title", out lab_title);
-        QUtil.FindTo(transform, "Container/slider", out m_slider);
-        QUtil.FindTo(transform, "Container/lab_number", out lab_number);
-        QUtil.FindTo(transform, "Container/lab_gold", out lab_gold);
-        QUtil.FindTo(transform, "Container/btn_cancel", out btn_cancel);
-        QUtil.FindTo(transform, "Container/btn_ok", out btn_ok);
-        QUtil.FindTo(transform, "Container/down", out btn_Sub);
-        QUtil.FindTo(transform, "Container/up", out btn_Plus);
-        QUtil.FindTo(transform, "Container/InputField", out m_numberInput);
+        QUtil.FindTo(transform, "Container/lab_title", ref lab_title);
+        QUtil.FindTo(transform, "Container/slider", ref m_slider);
+        QUtil.FindTo(transform, "Container/lab_number", ref lab_number);
+        QUtil.FindTo(transform, "Container/lab_gold", ref lab_gold);
+        QUtil.FindTo(transform, "Container/btn_cancel", ref btn_cancel);
+        QUtil.FindTo(transform, "Container/btn_ok", ref btn_ok);
+        QUtil.FindTo(transform, "Container/down", ref btn_Sub);
+        QUtil.FindTo(transform, "Container/up", ref btn_Plus);
+        QUtil.FindTo(transform, "Container/InputField", ref m_numberInput);
     }
 
     protected override void OnInit()

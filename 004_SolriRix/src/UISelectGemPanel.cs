@@ -44,7 +44,7 @@ public class UISelectGemPanel : UIWindow
         GameButton.Get(btn_inalyGem).onClick = Inlay_Click;
         // Only items in the role bag whose type is Gem are listed; with no gems the grid is built
         // with zero children.
-        List<ItemBase> items = GameClient.Instance.ItemMap.FilterItems(ContainerType.kRoleBag, (item) => { return item.ItemType == eItemType.Gem; });
+        List<ItemBase> items = GameClient.Instance.ItemMap.FilterItems(ContainerType.Bag, (item) => { return item.ItemType == eItemType.Gem; });
         grid.AddChilds<GameIcon>(pfb_item, items.Count, (icon, i) =>
         {
             icon.appendInfo = items[i];

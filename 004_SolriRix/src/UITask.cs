@@ -1,4 +1,3 @@
-using Priveza;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -250,21 +249,21 @@ public class UITask : UIWindow
                         }
 
                         //正常状态
-                        if (taskList[i].status == TaskStatus.TS_OK)
+                        if (taskList[i].status == TaskStatus.Unfinished)
                         {
                             dic_TaskArrayById[i].SetNormalButton();
                             itemName = "m" + i_MidLayout.ToString("0000") + "MidItem";
                             i_MidLayout++;
                         }
                         //完成状态
-                        if (taskList[i].status == TaskStatus.TS_FINISHED)
+                        if (taskList[i].status == TaskStatus.Finished)
                         {
                             dic_TaskArrayById[i].SetIsReceiveReward(false,1);
                             itemName = "a" + i_ForwardLayout.ToString("0000") + "ForwardItem";
                             i_ForwardLayout++;
                         }
                         //已领取状态
-                        if (taskList[i].status == TaskStatus.TS_Receive)
+                        if (taskList[i].status == TaskStatus.Closed)
                         {
                             dic_TaskArrayById[i].SetIsReceiveReward(true,1);
                             itemName = "z" + i_AfterLayout.ToString("0000") + "AfterItem";

@@ -174,7 +174,7 @@ public class UITipsObjectPool : MonoBehaviour
         ShowTips(GameCenter.LocalizeManager.Get(key));
     }
 
-    public void ShowHurt(Vector3 position, string text, eGameFont font, GameString.eColor color, int fontSize, eTipsEffect effect = eTipsEffect.Default)
+    public void ShowHurt(Vector3 position, string text, eGameFont font, GameString.eColor color, int fontSize = 35, eTipsEffect effect = eTipsEffect.Default)
     {
         if (enabledShowHurt)
         {
@@ -198,7 +198,7 @@ public class UITipsObjectPool : MonoBehaviour
         }
     }
 
-    public void ShowHurt(Vector3 position, string text, GameString.eColor color, int fontSize, eTipsEffect effect = eTipsEffect.Default)
+    public void ShowHurt(Vector3 position, string text, GameString.eColor color, int fontSize = 35, eTipsEffect effect = eTipsEffect.Default)
     {
         if (enabledShowHurt)
         {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using SolriRix.Timer;
-using Priveza;
 
 /// <summary>
 /// Loading overlay that stays nearly invisible for 0.5 s and only then shows, so short waits do not

@@ -277,7 +277,7 @@ public abstract class UIWindow : BaseUI, IUpdateUI, IUIDepth
         return AppendComponent(this.transform, componentEnum, show);
     }
 
-    protected UIComponent AppendComponent(Transform parent, eUIComponents componentEnum, bool show)
+    protected UIComponent AppendComponent(Transform parent, eUIComponents componentEnum, bool show = true)
     {
         // The part is created with this window's font; a null result is returned to the caller
         // without being parented.

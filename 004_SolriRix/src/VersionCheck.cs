@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using S1;
 using System.IO;
 using ICSharpCode.SharpZipLib.Zip;
-using LitJson;
-using LuaInterface;
 
 public class VersionCheck : MonoBehaviour
 {

@@ -1,0 +1,155 @@
+// Stand-in for the game's servers: each account's roles and their state, kept in memory as the S1
+// messages themselves, and each request applied to that state plainly.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using S1;
+
+namespace GameServer
+{
+    public class Role
+    {
+        public SCPlayerData Data;
+        public int Gold = 1000, Diamond = 100;
+        public SCPlayerExp Exp = new SCPlayerExp { level = 1 };
+        public readonly List<SCPlayerEquip> Equips = new List<SCPlayerEquip>();
+        public readonly List<SCPlayerItem> Items = new List<SCPlayerItem>();
+        public readonly SCPlayerSkill Skills = new SCPlayerSkill();
+        public readonly SCPlayerSkillPositoin SkillSlots = new SCPlayerSkillPositoin();
+        public readonly List<SCPlayerStageData> Stages = new List<SCPlayerStageData>();
+        public SCPlayerAutoBattle AutoBattle = new SCPlayerAutoBattle();
+        public int BagSpace = 50, StoreSpace = 50, Guide = 1, Medal = 0, GoldExchanges = 0;
+    }
+
+    public class Account
+    {
+        public string Name, Id;
+        public int LastServer = 1;
+        public readonly List<Role> Roles = new List<Role>();
+    }
+
+    public partial class ServerState
+    {
+        public string ServerUrl;
+        public int RoleLimit = 3;
+        public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
+        readonly Dictionary<string, Account> sessions = new Dictionary<string, Account>();
+        readonly Dictionary<string, Role> playing = new Dictionary<string, Role>();
+        readonly Dictionary<int, Func<Request, Reply>> handlers = new Dictionary<int, Func<Request, Reply>>();
+        int nextId = 1;
+
+        public class Request
+        {
+            public MainBody Main;
+            public Account Account;
+            public Role Role;
+            public T Body<T>() where T : class => GameServerHost.Read<T>(Main.body);
+        }
+
+        public static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+        public ServerState()
+        {
+            handlers[10070] = r => new Reply().Add(Opcode.SCVersionData, new SCVersionData { clientVersion = r.Body<CSCheckResource>().clientVersion, resourceVersion = r.Body<CSCheckResource>().resourceVersion });
+            handlers[10000] = Login;
+            handlers[10010] = PlayerList;
+            handlers[10001] = CreatePlayer;
+            handlers[10002] = r => EnterGame(r, r.Account.Roles.FirstOrDefault(x => x.Data.id == r.Body<CSPlayerLogin>().playerId));
+            handlers[10016] = r => SetDelTime(r, r.Body<CSDelPlayer>().id, Now + 24 * 3600);
+            handlers[10063] = r => SetDelTime(r, r.Body<CSPlayerRecover>().id, 0);
+            handlers[10032] = r => new Reply();
+            RegisterMore();
+        }
+
+        partial void RegisterMore();
+
+        public Reply Apply(MainBody main)
+        {
+            var req = new Request { Main = main };
+            if (main.token != null) sessions.TryGetValue(main.token, out req.Account);
+            if (main.token != null) playing.TryGetValue(main.token, out req.Role);
+            if (!handlers.TryGetValue(main.msgId, out var handler)) return new Reply();
+            if (req.Account == null && main.msgId != 10070 && main.msgId != 10000) return new Reply().Error(1);
+            return handler(req);
+        }
+
+        string NewToken(Account a)
+        {
+            string token = Guid.NewGuid().ToString("N");
+            sessions[token] = a;
+            return token;
+        }
+
+        Reply Login(Request r)
+        {
+            var m = r.Body<CSAccountLogin>();
+            if (string.IsNullOrEmpty(m.account)) return new Reply().Error(2);
+            if (!Accounts.TryGetValue(m.account, out var a))
+                Accounts[m.account] = a = new Account { Name = m.account, Id = "A" + (nextId++) };
+            var reply = new Reply().Add(Opcode.SCAccountSession, new SCAccountSession { id = a.Id, token = NewToken(a), time = Now });
+            for (int id = 1; id <= 2; id++)
+                reply.Add(Opcode.SCServerList, new SCServerList { id = id, name = "S" + id, url = ServerUrl, status = 1 });
+            var last = new SCLastLoginServer { id = a.LastServer };
+            last.landedServers.Add(a.LastServer);
+            return reply.Add(Opcode.SCLastLoginServer, last);
+        }
+
+        Reply PlayerList(Request r)
+        {
+            int.TryParse(r.Body<CSPlayerList>().serverId, out r.Account.LastServer);
+            return new Reply().Add(Opcode.SCGameSession, new SCGameSession { id = r.Account.Id, token = NewToken(r.Account), time = Now }).Add(Opcode.SCAccountData, AccountData(r.Account));
+        }
+
+        SCAccountData AccountData(Account a)
+        {
+            var data = new SCAccountData { limit = RoleLimit };
+            data.datas.AddRange(a.Roles.Select(x => x.Data));
+            return data;
+        }
+
+        Reply SetDelTime(Request r, string id, long time)
+        {
+            var role = r.Account.Roles.FirstOrDefault(x => x.Data.id == id);
+            if (role == null) return new Reply().Error(3);
+            role.Data.delTime = time;
+            return new Reply().Add(Opcode.SCAccountData, AccountData(r.Account));
+        }
+
+        Reply CreatePlayer(Request r)
+        {
+            var m = r.Body<CSCreatePlayer>();
+            if (string.IsNullOrEmpty(m.name) || Accounts.Values.Any(a => a.Roles.Any(x => x.Data.name == m.name))) return new Reply().Error(4);
+            if (r.Account.Roles.Count >= RoleLimit) return new Reply().Error(5);
+            var role = new Role { Data = new SCPlayerData { id = "P" + (nextId++), name = m.name, career = m.career, level = 1, registerTime = Now, lastLoginTime = Now } };
+            StartUp(role);
+            r.Account.Roles.Add(role);
+            return EnterGame(r, role);
+        }
+
+        partial void StartUp(Role role);
+
+        Reply EnterGame(Request r, Role role)
+        {
+            if (role == null) return new Reply().Error(3);
+            playing[r.Main.token] = role;
+            role.Data.lastLoginTime = Now;
+            var reply = new Reply().Add(Opcode.SCPlayerData, role.Data);
+            reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold })
+                 .Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond })
+                 .Add(Opcode.SCPlayerExp, role.Exp)
+                 .Add(Opcode.SCPlayerSkill, role.Skills)
+                 .Add(Opcode.SCPlayerSkillPositoin, role.SkillSlots);
+            foreach (var s in role.Stages) reply.Add(Opcode.SCPlayerStageData, s);
+            foreach (var e in role.Equips) reply.Add(Opcode.SCPlayerEquip, e);
+            foreach (var i in role.Items) reply.Add(Opcode.SCPlayerItem, i);
+            reply.Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 1, space = role.BagSpace })
+                 .Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 2, space = role.StoreSpace })
+                 .Add(Opcode.SCPlayerAutoBattle, role.AutoBattle)
+                 .Add(Opcode.SCServerTime, new SCServerTime { time = Now })
+                 .Add(Opcode.SCPlayerGuide, new SCPlayerGuide { value = role.Guide })
+                 .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges })
+                 .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });
+            return reply;
+        }
+    }
+}

@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine (UnityEngine.Events): the UnityAction delegates.
+namespace UnityEngine.Events
+{
+    public delegate void UnityAction();
+    public delegate void UnityAction<T0>(T0 arg0);
+}

@@ -1,0 +1,297 @@
+// Stand-in for the Unity engine (UnityEngine): Object (destroyed objects compare equal to null,
+// Destroy at the end of the frame, Instantiate), GameObject and Component.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int nextId;
+        internal bool destroyed;
+        internal bool dontDestroyOnLoad;
+        int instanceId = ++nextId;
+        string objName;
+
+        public virtual string name { get { return objName ?? ""; } set { objName = value; } }
+        public HideFlags hideFlags { get; set; }
+        public int GetInstanceID() => instanceId;
+        public override string ToString() => name + " (" + GetType().FullName + ")";
+        public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
+        public override int GetHashCode() => instanceId;
+        internal virtual Object CloneShallow()
+        {
+            var o = (Object)MemberwiseClone();
+            o.instanceId = ++nextId;
+            o.destroyed = false;
+            o.dontDestroyOnLoad = false;
+            return o;
+        }
+
+        static bool IsNull(Object o) => ReferenceEquals(o, null) || o.destroyed;
+        public static bool operator ==(Object a, Object b)
+        {
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn) return an && bn;
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) => !(a == b);
+        public static implicit operator bool(Object o) => !IsNull(o);
+
+        /// <summary>Takes effect at the end of the frame (or after <paramref name="t"/> seconds of game time).</summary>
+        public static void Destroy(Object obj, float t = 0f)
+        {
+            if (IsNull(obj)) return;
+            PlayerLoop.QueueDestroy(obj, t);
+        }
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false)
+        {
+            if (IsNull(obj)) return;
+            PlayerLoop.DestroyNow(obj);
+        }
+        public static void DestroyObject(Object obj, float t = 0f) => Destroy(obj, t);
+
+        public static void DontDestroyOnLoad(Object target)
+        {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null) go.transform.root.gameObject.dontDestroyOnLoad = true;
+            else if (target != null) target.dontDestroyOnLoad = true;
+        }
+
+        public static Object Instantiate(Object original) => Cloner.Instantiate(original, null, false, default, default, false);
+        public static Object Instantiate(Object original, Transform parent) => Cloner.Instantiate(original, parent, false, default, default, false);
+        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Cloner.Instantiate(original, parent, instantiateInWorldSpace, default, default, false);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Cloner.Instantiate(original, null, false, position, rotation, true);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Cloner.Instantiate(original, parent, false, position, rotation, true);
+        public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Instantiate((Object)original, parent);
+        public static T Instantiate<T>(T original, Transform parent, bool worldSpace) where T : Object => (T)Instantiate((Object)original, parent, worldSpace);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Instantiate((Object)original, position, rotation);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Instantiate((Object)original, position, rotation, parent);
+
+        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+        public static Object FindObjectOfType(Type type)
+        {
+            var all = FindObjectsOfType(type);
+            return all.Length > 0 ? all[0] : null;
+        }
+        static Object[] FindObjectsOfType(Type type)
+        {
+            var list = new List<Object>();
+            foreach (var go in PlayerLoop.SceneObjects())
+            {
+                if (!go.activeInHierarchy) continue;
+                if (type.IsInstanceOfType(go)) list.Add(go);
+                foreach (var c in go.components)
+                    if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
+            }
+            return list.ToArray();
+        }
+    }
+
+    public enum HideFlags { None = 0, HideInHierarchy = 1, HideInInspector = 2, DontSaveInEditor = 4, NotEditable = 8, DontSave = 52, HideAndDontSave = 61 }
+
+    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
+
+    public sealed class GameObject : Object
+    {
+        internal readonly List<Component> components = new List<Component>();
+        Transform tr;
+        bool selfActive = true;
+        /// <summary>A prefab asset (from Resources.Load): not in the scene, gets no messages.</summary>
+        internal bool isAsset;
+        /// <summary>Missing art: grows the children and components the code looks up in it.</summary>
+        internal bool isPlaceholder;
+
+        public GameObject() : this("New Game Object") { }
+        public GameObject(string name) : this(name, false) { }
+        public GameObject(string name, params Type[] components) : this(name, false)
+        {
+            foreach (var t in components) AddComponent(t);
+        }
+        internal GameObject(string name, bool asset)
+        {
+            this.name = name;
+            isAsset = asset;
+            tr = new Transform();
+            tr.Attach(this);
+            components.Add(tr);
+            if (!asset) PlayerLoop.RegisterObject(this);
+        }
+
+        public Transform transform => tr;
+        public GameObject gameObject => this;
+        public int layer { get; set; }
+        public string tag { get; set; } = "Untagged";
+        public bool activeSelf => selfActive;
+        public bool activeInHierarchy => !destroyed && selfActive && (tr.parent == null || tr.parent.gameObject.activeInHierarchy);
+        [Obsolete] public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
+        /// <summary>True when this object's behaviours receive messages (active and in the scene).</summary>
+        internal bool Live => !isAsset && !destroyed && activeInHierarchy;
+
+        internal void SetActiveRaw(bool value) { selfActive = value; }
+        public void SetActive(bool value)
+        {
+            if (destroyed || selfActive == value) return;
+            selfActive = value;
+            PlayerLoop.RefreshActivation(this);
+        }
+
+        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+        public Component AddComponent(Type type)
+        {
+            if (destroyed) return null;
+            if (type == typeof(Transform)) return tr;
+            foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
+                foreach (var req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                    if (req != null && Find(req) == null && CanGrow(req)) AddComponent(req);
+            var c = (Component)Activator.CreateInstance(type, true);
+            c.Attach(this);
+            components.Add(c);
+            PlayerLoop.ComponentAdded(c);
+            return c;
+        }
+
+        public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+        public Component GetComponent(Type type)
+        {
+            var c = Find(type);
+            if (c == null && isPlaceholder && CanGrow(type)) c = AddComponent(type);
+            return c;
+        }
+        internal Component Find(Type type)
+        {
+            foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) return c;
+            return null;
+        }
+        internal static bool CanGrow(Type t) => typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.IsInterface && t != typeof(Transform) && !t.ContainsGenericParameters;
+
+
+        void Collect(Type type, List<Component> list, bool children, bool includeInactive)
+        {
+            if (!includeInactive && children && !activeInHierarchy) return;
+            foreach (var c in components) if (!c.destroyed && type.IsInstanceOfType(c)) list.Add(c);
+            if (children)
+                foreach (var ch in tr.children.ToArray()) ch.gameObject.Collect(type, list, true, includeInactive);
+        }
+
+        public T GetComponentInChildren<T>(bool includeInactive = false) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
+        public Component GetComponentInChildren(Type type, bool includeInactive = false)
+        {
+            var list = new List<Component>();
+            Collect(type, list, true, includeInactive);
+            return list.Count > 0 ? list[0] : null;
+        }
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
+        {
+            var list = new List<Component>();
+            Collect(type, list, true, includeInactive);
+            return list.ToArray();
+        }
+
+        public T GetComponentInParent<T>(bool includeInactive = false) => (T)(object)GetComponentInParent(typeof(T), includeInactive);
+        public Component GetComponentInParent(Type type, bool includeInactive = false)
+        {
+            for (Transform t = tr; t != null; t = t.parent)
+            {
+                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
+                var c = t.gameObject.Find(type);
+                if (c != null) return c;
+            }
+            return null;
+        }
+
+        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
+        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            if (!Messages.Send(this, methodName, value, false) && options == SendMessageOptions.RequireReceiver)
+                Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
+        }
+        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
+        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
+        {
+            bool any = Broadcast(this, methodName, parameter);
+            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
+        }
+        static bool Broadcast(GameObject go, string method, object arg)
+        {
+            if (!go.activeInHierarchy) return false;
+            bool any = Messages.Send(go, method, arg, false);
+            foreach (var ch in go.tr.children.ToArray()) any |= Broadcast(ch.gameObject, method, arg);
+            return any;
+        }
+
+        /// <summary>An active scene object by name, or by path "a/b" from a root.</summary>
+        public static GameObject Find(string name)
+        {
+            if (string.IsNullOrEmpty(name)) return null;
+            if (name.Contains("/"))
+            {
+                string p = name.TrimStart('/');
+                int i = p.IndexOf('/');
+                foreach (var go in PlayerLoop.SceneObjects())
+                    if (go.transform.parent == null && go.activeInHierarchy && go.name == p.Substring(0, i))
+                    {
+                        var t = go.transform.FindExisting(p.Substring(i + 1));
+                        if (t != null && t.gameObject.activeInHierarchy) return t.gameObject;
+                    }
+                return null;
+            }
+            foreach (var go in PlayerLoop.SceneObjects())
+                if (go.activeInHierarchy && go.name == name) return go;
+            return null;
+        }
+    }
+
+    public class Component : Object
+    {
+        GameObject go;
+        internal void Attach(GameObject owner) { go = owner; }
+        /// <summary>Instantiate: copies engine state that is not in plain fields.</summary>
+        internal virtual void CopyStateFrom(Component src, Func<object, object> map) { }
+
+        public GameObject gameObject => go;
+        public Transform transform => go?.transform;
+        public override string name { get { return go != null ? go.name : base.name; } set { if (go != null) go.name = value; else base.name = value; } }
+        public string tag { get { return go?.tag; } set { go.tag = value; } }
+
+        public T GetComponent<T>() => go.GetComponent<T>();
+        public Component GetComponent(Type type) => go.GetComponent(type);
+        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
+        public Component GetComponentInChildren(Type type, bool includeInactive = false) => go.GetComponentInChildren(type, includeInactive);
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
+        public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => go.GetComponentsInChildren(type, includeInactive);
+        public T GetComponentInParent<T>(bool includeInactive = false) => go.GetComponentInParent<T>(includeInactive);
+        public Component GetComponentInParent(Type type, bool includeInactive = false) => go.GetComponentInParent(type, includeInactive);
+
+        public void SendMessage(string methodName) => go.SendMessage(methodName);
+        public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
+        public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
+        public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
+        public void BroadcastMessage(string methodName) => go.BroadcastMessage(methodName);
+        public void BroadcastMessage(string methodName, object parameter) => go.BroadcastMessage(methodName, parameter);
+        public void BroadcastMessage(string methodName, SendMessageOptions options) => go.BroadcastMessage(methodName, options);
+        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => go.BroadcastMessage(methodName, parameter, options);
+    }
+
+    public class Behaviour : Component
+    {
+        bool on = true;
+        public bool enabled
+        {
+            get { return on; }
+            set
+            {
+                if (on == value) return;
+                on = value;
+                if (this is MonoBehaviour mb) PlayerLoop.SyncBehaviour(mb);
+            }
+        }
+        internal void SetEnabledRaw(bool v) { on = v; }
+    }
+}

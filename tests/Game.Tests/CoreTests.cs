@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.IO;
+using SolriRix.StateControl;
+using SolriRix.Timer;
+using UnityEngine;
+using Xunit;
+
+public class CoreTests
+{
+    class State : ISimpleState
+    {
+        readonly string name; readonly List<string> log;
+        public State(string name, List<string> log) { this.name = name; this.log = log; }
+        public string GetName() => name;
+        public void OnEnter() => log.Add("enter " + name);
+        public void OnExit() => log.Add("exit " + name);
+    }
+
+    [Fact]
+    public void StateMachineStartsAtDefaultAndSwitchesOnlyToOtherKnownStates()
+    {
+        var log = new List<string>();
+        var machine = new SimpleStateMachine();
+        machine.Register(new State("a", log));
+        machine.Register(new State("b", log));
+        machine.SetDefault("b");
+        machine.StartUp();
+        machine.SwitchState("b");
+        machine.SwitchState("missing");
+        machine.SwitchState("a");
+
+        Assert.Equal(new[] { "enter b", "exit b", "enter a" }, log);
+        Assert.Equal("a", machine.GetCurrentState());
+    }
+
+    [Fact]
+    public void NotifySystemCallsListenersUntilRemoved()
+    {
+        var got = new List<object>();
+        System.Action<object> listener = o => got.Add(o);
+        NotifySystem.Listen(eNotifyMessage.S2C_Task, listener);
+        NotifySystem.Send(eNotifyMessage.S2C_Task, 1);
+        NotifySystem.RemoveListen(eNotifyMessage.S2C_Task, listener);
+        NotifySystem.Send(eNotifyMessage.S2C_Task, 2);
+
+        Assert.Equal(new object[] { 1 }, got);
+    }
+
+    [Fact]
+    public void LoopingTimerFiresEachPeriodWhileRunning()
+    {
+        PlayerLoop.Reset();
+        int fired = 0;
+        var timer = new UnityTimer(1f, () => fired++, true);
+        timer.Start();
+        PlayerLoop.RunFor(3.5f);
+        timer.Stop();
+        PlayerLoop.RunFor(2f);
+
+        Assert.Equal(3, fired);
+    }
+
+    [Fact]
+    public void ZipToolLzmaRoundTripGivesTheOriginalBytes()
+    {
+        string dir = Directory.CreateTempSubdirectory().FullName;
+        byte[] data = new byte[5000];
+        new System.Random(3).NextBytes(data);
+        File.WriteAllBytes(Path.Combine(dir, "in"), data);
+
+        ZipTool.CompressFileLZMA(Path.Combine(dir, "in"), Path.Combine(dir, "packed"));
+        ZipTool.DecompressFileLZMA(Path.Combine(dir, "packed"), Path.Combine(dir, "out"));
+
+        Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "out")));
+    }
+}
