@@ -18,6 +18,14 @@ namespace GameServer
         public readonly SCPlayerSkillPositoin SkillSlots = new SCPlayerSkillPositoin();
         public readonly List<SCPlayerStageData> Stages = new List<SCPlayerStageData>();
         public SCPlayerAutoBattle AutoBattle = new SCPlayerAutoBattle();
+        public readonly SCPlayerAttribute Attribute = new SCPlayerAttribute();
+        public readonly SCPlayerBody Body = new SCPlayerBody();
+        public SCPlayerLegionInvasion Legion = new SCPlayerLegionInvasion();
+        public SCPlayerTitan Titan = new SCPlayerTitan();
+        public SCPlayerMarket Market = new SCPlayerMarket();
+        public SCPlayerVip Vip = new SCPlayerVip();
+        public SCPlayerActivityData Activity = new SCPlayerActivityData();
+        public SCSignInData SignIn = new SCSignInData();
         public int BagSpace = 50, StoreSpace = 50, Guide = 1, Medal = 0, GoldExchanges = 0;
     }
 
@@ -58,10 +66,19 @@ namespace GameServer
             handlers[10016] = r => SetDelTime(r, r.Body<CSDelPlayer>().id, Now + 24 * 3600);
             handlers[10063] = r => SetDelTime(r, r.Body<CSPlayerRecover>().id, 0);
             handlers[10032] = r => new Reply();
-            RegisterMore();
+            RegisterBattle();
+            RegisterItems();
+            RegisterCity();
+            RegisterArena();
+            RegisterSocial();
         }
 
-        partial void RegisterMore();
+        // Each area of requests registers its handlers in its own file.
+        partial void RegisterBattle();
+        partial void RegisterItems();
+        partial void RegisterCity();
+        partial void RegisterArena();
+        partial void RegisterSocial();
 
         public Reply Apply(MainBody main)
         {
@@ -126,7 +143,21 @@ namespace GameServer
             return EnterGame(r, role);
         }
 
-        partial void StartUp(Role role);
+        /// <summary>A new role's plain start-up state: a little gold and diamond, the career's first
+        /// skills, a few items and equipment the tables know, stage 1 open.</summary>
+        static void StartUp(Role role)
+        {
+            role.Skills.skills.AddRange(new[] { 101, 102 });
+            role.SkillSlots.positions.Add(new KIVIStruct { key = 1, value = 101 });
+            role.SkillSlots.positions.Add(new KIVIStruct { key = 2, value = 102 });
+            foreach (var (key, value) in new[] { (104, 500), (105, 100), (106, 30), (107, 1), (108, 5), (109, 3), (112, 100), (113, 10), (114, 5), (102, 10) })
+                role.Attribute.attributes.Add(new KIVIStruct { key = key, value = value });
+            foreach (var (itemId, number) in new[] { (10001, 5), (10103, 5), (10101, 1), (20001, 3) })
+                role.Items.Add(new SCPlayerItem { id = "I" + itemId, itemId = itemId, number = number, containerType = ContainerType.Bag });
+            role.Equips.Add(new SCPlayerEquip { id = "E1", itemId = 30001, containerType = ContainerType.Body });
+            role.Equips.Add(new SCPlayerEquip { id = "E2", itemId = 30002, containerType = ContainerType.Bag });
+            role.Equips.Add(new SCPlayerEquip { id = "E3", itemId = 30011, containerType = ContainerType.Bag });
+        }
 
         Reply EnterGame(Request r, Role role)
         {
@@ -144,7 +175,15 @@ namespace GameServer
             foreach (var i in role.Items) reply.Add(Opcode.SCPlayerItem, i);
             reply.Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 1, space = role.BagSpace })
                  .Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 2, space = role.StoreSpace })
+                 .Add(Opcode.SCPlayerBody, role.Body)
+                 .Add(Opcode.SCPlayerAttribute, role.Attribute)
                  .Add(Opcode.SCPlayerAutoBattle, role.AutoBattle)
+                 .Add(Opcode.SCPlayerLegionInvasion, role.Legion)
+                 .Add(Opcode.SCPlayerTitan, role.Titan)
+                 .Add(Opcode.SCPlayerMarket, role.Market)
+                 .Add(Opcode.SCPlayerVip, role.Vip)
+                 .Add(Opcode.SCPlayerActivityData, role.Activity)
+                 .Add(Opcode.SCSignInData, role.SignIn)
                  .Add(Opcode.SCServerTime, new SCServerTime { time = Now })
                  .Add(Opcode.SCPlayerGuide, new SCPlayerGuide { value = role.Guide })
                  .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges })

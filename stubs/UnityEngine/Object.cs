@@ -156,7 +156,28 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             var c = Find(type);
-            if (c == null && isPlaceholder && CanGrow(type)) c = AddComponent(type);
+            if (c == null && isPlaceholder && CanGrow(type)) c = Grow(type);
+            return c;
+        }
+
+        /// <summary>A grown component stands for one a prefab held: its BindComponent method, if it
+        /// has one, runs once, as when the prefab was made; then its inspector references to objects
+        /// (Transform, GameObject, a component) still empty point at placeholder objects named after
+        /// the field, beside its own object so that they are not taken for its children.</summary>
+        Component Grow(Type type)
+        {
+            var c = AddComponent(type);
+            type.GetMethod("BindComponent", Type.EmptyTypes)?.Invoke(c, null);
+            if (type.Assembly == typeof(GameObject).Assembly) return c;
+            Transform home = tr.parent != null && tr.parent.gameObject.isPlaceholder ? tr.parent : tr;
+            foreach (var f in type.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+            {
+                bool inspector = f.IsPublic ? !f.IsDefined(typeof(HideInInspector), true) && !f.IsNotSerialized : f.IsDefined(typeof(SerializeField), true);
+                if (!inspector || f.GetValue(c) != null) continue;
+                if (f.FieldType == typeof(GameObject)) f.SetValue(c, home.Find(f.Name).gameObject);
+                else if (f.FieldType == typeof(Transform)) f.SetValue(c, home.Find(f.Name));
+                else if (CanGrow(f.FieldType)) f.SetValue(c, home.Find(f.Name).gameObject.GetComponent(f.FieldType));
+            }
             return c;
         }
         internal Component Find(Type type)
@@ -180,7 +201,7 @@ namespace UnityEngine
         {
             var list = new List<Component>();
             Collect(type, list, true, includeInactive);
-            return list.Count > 0 ? list[0] : null;
+            return list.Count > 0 ? list[0] : isPlaceholder && CanGrow(type) ? Grow(type) : null;
         }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => Array.ConvertAll(GetComponentsInChildren(typeof(T), includeInactive), c => (T)(object)c);
         public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)

@@ -10,6 +10,9 @@ namespace UnityEngine
 {
     public static class PlayerLoop
     {
+        /// <summary>The engine's runtime knows the legacy code pages (GB2312 and others) the game encodes with.</summary>
+        static PlayerLoop() => System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+
         /// <summary>Scene name -> builder; Application.LoadLevel(name) runs it after destroying the old scene.</summary>
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
         /// <summary>Prefab path or last path segment -> name of the script type a placeholder carries ("" for none).

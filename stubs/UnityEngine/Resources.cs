@@ -106,7 +106,24 @@ namespace UnityEngine
             if (!PlayerLoop.Assets.TryGetValue(path, out script) && !PlayerLoop.Assets.TryGetValue(name, out script)) script = name;
             var t = ScriptType(script);
             if (t != null) go.AddComponent(t);
+            foreach (var key in PlayerLoop.Assets.Keys)
+                if (key.StartsWith(name + "/")) go.transform.Find(key.Substring(name.Length + 1));
             return go;
+        }
+
+        /// <summary>A child a placeholder grows carries the scripts (comma-separated) that the asset
+        /// table names for its path from the prefab, e.g. "UISelectServer/Prefabs/leftItem"; the
+        /// placeholder prefab holds those children from the start, in the table's order.</summary>
+        internal static void AddChildScripts(Transform child)
+        {
+            string path = child.name;
+            for (Transform t = child.parent; t != null && t.gameObject.isPlaceholder; t = t.parent) path = t.name + "/" + path;
+            if (!PlayerLoop.Assets.TryGetValue(path, out var scripts)) return;
+            foreach (var script in scripts.Split(','))
+            {
+                var type = ScriptType(script.Trim());
+                if (type != null) child.gameObject.GetComponent(type);
+            }
         }
 
         /// <summary>A component type of the game by its name (the global namespace first).</summary>

@@ -103,6 +103,7 @@ namespace UnityEngine
                     var go = new GameObject(part, t.gameObject.isAsset) { isPlaceholder = true, layer = t.gameObject.layer };
                     go.transform.LinkParent(t);
                     next = go.transform;
+                    Resources.AddChildScripts(next);
                 }
                 t = next;
             }
