@@ -54,7 +54,7 @@ namespace GameServer
             public T Body<T>() where T : class => GameServerHost.Read<T>(Main.body);
         }
 
-        public static long Now => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+        public static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
         public ServerState()
         {
@@ -63,7 +63,7 @@ namespace GameServer
             handlers[10010] = PlayerList;
             handlers[10001] = CreatePlayer;
             handlers[10002] = r => EnterGame(r, r.Account.Roles.FirstOrDefault(x => x.Data.id == r.Body<CSPlayerLogin>().playerId));
-            handlers[10016] = r => SetDelTime(r, r.Body<CSDelPlayer>().id, Now + 24 * 3600);
+            handlers[10016] = r => SetDelTime(r, r.Body<CSDelPlayer>().id, Now + 24 * 3600 * 1000L);
             handlers[10063] = r => SetDelTime(r, r.Body<CSPlayerRecover>().id, 0);
             handlers[10032] = r => new Reply();
             RegisterBattle();

@@ -6,7 +6,7 @@ using UnityEngine;
 
 namespace Player
 {
-    public static class Scenes
+    public static partial class Scenes
     {
         public static GameServer.GameServerHost Server;
 
@@ -20,25 +20,10 @@ namespace Player
             if (Server == null) Server = new GameServer.GameServerHost(GameServer.GameServerHost.ConfiguredUrl(PlayerLoop.ProjectRoot));
             PlayerLoop.Scenes["GameLogin"] = () => { };
             PlayerLoop.Scenes["S_One"] = BuildStageScene;
-            foreach (var asset in AssetScripts) PlayerLoop.Assets[asset.Key] = asset.Value;
+            foreach (var table in new[] { WayInAssets, BattleAssets, ItemAssets, CityAssets, ArenaAssets, SocialAssets })
+                foreach (var asset in table) PlayerLoop.Assets[asset.Key] = asset.Value;
             BuildFirstScene();
         }
-
-        /// <summary>The scripts of prefabs (and of children of window prefabs) not named like them.</summary>
-        static readonly System.Collections.Generic.Dictionary<string, string> AssetScripts = new System.Collections.Generic.Dictionary<string, string>
-        {
-            ["UIGuide"] = "UIGuideSystem",
-            ["UISelectServer/Prefabs/leftItem"] = "ServerRangeTableItem,GameButton",
-            ["UISelectServer/Prefabs/selectItem"] = "ServerRangeSelectItem,GameButton",
-            ["UICreateRole/carerrs/btn_career_1"] = "GameButton",
-            ["UICreateRole/carerrs/btn_career_2"] = "GameButton",
-            ["UICreateRole/carerrs/btn_career_3"] = "GameButton",
-            ["UIMainBar/buttons/btn_battle/button"] = "GameButton",
-            ["UIMainBar/buttons/btn_role/button"] = "GameButton",
-            ["UIMainBar/buttons/btn_backpack/button"] = "GameButton",
-            ["UIMainBar/buttons/btn_task/button"] = "GameButton",
-            ["UIMainBar/buttons/btn_home/button"] = "GameButton",
-        };
 
         static void SetField(object target, string name, object value)
         {
