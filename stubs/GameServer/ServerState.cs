@@ -7,7 +7,7 @@ using S1;
 
 namespace GameServer
 {
-    public class Role
+    public partial class Role
     {
         public SCPlayerData Data;
         public int Gold = 1000, Diamond = 100;
