@@ -9,6 +9,18 @@ namespace Player
     {
         static readonly Dictionary<string, string> ArenaAssets = new Dictionary<string, string>
         {
+            ["UIRank/option/btn_arena"] = "GameButton",
+            ["UIRank/option/btn_power"] = "GameButton",
+            ["UIRank/option/btn_passStage"] = "GameButton",
+            ["UIRank/option/btn_level"] = "GameButton",
+            ["UIRank/Prefabs/item"] = "RankListItem",
+            ["UIExpedition/SelectView/UIGrid/item0"] = "ExpeditionButtonItem",
+            ["UIExpedition/SelectView/UIGrid/item1"] = "ExpeditionButtonItem",
+            ["UIExpedition/SelectView/UIGrid/item2"] = "ExpeditionButtonItem",
+            ["UIExpedition/TitanView/Prefabs/TitanRewardItem"] = "TitanRewardItem",
+            ["UIExpedition/CorpsView/RewardGrid/item0"] = "CorpsRewardItem",
+            ["UIExpedition/CorpsView/RewardGrid/item1"] = "CorpsRewardItem",
+            ["UIExpedition/CorpsView/RewardGrid/item2"] = "CorpsRewardItem",
         };
     }
 }

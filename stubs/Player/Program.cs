@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: the program's start. Options --account NAME, --seed N,
 // --data DIR (persistentDataPath); then one command a line: wait <seconds>, click <path>,
-// type <path> <text>, set <path> <value>, show [path], quit.
+// type <path> <text>, set <path> <value>, show [path], restart <account> (the program's start
+// again with another account; the game-server stand-in keeps its accounts), quit.
 using System;
 using System.Globalization;
 using UnityEngine;
@@ -38,6 +39,7 @@ namespace Player
                         case "set": { var (path, value) = Split(rest); Screen.Set(path, value); PlayerLoop.RunFrames(1); break; }
                         case "show": Console.Write(Screen.Show(rest.Length > 0 ? rest : null)); break;
                         case "key": Input.SimulateKeyDown((KeyCode)Enum.Parse(typeof(KeyCode), rest)); PlayerLoop.RunFrames(2); break;
+                        case "restart": Scenes.Restart(rest); PlayerLoop.RunFrames(2); break;
                         case "quit": return 0;
                         default: Console.WriteLine("unknown command: " + verb); break;
                     }

@@ -1,6 +1,7 @@
 // Stand-in for the Unity player: builds the first scene and the scenes the game loads by name,
 // with the inspector values the code reads, and hosts the game-server stand-in.
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -23,6 +24,19 @@ namespace Player
             foreach (var table in new[] { WayInAssets, BattleAssets, ItemAssets, CityAssets, ArenaAssets, SocialAssets })
                 foreach (var asset in table) PlayerLoop.Assets[asset.Key] = asset.Value;
             BuildFirstScene();
+        }
+
+        /// <summary>The program's start again with another account, as a new process would see it (the game's
+        /// singletons fresh); the game-server stand-in and the accounts it holds live on.</summary>
+        public static void Restart(string account)
+        {
+            foreach (var type in typeof(GameClient).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
+                foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                    if (!f.IsLiteral && !f.IsInitOnly && f.FieldType == type && f.Name.ToLowerInvariant().Contains("instance")) f.SetValue(null, null);
+            foreach (var type in typeof(GameClient).Assembly.GetTypes().Where(t => t.IsClass && !t.IsAbstract && !t.ContainsGenericParameters && t.GetConstructor(Type.EmptyTypes) != null))
+                typeof(Singleton<>).MakeGenericType(type).GetField("_instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            NotifySystem.notifyCenter.Clear();
+            Start(account, PlayerLoop.Seed, System.IO.Directory.CreateTempSubdirectory("player").FullName);
         }
 
         static void SetField(object target, string name, object value)
@@ -80,6 +94,7 @@ namespace Player
             var battle = new GameObject("Battle");
             battle.AddComponent<DungeonManager>();
             battle.AddComponent<BattleSystem>();
+            battle.AddComponent<ArenaManager>();
             new GameObject("Guide").AddComponent<GuideManager>();
         }
     }

@@ -1,0 +1,223 @@
+// Stand-in for the game's servers: arena, rankings and expedition rewards (J21-J23). The arena
+// ranking and the ranking lists are built from the roles the server holds; rewards and costs come
+// from the client's tables (ArenaReward, Vip, GameDesign, TitanCheck, CorpsCheck).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using S1;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        public long ArenaRanking, ArenaMaxRanking, ArenaLastChallenge;
+        public int ArenaBattles, ArenaBuys;
+        public Role ArenaOpponent;
+        public readonly List<KIVIStruct> ArenaSkills = new List<KIVIStruct>();
+        public readonly List<SCPlayerArenaNotice> ArenaNotices = new List<SCPlayerArenaNotice>();
+    }
+
+    public partial class ServerState
+    {
+        /// <summary>Free arena fights a day, as UIArena counts them (5 - fought + bought).</summary>
+        public const int ArenaFreeTimes = 5;
+        readonly Random arenaRandom = new Random(1);
+        int arenaNoticeId;
+
+        partial void RegisterArena()
+        {
+            handlers[10050] = OpenArena;
+            handlers[10053] = r => new Reply().Add(Opcode.SCArenaData, Challengers(r.Role, true));
+            handlers[10052] = BuyArenaTimes;
+            handlers[10051] = ArenaChallenge;
+            handlers[10055] = ArenaResult;
+            handlers[10058] = r => { r.Role.ArenaSkills.Clear(); r.Role.ArenaSkills.AddRange(r.Body<CSSetArenaSkills>().slots); return ArenaReply(r.Role); };
+            handlers[10044] = r => Rows(Ranked(x => -x.Exp.level), (x, i) => (Opcode.SCLevelRanking, new SCLevelRanking { order = i, id = x.Data.id, name = x.Data.name, level = x.Exp.level, medal = x.Medal }));
+            handlers[10045] = r => Rows(Ranked(x => -x.Attribute.fightingCapacity), (x, i) => (Opcode.SCPowerRanking, new SCPowerRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, medal = x.Medal }));
+            handlers[10046] = r => Rows(Ranked(x => -MaxStage(x).id).Where(x => MaxStage(x).id > 0), (x, i) => (Opcode.SCPassStageRanking, new SCPassStageRanking { order = i, id = x.Data.id, name = x.Data.name, stageId = MaxStage(x).id, time = MaxStage(x).useTime, medal = x.Medal }));
+            handlers[10056] = r => Rows(ArenaRoles(), (x, i) => (Opcode.SCArenaRanking, new SCArenaRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, isPlayer = true, medal = x.Medal }));
+            handlers[10026] = ResetLegion;
+            handlers[10027] = ReceiveLegion;
+            handlers[10028] = ReceiveTitan;
+        }
+
+        IEnumerable<Role> AllRoles() => Accounts.Values.SelectMany(a => a.Roles);
+
+        static SCPlayerStageData MaxStage(Role role) => role.Stages.Where(s => s.star > 0).OrderByDescending(s => s.id).FirstOrDefault() ?? new SCPlayerStageData();
+
+        /// <summary>Every role holds an arena ranking; a role new to the arena takes the next one, in the order the roles were made.</summary>
+        List<Role> ArenaRoles()
+        {
+            foreach (var role in AllRoles().Where(x => x.ArenaRanking == 0).ToList())
+                role.ArenaRanking = role.ArenaMaxRanking = AllRoles().Max(x => x.ArenaRanking) + 1;
+            return AllRoles().OrderBy(x => x.ArenaRanking).ToList();
+        }
+
+        IEnumerable<Role> Ranked(Func<Role, long> key) => ArenaRoles().OrderBy(key);
+
+        static Reply Rows<T>(IEnumerable<Role> roles, Func<Role, int, (int, T)> row)
+        {
+            var reply = new Reply();
+            int order = 1;
+            foreach (var role in roles) { var (id, part) = row(role, order++); reply.Add(id, part); }
+            return reply;
+        }
+
+        /// <summary>The role's arena data, the nearest challengers and the notices of its fights.</summary>
+        Reply OpenArena(Request r)
+        {
+            var reply = ArenaReply(r.Role).Add(Opcode.SCArenaData, Challengers(r.Role, false));
+            foreach (var notice in r.Role.ArenaNotices) reply.Add(Opcode.SCPlayerArenaNotice, notice);
+            return reply;
+        }
+
+        Reply ArenaReply(Role role)
+        {
+            ArenaRoles();
+            var data = new SCPlayerArenaData { ranking = role.ArenaRanking, maxRanking = role.ArenaMaxRanking, battleTimes = role.ArenaBattles, buyTimes = role.ArenaBuys, lastChallengeTime = role.ArenaLastChallenge };
+            data.skills.AddRange(role.ArenaSkills);
+            return new Reply().Add(Opcode.SCPlayerArenaData, data);
+        }
+
+        /// <summary>Up to three other roles: those ranked nearest to the role, or any three at random for a new set.</summary>
+        SCArenaData Challengers(Role role, bool random)
+        {
+            var others = ArenaRoles().Where(x => x != role);
+            others = random ? others.OrderBy(x => arenaRandom.Next()) : others.OrderBy(x => Math.Abs(x.ArenaRanking - role.ArenaRanking));
+            var data = new SCArenaData();
+            foreach (var x in others.Take(3))
+                data.detail.Add(new SCArenaDataDetail { isPlayer = true, id = x.Data.id, ranking = x.ArenaRanking, career = x.Data.career, power = x.Attribute.fightingCapacity, name = x.Data.name, level = x.Exp.level, medal = x.Medal });
+            return data;
+        }
+
+        Reply BuyArenaTimes(Request r)
+        {
+            var role = r.Role;
+            int price = ArenaPrice(role.ArenaBuys + 1);
+            if (role.ArenaBuys >= int.Parse(TableRows("Vip").First(x => x[0] == (role.Vip.level + 1).ToString())[5])) return new Reply().Error(1052);
+            if (role.Diamond < price) return new Reply().Error(1053);
+            role.Diamond -= price;
+            role.ArenaBuys++;
+            return ArenaReply(role).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+        }
+
+        /// <summary>The n-th purchase's price: GameDesign row 16 holds "n:price" pairs (UIArena shows it on the buy button).</summary>
+        static int ArenaPrice(int n)
+        {
+            var pair = TableRows("GameDesign").First(x => x[0] == "16")[2].Split(',').Select(p => p.Split(':')).FirstOrDefault(p => p[0] == n.ToString());
+            return pair == null ? int.MaxValue : int.Parse(pair[1]);
+        }
+
+        Reply ArenaChallenge(Request r)
+        {
+            var role = r.Role;
+            var m = r.Body<CSArenaChallenge>();
+            var opponent = AllRoles().FirstOrDefault(x => x.Data.id == m.id);
+            if (opponent == null || opponent == role) return new Reply().Error(3);
+            if (ArenaFreeTimes - role.ArenaBattles + role.ArenaBuys <= 0) return new Reply().Error(1051);
+            role.ArenaBattles++;
+            role.ArenaLastChallenge = Now;
+            role.ArenaOpponent = opponent;
+            var data = new SCArenaBattleData { career = opponent.Data.career, level = opponent.Exp.level, name = opponent.Data.name, medal = opponent.Medal };
+            data.attributes.AddRange(opponent.Attribute.attributes);
+            data.skills.AddRange(opponent.ArenaSkills.Count > 0 ? opponent.ArenaSkills : opponent.SkillSlots.positions);
+            return new Reply().Add(Opcode.SCArenaBattleData, data);
+        }
+
+        /// <summary>A won challenge against a better-ranked role swaps the two rankings; both sides get a notice.
+        /// A rise pays the diamonds of the new ranking's ArenaReward band.</summary>
+        Reply ArenaResult(Request r)
+        {
+            var role = r.Role;
+            var opponent = role.ArenaOpponent;
+            if (opponent == null) return new Reply().Error(3);
+            role.ArenaOpponent = null;
+            bool win = r.Body<CSArenaChallengeResult>().result;
+            long old = role.ArenaRanking;
+            if (win && opponent.ArenaRanking < role.ArenaRanking)
+            {
+                role.ArenaRanking = opponent.ArenaRanking;
+                opponent.ArenaRanking = old;
+                role.ArenaMaxRanking = Math.Min(role.ArenaMaxRanking, role.ArenaRanking);
+            }
+            var notice = ArenaNotice(role, opponent, win ? ArenaNoticeType.ChallengeSuccess : ArenaNoticeType.ChallengeFailed);
+            ArenaNotice(opponent, role, win ? ArenaNoticeType.DefenceFailed : ArenaNoticeType.DefensiveSuccess);
+            var reply = ArenaReply(role).Add(Opcode.SCPlayerArenaNotice, notice);
+            if (role.ArenaRanking == old) return reply;
+            int diamond = int.Parse(TableRows("ArenaReward").First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]))[4]);
+            role.Diamond += diamond;
+            return reply.Add(Opcode.SCArenaReward, new SCArenaReward { oldRanking = old, newRanking = role.ArenaRanking, diamond = diamond })
+                        .Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+        }
+
+        SCPlayerArenaNotice ArenaNotice(Role to, Role other, ArenaNoticeType result)
+        {
+            var notice = new SCPlayerArenaNotice { id = "N" + (++arenaNoticeId), name = other.Data.name, playerId = other.Data.id, time = Now, result = result, ranking = to.ArenaRanking };
+            to.ArenaNotices.Add(notice);
+            return notice;
+        }
+
+        Reply ResetLegion(Request r)
+        {
+            var legion = r.Role.Legion;
+            if (legion.pass.Count > legion.received.Count) return new Reply().Error(1026);
+            legion.pass.Clear();
+            legion.received.Clear();
+            legion.lastResetTime = Now;
+            return new Reply().Add(Opcode.SCPlayerLegionInvasion, legion);
+        }
+
+        /// <summary>A passed layer's chest: the CorpsCheck row's gold and items.</summary>
+        Reply ReceiveLegion(Request r)
+        {
+            var role = r.Role;
+            int id = r.Body<CSReceiveLegionInvasion>().stargeid;
+            if (!role.Legion.pass.Contains(id) || role.Legion.received.Contains(id)) return new Reply().Error(1027);
+            role.Legion.received.Add(id);
+            var row = TableRows("CorpsCheck").First(x => x[0] == id.ToString());
+            role.Gold += int.Parse(row[13]);
+            var reply = new Reply().Add(Opcode.SCPlayerLegionInvasion, role.Legion).Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
+            foreach (var p in row[14].Split(',').Select(p => p.Split(':')))
+                GiveItem(role, reply, int.Parse(p[0]), int.Parse(p[1]));
+            return reply;
+        }
+
+        /// <summary>After a Titan win one tier of reward: the normal count, or 2/4/6 times it for the tier's
+        /// VIP level and diamonds (TitanCheck row of the role's level), of the row's first item.</summary>
+        Reply ReceiveTitan(Request r)
+        {
+            var role = r.Role;
+            var titan = role.Titan;
+            var type = r.Body<CSReceiveTitanReward>().type;
+            var row = TableRows("TitanCheck").First(x => int.Parse(x[2]) <= role.Exp.level && role.Exp.level <= int.Parse(x[3]));
+            int tier = (int)type - 1, vip = tier == 0 ? 0 : int.Parse(row[8 + 2 * tier]), cost = tier == 0 ? 0 : int.Parse(row[9 + 2 * tier]);
+            if (!titan.win || titan.normalReward || titan.vipReward != 0 || tier < 0 || tier > 3) return new Reply().Error(1028);
+            if (role.Vip.level < vip) return new Reply().Error(1029);
+            if (role.Diamond < cost) return new Reply().Error(1053);
+            role.Diamond -= cost;
+            if (tier == 0) titan.normalReward = true; else titan.vipReward = vip;
+            var reply = new Reply().Add(Opcode.SCPlayerTitan, titan).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+            GiveItem(role, reply, int.Parse(row[6].Split(',')[0]), new[] { 1, 2, 4, 6 }[tier] * int.Parse(row[9]));
+            return reply;
+        }
+
+        /// <summary>Adds to the bag stack of the item, or a new stack; answers the item and its tip.</summary>
+        static void GiveItem(Role role, Reply reply, int itemId, int number)
+        {
+            var item = role.Items.FirstOrDefault(x => x.itemId == itemId && x.containerType == ContainerType.Bag);
+            if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId + "_" + role.Items.Count, itemId = itemId, containerType = ContainerType.Bag });
+            item.number += number;
+            reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
+        }
+
+        /// <summary>A client table's rows (tab-separated cells, spaces stripped as the client reads them).</summary>
+        static List<string[]> TableRows(string name)
+        {
+            string dir = AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "004_SolriRix"))) dir = Path.GetDirectoryName(dir);
+            return File.ReadAllLines(Path.Combine(dir, "004_SolriRix", "Assets", "Resources", "Tables", name + ".txt"))
+                       .Where(l => l.Trim().Length > 0).Select(l => l.Replace(" ", "").Split('\t')).ToList();
+        }
+    }
+}
