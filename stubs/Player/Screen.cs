@@ -20,7 +20,8 @@ namespace Player
                         if (window.gameObject.activeInHierarchy) yield return window;
         }
 
-        /// <summary>An active object by its path from the window, e.g. UILogin/select/btn_enterGame.</summary>
+        /// <summary>An active object by its path from the window, e.g. UILogin/select/btn_enterGame; a segment
+        /// "name[i]" takes the i-th child of that name.</summary>
         public static GameObject Find(string path)
         {
             string[] parts = path.Split(new[] { '/' }, 2);
@@ -35,11 +36,13 @@ namespace Player
 
         static Transform Descend(Transform t, string[] names)
         {
-            foreach (var name in names)
+            foreach (var part in names)
             {
-                Transform next = null;
-                foreach (Transform c in t) if (c.name == name && c.gameObject.activeInHierarchy) { next = c; break; }
-                if (next == null) foreach (Transform c in t) if (c.name == name) { next = c; break; }
+                // "name[i]": the i-th child of that name (list rows cloned from one prefab share it).
+                int b = part.LastIndexOf('['), index = 0;
+                string name = b > 0 && part.EndsWith("]") && int.TryParse(part.Substring(b + 1, part.Length - b - 2), out index) ? part.Substring(0, b) : part;
+                var same = t.Cast<Transform>().Where(c => c.name == name).ToList();
+                Transform next = same.Where(c => c.gameObject.activeInHierarchy).ElementAtOrDefault(index) ?? same.ElementAtOrDefault(index);
                 if (next == null) return null;
                 t = next;
             }

@@ -1,0 +1,148 @@
+using System.Linq;
+using Xunit;
+
+public class ArenaTests
+{
+    static GameServer.Role Role(string name) => Player.Scenes.Server.State.Accounts.Values.SelectMany(a => a.Roles).Single(r => r.Data.name == name);
+
+    /// <summary>The way in with a new role on a new account; the server keeps the roles made before.</summary>
+    static void Enter(string account, string name)
+    {
+        Play.Start(account);
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Type("UICreateRole/panel/inp_name", name);
+        Play.Click("UICreateRole/btn_enterGame");
+        Play.Wait(2);
+    }
+
+    /// <summary>Enters again with the role made before (the way a changed role comes back from the server).</summary>
+    static void EnterAgain(string account)
+    {
+        Play.Start(account);
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Wait(2);
+    }
+
+    static void Home(string button)
+    {
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Wait(1);
+        Play.Click("UIHomeCity/" + button);
+        Play.Wait(1);
+    }
+
+    static string[] Cards() => Enumerable.Range(1, 3).Select(i => Play.Label($"UIArena/Player_{i}/Labs/lab_name")).ToArray();
+
+    [Fact]
+    public void J21_ArenaShowsOpponentsChangesThemAndBuysATry()
+    {
+        foreach (var foe in new[] { "A1a", "A1b", "A1c" }) Enter(foe, foe);
+        Enter("a1", "A1");
+        Home("btn_jingjichang");
+
+        Assert.Equal(new[] { "A1a", "A1b", "A1c" }, Cards());
+        Assert.Equal("排名 " + Role("A1").ArenaRanking, Play.Label("UIArena/Self/Labs/lab_rank"));
+        Assert.Equal("剩余挑战次数 5", Play.Label("UIArena/Self/Bar/lab_todayNumber"));
+        Play.Click("UIArena/btn_change");
+        Play.Wait(1);
+        Assert.Equal(3, Cards().Distinct().Count(n => n != "A1"));
+
+        Play.Click("UIArena/Self/Bar/btn_Buy");
+        Assert.Equal("VIP0每日可购买2次", Play.Label("UIArena/BuyPopup/content_0"));
+        Assert.Equal("10", Play.Label("UIArena/BuyPopup/buttons/btn_ok/Count"));
+        Play.Click("UIArena/BuyPopup/buttons/btn_ok");
+        Play.Wait(1);
+
+        Assert.Equal("剩余挑战次数 6", Play.Label("UIArena/Self/Bar/lab_todayNumber"));
+        Assert.Equal(90, Role("A1").Diamond);
+        Role("A1").ArenaBattles = 6;
+        Play.Click("UIArena/Player_1/btn_Button");
+        Play.Wait(1);
+        Assert.Contains("没有剩余挑战次数", Play.Show("UITips(Clone)"));
+        Assert.True(Play.IsOpen("UIArena"));
+    }
+
+    [Fact]
+    public void J22_RankingsShowEveryRoleOnFourTabsWithTheOwnRowMarked()
+    {
+        Enter("r1a", "R1a");
+        Enter("r1", "R1");
+        Role("R1").Stages.Add(new S1.SCPlayerStageData { id = 1, star = 3, useTime = 30 });
+        EnterAgain("r1");
+        Home("btn_paihangbang");
+        int roles = Player.Scenes.Server.State.Accounts.Values.Sum(a => a.Roles.Count);
+
+        foreach (var tab in new[] { "btn_power", "btn_passStage", "btn_level", "btn_arena" })
+        {
+            Play.Click("UIRank/option/" + tab);
+            Play.Wait(1);
+            var rows = Play.Show("UIRank/rankContainer/Scroll View/Grid").Split('\n');
+            Assert.Single(rows, l => l.EndsWith("/self"));
+            if (tab != "btn_passStage") Assert.Equal(roles, rows.Count(l => l.EndsWith("item(Clone)")));
+            else Assert.Contains(rows, l => l.Contains("/value2  [label \"[392109]00:30[-]\"]"));
+        }
+        Assert.Equal("我的排名 " + Role("R1").ArenaRanking, Play.Label("UIRank/rankContainer/lab_myRank"));
+    }
+
+    [Fact]
+    public void J23_ExpeditionShowsTitanAndLegionClaimsTheirRewardsAndResetsTheLegion()
+    {
+        Enter("e1", "E1");
+        var role = Role("E1");
+        role.Titan.win = true;
+        role.Legion.pass.AddRange(new[] { 1, 2 });
+        EnterAgain("e1");
+        Home("btn_mijing");
+        Assert.Equal("剩余层数 [00E500]3[-]", Play.Label("UIExpedition/SelectView/UIGrid/item0/HaveFile/TimesLabel"));
+
+        Play.Click("UIExpedition/SelectView/UIGrid/item1");
+        Play.Click("UIExpedition/TitanView/RewardGrid/TitanRewardItem(Clone)/Btn_GetReward");
+        Play.Wait(1);
+        Assert.True(role.Titan.normalReward);
+        Assert.Equal(1, role.Items.Where(i => i.itemId == 20001).Sum(i => i.number) - 3);
+
+        Play.Click("UIExpedition/TitanView/Btn_BackToSelect");
+        Play.Click("UIExpedition/SelectView/UIGrid/item0");
+        Play.Click("UIExpedition/CorpsView/Btn_ResetCorps");
+        Assert.Contains("奖励", Play.Show("UITips(Clone)"));
+        Play.Click("UIExpedition/CorpsView/CorpsGrid/CorpsRewardTableItem1");
+        Play.Click("UIExpedition/CorpsView/CorpsGrid/CorpsRewardTableItem2");
+        Play.Wait(1);
+        Assert.Equal("jtrq_jl_open2", Play.Show("UIExpedition/CorpsView/CorpsGrid/CorpsRewardTableItem2/Icon").Split(' ').Last().TrimEnd(']', '\n'));
+        Assert.Equal(1000 + 100 + 200, role.Gold);
+        Play.Click("UIExpedition/CorpsView/Btn_ResetCorps");
+        Play.Wait(1);
+
+        Assert.Empty(GameClient.Instance.roleCorpsInfo.pass);
+        Assert.Equal("军团第1波", Play.Label("UIExpedition/CorpsView/ViewShow/NowBattleLabel"));
+    }
+
+    /// <summary>TitanView offers each tier from the tier's VIP level, and the best tier is the highest whose
+    /// VIP level the player's exceeds: claiming a lower one asks first.</summary>
+    [Fact]
+    public void TitanRewardTiersFollowTheVipLevel()
+    {
+        Enter("t1", "T1");
+        var role = Role("T1");
+        role.Titan.win = true;
+        role.Vip.level = 3;
+        EnterAgain("t1");
+        Home("btn_mijing");
+        Play.Click("UIExpedition/SelectView/UIGrid/item1");
+        string rows = Play.Show("UIExpedition/TitanView/RewardGrid");
+        Assert.DoesNotContain("UnCanGet", rows);
+
+        Play.Click("UIExpedition/TitanView/RewardGrid/TitanRewardItem(Clone)[1]/Btn_GetReward");
+        Assert.Equal("2倍奖励（最高4倍）", Play.Label("UIExpedition/TitanView/Submenu/Text"));
+        Play.Click("UIExpedition/TitanView/Submenu/buttons/btn_ok");
+        Play.Wait(1);
+
+        Assert.Equal(1, role.Titan.vipReward);
+        Assert.Equal(100 - 20, role.Diamond);
+        Assert.Equal(3 + 2, role.Items.Where(i => i.itemId == 20001).Sum(i => i.number));
+    }
+}
