@@ -35,6 +35,9 @@ public class ArenaTests
         Play.Wait(1);
     }
 
+    /// <summary>UIArenaInfo's rows, newest first (each row is named after its notice's id).</summary>
+    static string[] Notices() => Play.Show("UIArenaInfo/Scroll View/Grid").Split('\n').Where(l => l.Contains("/lab_Text")).Select(l => l.Split('"')[1]).ToArray();
+
     static string[] Cards() => Enumerable.Range(1, 3).Select(i => Play.Label($"UIArena/Player_{i}/Labs/lab_name")).ToArray();
 
     [Fact]
@@ -64,6 +67,29 @@ public class ArenaTests
         Play.Wait(1);
         Assert.Contains("没有剩余挑战次数", Play.Show("UITips(Clone)"));
         Assert.True(Play.IsOpen("UIArena"));
+    }
+
+    /// <summary>A won challenge swaps the two rankings; the challenger sees the rise, the defender the fall.</summary>
+    [Fact]
+    public void ArenaResultNoticesTellBothSides()
+    {
+        foreach (var foe in new[] { "N1a", "N1b", "N1c" }) Enter(foe, foe);
+        Enter("n1", "N1");
+        Home("btn_jingjichang");
+        long foeRank = Role("N1c").ArenaRanking, ownRank = Role("N1").ArenaRanking;
+        Play.Click("UIArena/Player_3/btn_Button");
+        Play.Wait(1);
+        MessagesSend.ArenaChallengeResult(true);
+        Play.Wait(1);
+
+        Assert.Equal(foeRank.ToString(), Play.Label("UIArenaRewardPopup/newRank"));
+        Play.Click("UIArenaRewardPopup/btn_ok");
+        Play.Click("UIArena/btn_battleInfo");
+        Assert.EndsWith("你挑战N1c胜利，排名升至" + foeRank, Notices()[0]);
+        EnterAgain("N1c");
+        Home("btn_jingjichang");
+        Play.Click("UIArena/btn_battleInfo");
+        Assert.EndsWith("N1挑战你胜利，排名降至" + ownRank, Notices()[0]);
     }
 
     [Fact]
