@@ -14,6 +14,7 @@ namespace GameServer
         public long ArenaRanking, ArenaMaxRanking, ArenaLastChallenge;
         public int ArenaBattles, ArenaBuys;
         public Role ArenaOpponent;
+        public SCArenaReward ArenaReward;
         public readonly List<KIVIStruct> ArenaSkills = new List<KIVIStruct>();
         public readonly List<SCPlayerArenaNotice> ArenaNotices = new List<SCPlayerArenaNotice>();
     }
@@ -64,11 +65,14 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>The role's arena data, the nearest challengers and the notices of its fights.</summary>
+        /// <summary>The role's arena data, the nearest challengers, the notices of its fights and the reward of a
+        /// rise since the last open (UIArena hears SCArenaReward only while it is open, and it is closed during the fight).</summary>
         Reply OpenArena(Request r)
         {
             var reply = ArenaReply(r.Role).Add(Opcode.SCArenaData, Challengers(r.Role, false));
             foreach (var notice in r.Role.ArenaNotices) reply.Add(Opcode.SCPlayerArenaNotice, notice);
+            if (r.Role.ArenaReward != null) reply.Add(Opcode.SCArenaReward, r.Role.ArenaReward);
+            r.Role.ArenaReward = null;
             return reply;
         }
 
@@ -126,7 +130,7 @@ namespace GameServer
         }
 
         /// <summary>A won challenge against a better-ranked role swaps the two rankings; both sides get a notice.
-        /// A rise pays the diamonds of the new ranking's ArenaReward band.</summary>
+        /// A rise pays the diamonds of the new ranking's ArenaReward band, shown again when the arena next opens.</summary>
         Reply ArenaResult(Request r)
         {
             var role = r.Role;
@@ -147,8 +151,8 @@ namespace GameServer
             if (role.ArenaRanking == old) return reply;
             int diamond = int.Parse(TableRows("ArenaReward").First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]))[4]);
             role.Diamond += diamond;
-            return reply.Add(Opcode.SCArenaReward, new SCArenaReward { oldRanking = old, newRanking = role.ArenaRanking, diamond = diamond })
-                        .Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+            role.ArenaReward = new SCArenaReward { oldRanking = old, newRanking = role.ArenaRanking, diamond = diamond };
+            return reply.Add(Opcode.SCArenaReward, role.ArenaReward).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
         }
 
         SCPlayerArenaNotice ArenaNotice(Role to, Role other, ArenaNoticeType result)
