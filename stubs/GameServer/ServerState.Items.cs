@@ -67,14 +67,13 @@ namespace GameServer
                 int level = IntensifyLevel(role, position);
                 var row = IntensifyRow(level);
                 if (row == null || IntensifyRow(level + 1) == null) continue;
-                if (role.Gold < int.Parse(row[4])) break;
+                if (role.Gold < int.Parse(row[4])) { if (done == 0) return new Reply().Error(GoldShort); break; }
                 role.Gold -= int.Parse(row[4]);
                 var kv = role.Body.intensify.FirstOrDefault(k => k.key == position);
                 if (kv == null) role.Body.intensify.Add(kv = new KIVIStruct { key = position });
                 kv.value = level + 1;
                 done++;
             }
-            if (done == 0) return new Reply().Error(GoldShort);
             return Attributes(role, new Reply().Add(Opcode.SCPlayerBody, role.Body).Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }));
         }
 

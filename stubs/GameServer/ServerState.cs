@@ -173,7 +173,7 @@ namespace GameServer
             foreach (var s in role.Stages) reply.Add(Opcode.SCPlayerStageData, s);
             foreach (var e in role.Equips) reply.Add(Opcode.SCPlayerEquip, e);
             foreach (var i in role.Items) reply.Add(Opcode.SCPlayerItem, i);
-            reply.Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 1, space = role.BagSpace })
+            reply.Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 1, space = role.BagSpace, enlargeTimes = role.BagEnlargeTimes })
                  .Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 2, space = role.StoreSpace })
                  .Add(Opcode.SCPlayerBody, role.Body)
                  .Add(Opcode.SCPlayerAttribute, role.Attribute)
