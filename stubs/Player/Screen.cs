@@ -83,7 +83,9 @@ namespace Player
         public static string Show(string path = null)
         {
             var sb = new StringBuilder();
-            foreach (var window in Windows())
+            var one = path != null && path.Contains('[') ? Find(path) : null;
+            if (one != null) Write(sb, one.transform, path, path);
+            else foreach (var window in Windows())
                 Write(sb, window, window.name, path);
             return sb.ToString();
         }
