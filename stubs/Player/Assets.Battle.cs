@@ -7,8 +7,22 @@ namespace Player
 {
     public static partial class Scenes
     {
-        static readonly Dictionary<string, string> BattleAssets = new Dictionary<string, string>
+        static readonly Dictionary<string, string> BattleAssets = ActorModels();
+
+        /// <summary>The actors' models (Mesh/Player, Mesh/Monster): the Animator on the model's root,
+        /// where the animation events reach AnimatorEventController, and the bones that effects,
+        /// health bars and damage numbers hang on (Actor.GetBone, NodePoint).</summary>
+        static Dictionary<string, string> ActorModels()
         {
-        };
+            var table = new Dictionary<string, string>();
+            foreach (var model in new[] { "Player/PlayerMesh_1", "Player/PlayerMesh_2", "Player/PlayerMesh_3", "Monster/Monster_01", "Monster/Monster_02", "Monster/Monster_03", "Monster/Summon_01" })
+            {
+                table["Mesh/" + model] = "Animator";
+                string name = model.Substring(model.IndexOf('/') + 1);
+                foreach (var bone in new[] { "Center", "BodyFront", "LeftHand", "RightHand", "CaneHead", "CaneBottom", "OverHead" })
+                    table[name + "/" + bone] = "";
+            }
+            return table;
+        }
     }
 }

@@ -18,6 +18,7 @@ namespace Player
             PlayerLoop.Seed = seed;
             if (dataDir != null) PlayerLoop.PersistentDataPath = dataDir;
             if (Server == null) Server = new GameServer.GameServerHost(GameServer.GameServerHost.ConfiguredUrl(PlayerLoop.ProjectRoot));
+            Server.State.Clock = () => Time.realtimeSinceStartup;
             PlayerLoop.Scenes["GameLogin"] = () => { };
             PlayerLoop.Scenes["S_One"] = BuildStageScene;
             foreach (var table in new[] { WayInAssets, BattleAssets, ItemAssets, CityAssets, ArenaAssets, SocialAssets })
