@@ -507,8 +507,8 @@ public class UIBattleBar : UIWindow
     private void CloseBattleResult(object obj)
     {
         // Both models are removed, because the panel does not record which one was added.
-        GameUIProxy.Instance.RemoveModelFrom3D("Win", battleResultPanel.transform);
-        GameUIProxy.Instance.RemoveModelFrom3D("Lose", battleResultPanel.transform);
+        GameUIProxy.Instance.RemoveModelFrom3D("Win", battleResultPanel.transform, false);
+        GameUIProxy.Instance.RemoveModelFrom3D("Lose", battleResultPanel.transform, false);
 
         battleResultPanel.SetActive(false);
     }
@@ -580,8 +580,8 @@ public class UIBattleBar : UIWindow
 
         // Both result models are removed, because only one of Win or Lose was added, but LoadLevel
         // does not track which.
-        GameUIProxy.Instance.RemoveModelFrom3D("Win", battleResultPanel.transform);
-        GameUIProxy.Instance.RemoveModelFrom3D("Lose", battleResultPanel.transform);
+        GameUIProxy.Instance.RemoveModelFrom3D("Win", battleResultPanel.transform, false);
+        GameUIProxy.Instance.RemoveModelFrom3D("Lose", battleResultPanel.transform, false);
 
         // Close battle result
         battleResultPanel.SetActive(false);

@@ -152,12 +152,11 @@ namespace DG.Tweening
             }
         }
 
-        public void Pause() { if (!killed) playing = false; }
-        public void Play() { if (!killed) playing = true; }
-        public bool IsPlaying() => !killed && playing;
+        internal void SetPlaying(bool value) { if (!killed) playing = value; }
+        internal bool Playing => !killed && playing;
 
         /// <summary>Stops the tween for good; with complete the end value is set and OnComplete runs.</summary>
-        public void Kill(bool complete = false)
+        internal void KillTween(bool complete)
         {
             if (killed) return;
             if (complete)
@@ -169,6 +168,16 @@ namespace DG.Tweening
             }
             killed = true;
         }
+    }
+
+    /// <summary>The controls, extension methods as in DOTween: on a null tween they do nothing
+    /// (DOTween only logs an invalid tween), so a tween never created can be paused or killed.</summary>
+    public static class TweenExtensions
+    {
+        public static T Pause<T>(this T t) where T : Tween { t?.SetPlaying(false); return t; }
+        public static T Play<T>(this T t) where T : Tween { t?.SetPlaying(true); return t; }
+        public static bool IsPlaying(this Tween t) => t != null && t.Playing;
+        public static void Kill(this Tween t, bool complete = false) => t?.KillTween(complete);
     }
 
     /// <summary>A tween of one value. The settings return the tween itself, for chaining.</summary>
