@@ -49,6 +49,7 @@ namespace GameServer
         {
             handlers[10003] = StartBattle;
             handlers[10004] = RoundEnd;
+            handlers[10015] = ReceiveStageReward;
         }
 
         /// <summary>The stage's rounds in order, by stage type as the client's MapDescModel has them.</summary>
@@ -124,6 +125,24 @@ namespace GameServer
                 reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
             }
             return reply.Add(Opcode.SCPlayerStageResult, result);
+        }
+
+        /// <summary>The 3-star reward of a stage, once: StarThreeAwardType 1 gold, else diamond.</summary>
+        Reply ReceiveStageReward(Request r)
+        {
+            int id = r.Body<CSReceiveStageRewards>().id;
+            var record = r.Role?.Stages.FirstOrDefault(s => s.id == id);
+            if (record == null || record.star < 3 || record.received != 0) return new Reply().Error(11);
+            record.received = 1;
+            var stage = Table<StageTD>("Stage").First(t => t.ID == id);
+            var reply = new Reply().Add(Opcode.SCPlayerStageData, record);
+            if (stage.StarThreeAwardType == 1)
+            {
+                r.Role.Gold += stage.StarThreeAwardCount;
+                return reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = r.Role.Gold });
+            }
+            r.Role.Diamond += stage.StarThreeAwardCount;
+            return reply.Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = r.Role.Diamond });
         }
 
         /// <summary>Adds exp and raises the level while the exp reaches the level's cap (LevelExp).</summary>

@@ -7,14 +7,24 @@ namespace Player
 {
     public static partial class Scenes
     {
-        static readonly Dictionary<string, string> BattleAssets = ActorModels();
+        static readonly Dictionary<string, string> BattleAssets = Table();
 
-        /// <summary>The actors' models (Mesh/Player, Mesh/Monster): the Animator on the model's root,
+        /// <summary>The stage map's points and stage list, and the actors' models (Mesh/Player, Mesh/Monster): the Animator on the model's root,
         /// where the animation events reach AnimatorEventController, and the bones that effects,
         /// health bars and damage numbers hang on (Actor.GetBone, NodePoint).</summary>
-        static Dictionary<string, string> ActorModels()
+        static Dictionary<string, string> Table()
         {
-            var table = new Dictionary<string, string>();
+            var table = new Dictionary<string, string>
+            {
+                ["UIMap/Prefabs/PageItem"] = "PageTableItem",
+                ["UISelectBattles/Grid/item1"] = "CheckPointItem",
+                ["UISelectBattles/Grid/item2"] = "CheckPointItem",
+                ["UISelectBattles/Grid/item3"] = "CheckPointItem",
+                ["UISelectBattles/Grid/item4"] = "CheckPointItem",
+                ["UISelectBattles/Grid/item5"] = "CheckPointItem",
+            };
+            // The map's ten points, one per world map of a page (StageDegree's CheckIdList).
+            for (int i = 1; i <= 10; i++) table["UIMap/points/point" + i] = "CheckPointTableItem";
             foreach (var model in new[] { "Player/PlayerMesh_1", "Player/PlayerMesh_2", "Player/PlayerMesh_3", "Monster/Monster_01", "Monster/Monster_02", "Monster/Monster_03", "Monster/Summon_01" })
             {
                 table["Mesh/" + model] = "Animator";
