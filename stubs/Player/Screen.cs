@@ -53,9 +53,13 @@ namespace Player
             return go;
         }
 
+        /// <summary>NGUI's camera reaches an object through its collider: one whose collider is off
+        /// (a skill cooling down, a locked stage) takes no click.</summary>
         public static void Click(string path)
         {
             var go = Need(path);
+            var collider = go.GetComponent<Collider>();
+            if (collider != null && !collider.enabled) throw new System.ArgumentException(path + " takes no click (its collider is off)");
             go.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
             go.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
