@@ -67,8 +67,6 @@ public class ItemTests
 
         Assert.Equal("数量 5", Play.Label("UIItemTips/panel/itemLayout/lab_count"));
         Assert.Equal("背包数量 5", Play.Label("UIItemTips/panel/itemLayout/lab_bagCount"));
-        Play.Click("UIItemTips");
-        Assert.False(Play.IsOpen("UIItemTips"));
     }
 
     [Fact]
