@@ -80,9 +80,12 @@ namespace GameServer
         {
             ArenaRoles();
             var data = new SCPlayerArenaData { ranking = role.ArenaRanking, maxRanking = role.ArenaMaxRanking, battleTimes = role.ArenaBattles, buyTimes = role.ArenaBuys, lastChallengeTime = role.ArenaLastChallenge };
-            data.skills.AddRange(role.ArenaSkills);
+            data.skills.AddRange(ArenaSlots(role));
             return new Reply().Add(Opcode.SCPlayerArenaData, data);
         }
+
+        /// <summary>The arena skill slots (slot, skill id): those set for the arena, else the role's skill slots.</summary>
+        static List<KIVIStruct> ArenaSlots(Role role) => role.ArenaSkills.Count > 0 ? role.ArenaSkills : role.SkillSlots.positions;
 
         /// <summary>Up to three other roles: those ranked nearest to the role, or any three at random for a new set.</summary>
         SCArenaData Challengers(Role role, bool random)
@@ -125,7 +128,9 @@ namespace GameServer
             role.ArenaOpponent = opponent;
             var data = new SCArenaBattleData { career = opponent.Data.career, level = opponent.Exp.level, name = opponent.Data.name, medal = opponent.Medal };
             data.attributes.AddRange(opponent.Attribute.attributes);
-            data.skills.AddRange(opponent.ArenaSkills.Count > 0 ? opponent.ArenaSkills : opponent.SkillSlots.positions);
+            // The copy's skills by id (key) and level (value), in slot order, as ArenaActorController reads them.
+            foreach (var slot in ArenaSlots(opponent).Where(x => x.value != 0).OrderBy(x => x.key))
+                data.skills.Add(new KIVIStruct { key = slot.value, value = opponent.Attribute.skills.FirstOrDefault(x => x.key == slot.value)?.value ?? 0 });
             return new Reply().Add(Opcode.SCArenaBattleData, data);
         }
 

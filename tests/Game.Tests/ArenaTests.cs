@@ -40,28 +40,44 @@ public class ArenaTests
 
     static string[] Cards() => Enumerable.Range(1, 3).Select(i => Play.Label($"UIArena/Player_{i}/Labs/lab_name")).ToArray();
 
+    /// <summary>A fight against the copy of a role, whose HP is set on the server first; then the result's way back.</summary>
+    static void Fight(int card, string foe, int foeHp)
+    {
+        Role(foe).Attribute.attributes.Single(a => a.key == 104).value = foeHp;
+        Play.Click($"UIArena/Player_{card}/btn_Button");
+        Assert.True(UnityEngine.PlayerLoop.RunUntil(() => Play.IsOpen("UIBattleBar/battleResult/btn_next"), 60));
+        Play.Click("UIBattleBar/battleResult/btn_next");
+        Play.Wait(1);
+    }
+
     [Fact]
-    public void J21_ArenaShowsOpponentsChangesThemAndBuysATry()
+    public void J21_ArenaChangesOpponentsBuysATryFightsACopyAndShowsTheRise()
     {
         foreach (var foe in new[] { "A1a", "A1b", "A1c" }) Enter(foe, foe);
         Enter("a1", "A1");
         Home("btn_jingjichang");
+        long rank = Role("A1").ArenaRanking, foeRank = Role("A1c").ArenaRanking;
 
         Assert.Equal(new[] { "A1a", "A1b", "A1c" }, Cards());
-        Assert.Equal("排名 " + Role("A1").ArenaRanking, Play.Label("UIArena/Self/Labs/lab_rank"));
-        Assert.Equal("剩余挑战次数 5", Play.Label("UIArena/Self/Bar/lab_todayNumber"));
+        Assert.Equal("排名 " + rank, Play.Label("UIArena/Self/Labs/lab_rank"));
         Play.Click("UIArena/btn_change");
         Play.Wait(1);
         Assert.Equal(3, Cards().Distinct().Count(n => n != "A1"));
-
         Play.Click("UIArena/Self/Bar/btn_Buy");
         Assert.Equal("VIP0每日可购买2次", Play.Label("UIArena/BuyPopup/content_0"));
         Assert.Equal("10", Play.Label("UIArena/BuyPopup/buttons/btn_ok/Count"));
         Play.Click("UIArena/BuyPopup/buttons/btn_ok");
         Play.Wait(1);
-
         Assert.Equal("剩余挑战次数 6", Play.Label("UIArena/Self/Bar/lab_todayNumber"));
-        Assert.Equal(90, Role("A1").Diamond);
+
+        Play.Click("UIArena/btn_close");
+        Home("btn_jingjichang");
+        Fight(3, "A1c", 1);
+
+        Assert.Equal(rank + " " + foeRank, Play.Label("UIArenaRewardPopup/oldRank") + " " + Play.Label("UIArenaRewardPopup/newRank"));
+        Assert.Equal(90 + int.Parse(Play.Label("UIArenaRewardPopup/lab_rewardCount")), Role("A1").Diamond);
+        Play.Click("UIArenaRewardPopup/btn_ok");
+        Assert.Equal("剩余挑战次数 5", Play.Label("UIArena/Self/Bar/lab_todayNumber"));
         Role("A1").ArenaBattles = 6;
         Play.Click("UIArena/Player_1/btn_Button");
         Play.Wait(1);
@@ -69,27 +85,28 @@ public class ArenaTests
         Assert.True(Play.IsOpen("UIArena"));
     }
 
-    /// <summary>A won challenge swaps the two rankings; the challenger sees the rise, the defender the fall.</summary>
+    /// <summary>A lost challenge leaves the rankings, a won one swaps them; both sides read it in UIArenaInfo.</summary>
     [Fact]
     public void ArenaResultNoticesTellBothSides()
     {
         foreach (var foe in new[] { "N1a", "N1b", "N1c" }) Enter(foe, foe);
         Enter("n1", "N1");
         Home("btn_jingjichang");
-        long foeRank = Role("N1c").ArenaRanking, ownRank = Role("N1").ArenaRanking;
-        Play.Click("UIArena/Player_3/btn_Button");
-        Play.Wait(1);
-        MessagesSend.ArenaChallengeResult(true);
-        Play.Wait(1);
-
-        Assert.Equal(foeRank.ToString(), Play.Label("UIArenaRewardPopup/newRank"));
+        long rank = Role("N1").ArenaRanking, foeRank = Role("N1b").ArenaRanking;
+        Fight(3, "N1c", 500);
+        Fight(2, "N1b", 1);
         Play.Click("UIArenaRewardPopup/btn_ok");
         Play.Click("UIArena/btn_battleInfo");
-        Assert.EndsWith("你挑战N1c胜利，排名升至" + foeRank, Notices()[0]);
+        Assert.Equal(new[] { "你挑战N1b胜利，排名升至" + foeRank, "你挑战N1c失败，排名不变" }, Notices().Select(n => n.Substring(n.IndexOf('你'))));
+
+        EnterAgain("N1b");
+        Home("btn_jingjichang");
+        Play.Click("UIArena/btn_battleInfo");
+        Assert.EndsWith("N1挑战你胜利，排名降至" + rank, Notices().Single());
         EnterAgain("N1c");
         Home("btn_jingjichang");
         Play.Click("UIArena/btn_battleInfo");
-        Assert.EndsWith("N1挑战你胜利，排名降至" + ownRank, Notices()[0]);
+        Assert.EndsWith("N1挑战你失败，排名不变", Notices().Single());
     }
 
     [Fact]
