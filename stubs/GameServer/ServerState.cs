@@ -65,7 +65,6 @@ namespace GameServer
             handlers[10002] = r => EnterGame(r, r.Account.Roles.FirstOrDefault(x => x.Data.id == r.Body<CSPlayerLogin>().playerId));
             handlers[10016] = r => SetDelTime(r, r.Body<CSDelPlayer>().id, Now + 24 * 3600 * 1000L);
             handlers[10063] = r => SetDelTime(r, r.Body<CSPlayerRecover>().id, 0);
-            handlers[10032] = r => new Reply();
             RegisterBattle();
             RegisterItems();
             RegisterCity();
@@ -79,6 +78,7 @@ namespace GameServer
         partial void RegisterCity();
         partial void RegisterArena();
         partial void RegisterSocial();
+        partial void EnterGameSocial(Role role, Reply reply);
 
         public Reply Apply(MainBody main)
         {
@@ -182,12 +182,13 @@ namespace GameServer
                  .Add(Opcode.SCPlayerTitan, role.Titan)
                  .Add(Opcode.SCPlayerMarket, role.Market)
                  .Add(Opcode.SCPlayerVip, role.Vip)
-                 .Add(Opcode.SCPlayerActivityData, role.Activity)
-                 .Add(Opcode.SCSignInData, role.SignIn)
                  .Add(Opcode.SCServerTime, new SCServerTime { time = Now })
+                 .Add(Opcode.SCSignInData, role.SignIn)
+                 .Add(Opcode.SCPlayerActivityData, role.Activity)
                  .Add(Opcode.SCPlayerGuide, new SCPlayerGuide { value = role.Guide })
                  .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges })
                  .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });
+            EnterGameSocial(role, reply);
             return reply;
         }
     }

@@ -33,13 +33,16 @@ namespace Player
             return null;
         }
 
+        /// <summary>"name#n" picks the n-th child of that name (list items often share one).</summary>
         static Transform Descend(Transform t, string[] names)
         {
-            foreach (var name in names)
+            foreach (var part in names)
             {
-                Transform next = null;
-                foreach (Transform c in t) if (c.name == name && c.gameObject.activeInHierarchy) { next = c; break; }
-                if (next == null) foreach (Transform c in t) if (c.name == name) { next = c; break; }
+                int hash = part.LastIndexOf('#'), nth = 0;
+                string name = hash > 0 && int.TryParse(part.Substring(hash + 1), out nth) ? part.Substring(0, hash) : part;
+                Transform next = name != part ? t.Cast<Transform>().Where(c => c.name == name).ElementAtOrDefault(nth - 1) : null;
+                if (next == null && name == part) foreach (Transform c in t) if (c.name == name && c.gameObject.activeInHierarchy) { next = c; break; }
+                if (next == null && name == part) foreach (Transform c in t) if (c.name == name) { next = c; break; }
                 if (next == null) return null;
                 t = next;
             }
@@ -80,7 +83,9 @@ namespace Player
         public static string Show(string path = null)
         {
             var sb = new StringBuilder();
-            foreach (var window in Windows())
+            var one = path != null && path.Contains('#') ? Find(path) : null;
+            if (one != null) Write(sb, one.transform, path, path);
+            else foreach (var window in Windows())
                 Write(sb, window, window.name, path);
             return sb.ToString();
         }

@@ -1,8 +1,9 @@
 // Stand-in for the Yunva IM SDK (YunvaIM), a chat service: the members the game's Chat_YunvaSDK
 // and its Yunva reply classes call, written from those callers. It is a local chat service
 // without voice: login succeeds, and a text sent to a channel is answered to the sender's
-// callback (ImChannelSendMsgResp) and comes back to the IM_CHANNEL_MESSAGE_NOTIFY listeners as
-// that channel's message (ImChannelMessageNotify). Replies wait in YunVaImInterface.eventQueue and
+// callback (ImChannelSendMsgResp), which the game caches as its own line; the channel's
+// IM_CHANNEL_MESSAGE_NOTIFY (ImChannelMessageNotify) carries other users' lines, so it is not
+// echoed to the sender, and this local service has no other users. Replies wait in YunVaImInterface.eventQueue and
 // reach the callbacks and listeners on the next frame, through a hidden DontDestroyOnLoad runner.
 //
 // The reply classes derive from the game's own YunvaMsgBase (004_SolriRix/src/YunvaMsgBase.cs),
@@ -199,8 +200,8 @@ namespace YunvaIM
         }
 
         /// <summary>
-        /// Sends a text to the channel of the wild card. The sender's callback gets the send result,
-        /// and the channel's listeners get the message.
+        /// Sends a text to the channel of the wild card. The sender's callback gets the send result
+        /// (not echoed to the sender's channel listeners).
         /// </summary>
         public void SendChannelTextMessage(string textMsg, string wildCard, Action<ImChannelSendMsgResp> response, string expand, string flag)
         {
@@ -218,10 +219,6 @@ namespace YunvaIM
             {
                 result = 0, msg = "", channel = channel, wildCard = wildCard, textMsg = textMsg, expand = expand
             }, response);
-            YunVaImInterface.Post<ImChannelMessageNotify>(ProtocolEnum.IM_CHANNEL_MESSAGE_NOTIFY, new ImChannelMessageNotify
-            {
-                channel = channel, wildCard = wildCard, nickname = nickname, messageBody = textMsg, ext1 = expand
-            }, null);
         }
 
         /// <summary>A missing runner means first use or a reset engine: the old session is dropped.</summary>

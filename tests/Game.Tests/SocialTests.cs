@@ -1,0 +1,223 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SocialTests
+{
+    const string Mails = "UIEmail/Scroll View/EmailGrid/";
+    const string Tasks = "UITask/ScrollView/TaskGrid/";
+    const string Days = "UIActivity_SevenDay/panel/Scroll View/grid/SevenDayItem(Clone)#";
+
+    static void Enter(string account)
+    {
+        Play.Start(account);
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Type("UICreateRole/panel/inp_name", account);
+        Play.Click("UICreateRole/btn_enterGame");
+        Play.Wait(2);
+    }
+
+    static GameServer.Role ServerRole(string account) => Player.Scenes.Server.State.Accounts[account].Roles.Single();
+    static int Gold => GameClient.Instance.m_UserData.NormalMoney;
+    static string Tips => Play.Show("UITips(Clone)");
+
+    [Fact]
+    public void J24_MailIsReadItsAttachmentsTakenOneAndAllThenDeletedOneAndAll()
+    {
+        Enter("mail1");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_youxiang");
+        Assert.Equal("开服礼包", Play.Label(Mails + "EmailItem0/ExplainLabel"));
+
+        Play.Click(Mails + "EmailItem0");
+        Assert.True(ServerRole("mail1").Mails.Single(m => m.id == "M1").isRead);
+        Play.Click("UIEmail/RewardView/Btn_Receive");
+        Assert.Equal(1500, Gold);
+        Play.Click("UIEmail/Btn_ReceiveAll");
+        Assert.Equal(7, GameClient.Instance.ItemMap.GetCountByItemId(S1.ContainerType.Bag, 10001));
+
+        Play.Click(Mails + "EmailItem0");
+        Play.Click("UIEmail/NormalView/Btn_Delete");
+        Assert.Equal(2, GameClient.Instance.roleEmailPool.GetShowEmail().Count);
+        Play.Click("UIEmail/Btn_DeleteAll");
+        Assert.Empty(GameClient.Instance.roleEmailPool.GetShowEmail());
+        Assert.True(Play.IsOpen("UIEmail/NoneInfo"));
+    }
+
+    [Fact]
+    public void J14_TaskAndAchievementAreClaimedAndGoOpensTheTasksWindow()
+    {
+        Enter("task1");
+        Play.Click("UIMainBar/buttons/btn_task/button");
+        Play.Click(Tasks + "item2/Btn_Enter");
+        Assert.True(GameClient.Instance.roleTaskPool.achievementList[1].finished);
+        Assert.Equal(2000, Gold);
+
+        Play.Click("UITask/ToggleGroup/Toggle2");
+        Play.Click(Tasks + "item2/Btn_Enter");
+        Assert.Equal(S1.TaskStatus.Closed, GameClient.Instance.roleTaskPool.taskList[1].status);
+        Assert.True(Play.IsOpen(Tasks + "item2/IsReceivedTask"));
+        Assert.Equal(2500, Gold);
+
+        Play.Click(Tasks + "item4/Btn_Enter");
+        Assert.True(Play.IsOpen("UIExchangeGold"));
+    }
+
+    [Fact]
+    public void J25_SignInAndSevenDayRewardAreClaimedFromActivities()
+    {
+        Enter("sign1");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_signin");
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
+        Play.Click("UISignin/bg/Grid/day1");
+        Assert.Equal("已签到1天", Play.Label("UISignin/bg/lab_count"));
+        Assert.Equal(2000, Gold);
+
+        Play.Click("UISignin/btn_close");
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)#2");
+        Play.Click(Days + "1/btn_reward");
+        Assert.True(Play.IsOpen(Days + "1/rewardFlag"));
+        Assert.Equal(2500, Gold);
+    }
+
+    [Fact]
+    public void SignInOncePerDayAndSevenDayStatesFollowTheDaysSinceRegistration()
+    {
+        Enter("sign2");
+        var role = ServerRole("sign2");
+        long day = 24 * 3600 * 1000L;
+        role.SignIn.day = 1;
+        role.SignIn.receivedTime = GameServer.ServerState.Now;
+        role.Data.registerTime = GameServer.ServerState.Now - 2 * day;
+        role.Activity.receviedSevenDaysReward.Add(1);
+        Reenter("sign2");
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
+        Play.Click("UISignin/bg/Grid/day2");
+        Assert.Equal(1, role.SignIn.day);
+
+        role.SignIn.receivedTime -= day;
+        Reenter("sign2");
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
+        Play.Click("UISignin/bg/Grid/day2");
+        Assert.Equal(2, role.SignIn.day);
+
+        Play.Click("UISignin/btn_close");
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)#2");
+        Assert.True(Play.IsOpen(Days + "1/rewardFlag"));
+        Assert.True(Play.IsOpen(Days + "2/expireFlag"));
+        Assert.True(Play.IsOpen(Days + "3/btn_reward"));
+        Assert.False(Play.IsOpen(Days + "4/btn_reward") || Play.IsOpen(Days + "4/rewardFlag") || Play.IsOpen(Days + "4/expireFlag"));
+    }
+
+    [Fact]
+    public void J26_GiftCodeKnownGivesItsRewardUnknownTheFailureTipEmptySendsNothing()
+    {
+        Enter("gift1");
+        Play.Click("UIMainBar/sp_setting");
+        Redeem("GIFT2026");
+        Assert.Contains("兑换成功", Tips);
+        Assert.Equal(2000, Gold);
+        Redeem("NOPE");
+        Assert.Contains("兑换码无效", Tips);
+        Redeem("GIFT2026");
+        Assert.Equal(2000, Gold);
+        Redeem("");
+        Assert.False(Play.IsOpen("UISystemSetting/InputPanel"));
+    }
+
+    static void Redeem(string code)
+    {
+        Play.Click("UISystemSetting/panel/btn_inputCDKey");
+        Play.Type("UISystemSetting/InputPanel/input", code);
+        Play.Click("UISystemSetting/InputPanel/btn_redeem");
+        Play.Wait(1);
+    }
+
+    [Fact]
+    public void J27_VolumeSlidersSetTheAudioManager()
+    {
+        Enter("set1");
+        Play.Click("UIMainBar/sp_setting");
+        Player.Screen.Set("UISystemSetting/panel/BGM/scrollBar", "0.3");
+        Player.Screen.Set("UISystemSetting/panel/audio/scrollBar", "0.5");
+        Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGSvolume", 1));
+        Assert.Equal(0.5f, PlayerPrefs.GetFloat("SFXvolume", 1));
+    }
+
+    [Fact]
+    public void J28_J31_TheAnnouncementOpensAtEntryAndTheHeadOpensThePlayerInfo()
+    {
+        Enter("info1");
+        Assert.Equal(Player.Scenes.Server.State.Announcement, Play.Label("UINotice/panel/text"));
+        Play.Click("UINotice/panel/btn_ok");
+        Assert.False(Play.IsOpen("UINotice"));
+
+        Play.Click("UIMainBar/sp_head");
+        Assert.Equal("info1", Play.Label("UIUserinfo/Container/infos/lab_name"));
+        Assert.Equal("Lv.1", Play.Label("UIUserinfo/Container/infos/lab_level"));
+        Assert.Equal("1服", Play.Label("UIUserinfo/Container/infos/lab_server"));
+    }
+
+    [Fact]
+    public void J29_ARoleBackFromOfflineGetsTheOfflinePanel()
+    {
+        Enter("off1");
+        Assert.False(Play.IsOpen("UIOfflinePanel"));
+        Play.Start("off1");
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Wait(2);
+
+        Assert.Contains("离线时间", Play.Label("UIOfflinePanel/panel/lab_info1"));
+        Play.Click("UIOfflinePanel/panel/btn_ok");
+        Assert.False(Play.IsOpen("UIOfflinePanel"));
+    }
+
+    [Fact]
+    public void J32_HeartbeatEvery15SecondsAndEscapeQuitsThroughThePhone()
+    {
+        Enter("beat1");
+        int beats = ServerRole("beat1").Heartbeats;
+        Play.Wait(30.5f);
+        Assert.Equal(beats + 2, ServerRole("beat1").Heartbeats);
+
+        Input.SimulateKeyDown(KeyCode.Escape);
+        Play.Wait(1);
+        Assert.True(PlayerLoop.QuitRequested);
+    }
+
+    [Fact]
+    public void J11_ChatSendsTextsToTheWorldChannelEachShownOnce()
+    {
+        Enter("chat1");
+        Play.Click("UIBattleBar/btn_chat");
+        Play.Click("UIChat/chat_input_bar/btn_send");
+        Assert.Contains("输入内容不能为空", Tips);
+        foreach (var text in new[] { "hello", "again" })
+        {
+            Play.Type("UIChat/chat_input_bar/inp_input", text);
+            Play.Click("UIChat/chat_input_bar/btn_send");
+        }
+        var lines = Play.Show("UIChat/Panel/ChatScrollView/UIGrid").Split('\n').Where(l => l.Contains("chat_info_1")).ToArray();
+        Assert.Equal(2, lines.Length);
+        Assert.Contains("hello", lines[0]);
+        Assert.Contains("again", lines[1]);
+    }
+
+    /// <summary>The program's start again, into the account's role, on to the activities.</summary>
+    static void Reenter(string account)
+    {
+        Play.Start(account);
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Wait(2);
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_signin");
+    }
+}
