@@ -55,13 +55,14 @@ namespace GameServer
             handlers[10032] = Heartbeat;
         }
 
-        /// <summary>The start-up parts: mails, tasks, achievements; a role back from offline gets its offline data on the next heartbeat.</summary>
+        /// <summary>The start-up parts: mails, tasks, achievements, the offline time limit of the VIP level; a role back from offline gets its offline data on the next heartbeat.</summary>
         partial void EnterGameSocial(Role role, Reply reply)
         {
             foreach (var m in role.Mails) reply.Add(Opcode.SCPlayerMail, m);
             foreach (var t in role.Tasks) reply.Add(Opcode.SCPlayerTask, t);
             foreach (var a in role.Achievements) reply.Add(Opcode.SCPlayerAchievement, a);
             foreach (var a in role.AchievementsClaimed) reply.Add(Opcode.SCPlayerAchievementStatus, a);
+            reply.Add(Opcode.SCPlayerOffLineTime, new SCPlayerOffLineTime { time = int.Parse(TableRow("Vip", role.Vip.level, 2)[9]) });
             if (role.LastSeen > 0)
                 role.Offline = new SCOffLineBattleData { offLineTime = Now - role.LastSeen, stageId = role.Stages.Count > 0 ? role.Stages.Max(s => s.id) : 1, oldLevel = role.Exp.level, newLevel = role.Exp.level };
             role.AnnouncementDue = Announcement != null;
@@ -156,11 +157,11 @@ namespace GameServer
             return reply;
         }
 
-        /// <summary>The row of a client table by its id (first cell), or null.</summary>
-        static string[] TableRow(string table, int id)
+        /// <summary>The row of a client table by its id (first cell, or the given one), or null.</summary>
+        static string[] TableRow(string table, int id, int cell = 0)
         {
             string path = Path.Combine(UnityEngine.PlayerLoop.ProjectRoot, "004_SolriRix", "Assets", "Resources", "Tables", table + ".txt");
-            return File.ReadAllLines(path).Select(l => l.Split('\t')).FirstOrDefault(c => c[0].Trim() == id.ToString());
+            return File.ReadAllLines(path).Select(l => l.Split('\t')).FirstOrDefault(c => c[cell].Trim() == id.ToString());
         }
 
         /// <summary>The reward a row names in its gold, diamond and "id:count,..." cells.</summary>

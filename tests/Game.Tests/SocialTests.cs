@@ -173,7 +173,8 @@ public class SocialTests
         Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
         Play.Wait(2);
 
-        Assert.Contains("离线时间", Play.Label("UIOfflinePanel/panel/lab_info1"));
+        Assert.Contains("离线时间：00小时00分钟", Play.Label("UIOfflinePanel/panel/lab_info1"));
+        Assert.Contains("离线时间上限：28800", Play.Label("UIOfflinePanel/panel/lab_info1"));
         Play.Click("UIOfflinePanel/panel/btn_ok");
         Assert.False(Play.IsOpen("UIOfflinePanel"));
     }
