@@ -96,7 +96,7 @@ public class SocialTests
         role.Activity.receviedSevenDaysReward.Add(1);
         Reenter("sign2");
         Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
-        Play.Click("UISignin/bg/Grid/day2");
+        Assert.Throws<ArgumentException>(() => Play.Click("UISignin/bg/Grid/day2"));
         Assert.Equal(1, role.SignIn.day);
 
         role.SignIn.receivedTime -= day;
@@ -146,6 +146,32 @@ public class SocialTests
         Player.Screen.Set("UISystemSetting/panel/audio/scrollBar", "0.5");
         Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGSvolume", 1));
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("SFXvolume", 1));
+    }
+
+    [Fact]
+    public void J27_ReselectRoleGoesBackToTheRoleList()
+    {
+        Enter("set2");
+        Play.Click("UIMainBar/sp_setting");
+        Play.Click("UISystemSetting/panel/btn_selectRole");
+        Play.Wait(2);
+        Assert.True(Play.IsOpen("UISelectRole/panel/grid/roleItem(Clone)/role"));
+        Assert.False(Play.IsOpen("UIMainBar"));
+    }
+
+    [Fact]
+    public void J30_TheGuideOpensAfterTheFirstWinAdvancesOnClicksAndRecordsItsStep()
+    {
+        Enter("guide1");
+        PlayerLoop.RunUntil(() => Play.IsOpen("UIGuide"), 120);
+        string first = Play.Label("UIGuide/Dialog/TxtBG/txt");
+        Play.Click("UIGuide/Mask");
+        Assert.NotEqual(first, Play.Label("UIGuide/Dialog/TxtBG/txt"));
+        Play.Click("UIGuide/Mask");
+        Play.Wait(0.1f);
+        Assert.False(Play.IsOpen("UIGuide"));
+        Assert.Equal(2, ServerRole("guide1").Guide);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
