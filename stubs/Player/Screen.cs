@@ -20,7 +20,8 @@ namespace Player
                         if (window.gameObject.activeInHierarchy) yield return window;
         }
 
-        /// <summary>An active object by its path from the window, e.g. UILogin/select/btn_enterGame.</summary>
+        /// <summary>An active object by its path from the window, e.g. UILogin/select/btn_enterGame; a segment
+        /// "name[i]" takes the i-th child of that name.</summary>
         public static GameObject Find(string path)
         {
             string[] parts = path.Split(new[] { '/' }, 2);
@@ -33,16 +34,15 @@ namespace Player
             return null;
         }
 
-        /// <summary>"name#n" picks the n-th child of that name (list items often share one).</summary>
         static Transform Descend(Transform t, string[] names)
         {
             foreach (var part in names)
             {
-                int hash = part.LastIndexOf('#'), nth = 0;
-                string name = hash > 0 && int.TryParse(part.Substring(hash + 1), out nth) ? part.Substring(0, hash) : part;
-                Transform next = name != part ? t.Cast<Transform>().Where(c => c.name == name).ElementAtOrDefault(nth - 1) : null;
-                if (next == null && name == part) foreach (Transform c in t) if (c.name == name && c.gameObject.activeInHierarchy) { next = c; break; }
-                if (next == null && name == part) foreach (Transform c in t) if (c.name == name) { next = c; break; }
+                // "name[i]": the i-th child of that name (list rows cloned from one prefab share it).
+                int b = part.LastIndexOf('['), index = 0;
+                string name = b > 0 && part.EndsWith("]") && int.TryParse(part.Substring(b + 1, part.Length - b - 2), out index) ? part.Substring(0, b) : part;
+                var same = t.Cast<Transform>().Where(c => c.name == name).ToList();
+                Transform next = same.Where(c => c.gameObject.activeInHierarchy).ElementAtOrDefault(index) ?? same.ElementAtOrDefault(index);
                 if (next == null) return null;
                 t = next;
             }
@@ -87,7 +87,7 @@ namespace Player
         public static string Show(string path = null)
         {
             var sb = new StringBuilder();
-            var one = path != null && path.Contains('#') ? Find(path) : null;
+            var one = path != null && path.Contains('[') ? Find(path) : null;
             if (one != null) Write(sb, one.transform, path, path);
             else foreach (var window in Windows())
                 Write(sb, window, window.name, path);

@@ -7,7 +7,7 @@ public class SocialTests
 {
     const string Mails = "UIEmail/Scroll View/EmailGrid/";
     const string Tasks = "UITask/ScrollView/TaskGrid/";
-    const string Days = "UIActivity_SevenDay/panel/Scroll View/grid/SevenDayItem(Clone)#";
+    const string Days = "UIActivity_SevenDay/panel/Scroll View/grid/SevenDayItem(Clone)";
 
     static void Enter(string account)
     {
@@ -78,9 +78,9 @@ public class SocialTests
         Assert.Equal(2000, Gold);
 
         Play.Click("UISignin/btn_close");
-        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)#2");
-        Play.Click(Days + "1/btn_reward");
-        Assert.True(Play.IsOpen(Days + "1/rewardFlag"));
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)[1]");
+        Play.Click(Days + "[0]/btn_reward");
+        Assert.True(Play.IsOpen(Days + "[0]/rewardFlag"));
         Assert.Equal(2500, Gold);
     }
 
@@ -106,11 +106,11 @@ public class SocialTests
         Assert.Equal(2, role.SignIn.day);
 
         Play.Click("UISignin/btn_close");
-        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)#2");
-        Assert.True(Play.IsOpen(Days + "1/rewardFlag"));
-        Assert.True(Play.IsOpen(Days + "2/expireFlag"));
-        Assert.True(Play.IsOpen(Days + "3/btn_reward"));
-        Assert.False(Play.IsOpen(Days + "4/btn_reward") || Play.IsOpen(Days + "4/rewardFlag") || Play.IsOpen(Days + "4/expireFlag"));
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)[1]");
+        Assert.True(Play.IsOpen(Days + "[0]/rewardFlag"));
+        Assert.True(Play.IsOpen(Days + "[1]/expireFlag"));
+        Assert.True(Play.IsOpen(Days + "[2]/btn_reward"));
+        Assert.False(Play.IsOpen(Days + "[3]/btn_reward") || Play.IsOpen(Days + "[3]/rewardFlag") || Play.IsOpen(Days + "[3]/expireFlag"));
     }
 
     [Fact]
