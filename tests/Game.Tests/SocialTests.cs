@@ -7,7 +7,7 @@ public class SocialTests
 {
     const string Mails = "UIEmail/Scroll View/EmailGrid/";
     const string Tasks = "UITask/ScrollView/TaskGrid/";
-    const string Days = "UIActivity_SevenDay/panel/Scroll View/grid/SevenDayItem(Clone)#";
+    const string Days = "UIActivity_SevenDay/panel/Scroll View/grid/SevenDayItem(Clone)";
 
     static void Enter(string account)
     {
@@ -78,9 +78,9 @@ public class SocialTests
         Assert.Equal(2000, Gold);
 
         Play.Click("UISignin/btn_close");
-        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)#2");
-        Play.Click(Days + "1/btn_reward");
-        Assert.True(Play.IsOpen(Days + "1/rewardFlag"));
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)[1]");
+        Play.Click(Days + "[0]/btn_reward");
+        Assert.True(Play.IsOpen(Days + "[0]/rewardFlag"));
         Assert.Equal(2500, Gold);
     }
 
@@ -96,7 +96,7 @@ public class SocialTests
         role.Activity.receviedSevenDaysReward.Add(1);
         Reenter("sign2");
         Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
-        Assert.Throws<System.ArgumentException>(() => Play.Click("UISignin/bg/Grid/day2"));
+        Assert.Throws<ArgumentException>(() => Play.Click("UISignin/bg/Grid/day2"));
         Assert.Equal(1, role.SignIn.day);
 
         role.SignIn.receivedTime -= day;
@@ -106,11 +106,11 @@ public class SocialTests
         Assert.Equal(2, role.SignIn.day);
 
         Play.Click("UISignin/btn_close");
-        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)#2");
-        Assert.True(Play.IsOpen(Days + "1/rewardFlag"));
-        Assert.True(Play.IsOpen(Days + "2/expireFlag"));
-        Assert.True(Play.IsOpen(Days + "3/btn_reward"));
-        Assert.False(Play.IsOpen(Days + "4/btn_reward") || Play.IsOpen(Days + "4/rewardFlag") || Play.IsOpen(Days + "4/expireFlag"));
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)[1]");
+        Assert.True(Play.IsOpen(Days + "[0]/rewardFlag"));
+        Assert.True(Play.IsOpen(Days + "[1]/expireFlag"));
+        Assert.True(Play.IsOpen(Days + "[2]/btn_reward"));
+        Assert.False(Play.IsOpen(Days + "[3]/btn_reward") || Play.IsOpen(Days + "[3]/rewardFlag") || Play.IsOpen(Days + "[3]/expireFlag"));
     }
 
     [Fact]
@@ -146,6 +146,32 @@ public class SocialTests
         Player.Screen.Set("UISystemSetting/panel/audio/scrollBar", "0.5");
         Assert.Equal(0.3f, PlayerPrefs.GetFloat("BGSvolume", 1));
         Assert.Equal(0.5f, PlayerPrefs.GetFloat("SFXvolume", 1));
+    }
+
+    [Fact]
+    public void J27_ReselectRoleGoesBackToTheRoleList()
+    {
+        Enter("set2");
+        Play.Click("UIMainBar/sp_setting");
+        Play.Click("UISystemSetting/panel/btn_selectRole");
+        Play.Wait(2);
+        Assert.True(Play.IsOpen("UISelectRole/panel/grid/roleItem(Clone)/role"));
+        Assert.False(Play.IsOpen("UIMainBar"));
+    }
+
+    [Fact]
+    public void J30_TheGuideOpensAfterTheFirstWinAdvancesOnClicksAndRecordsItsStep()
+    {
+        Enter("guide1");
+        PlayerLoop.RunUntil(() => Play.IsOpen("UIGuide"), 120);
+        string first = Play.Label("UIGuide/Dialog/TxtBG/txt");
+        Play.Click("UIGuide/Mask");
+        Assert.NotEqual(first, Play.Label("UIGuide/Dialog/TxtBG/txt"));
+        Play.Click("UIGuide/Mask");
+        Play.Wait(0.1f);
+        Assert.False(Play.IsOpen("UIGuide"));
+        Assert.Equal(2, ServerRole("guide1").Guide);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
