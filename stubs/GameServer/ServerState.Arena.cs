@@ -41,6 +41,29 @@ namespace GameServer
             handlers[10026] = ResetLegion;
             handlers[10027] = ReceiveLegion;
             handlers[10028] = ReceiveTitan;
+            var roundEnd = handlers[10004];
+            handlers[10004] = r => ExpeditionEnd(r, roundEnd);
+        }
+
+        /// <summary>The round end of the battle area; a won Titan stage marks the day's Titan win (its rewards
+        /// not yet taken), a won Legion stage its layer passed.</summary>
+        Reply ExpeditionEnd(Request r, Func<Request, Reply> roundEnd)
+        {
+            var (type, id) = (r.Role?.BattleType, r.Role?.BattleStage ?? 0);
+            var reply = roundEnd(r);
+            var result = reply.Parts.Select(p => p.Value).OfType<SCPlayerStageResult>().FirstOrDefault();
+            if (result == null || !result.win) return reply;
+            if (type == S1.StageType.Titan)
+            {
+                r.Role.Titan = new SCPlayerTitan { win = true, lastResetTime = Now };
+                reply.Add(Opcode.SCPlayerTitan, r.Role.Titan);
+            }
+            if (type == S1.StageType.LegionInvasion && !r.Role.Legion.pass.Contains(id))
+            {
+                r.Role.Legion.pass.Add(id);
+                reply.Add(Opcode.SCPlayerLegionInvasion, r.Role.Legion);
+            }
+            return reply;
         }
 
         IEnumerable<Role> AllRoles() => Accounts.Values.SelectMany(a => a.Roles);

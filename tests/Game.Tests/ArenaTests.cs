@@ -40,11 +40,17 @@ public class ArenaTests
 
     static string[] Cards() => Enumerable.Range(1, 3).Select(i => Play.Label($"UIArena/Player_{i}/Labs/lab_name")).ToArray();
 
-    /// <summary>A fight against the copy of a role, whose HP is set on the server first; then the result's way back.</summary>
+    /// <summary>A fight against the copy of a role, whose HP is set on the server first.</summary>
     static void Fight(int card, string foe, int foeHp)
     {
         Role(foe).Attribute.attributes.Single(a => a.key == 104).value = foeHp;
         Play.Click($"UIArena/Player_{card}/btn_Button");
+        Back();
+    }
+
+    /// <summary>The fight runs to its result; its button leads back.</summary>
+    static void Back()
+    {
         Assert.True(UnityEngine.PlayerLoop.RunUntil(() => Play.IsOpen("UIBattleBar/battleResult/btn_next"), 60));
         Play.Click("UIBattleBar/battleResult/btn_next");
         Play.Wait(1);
@@ -132,31 +138,31 @@ public class ArenaTests
     }
 
     [Fact]
-    public void J23_ExpeditionShowsTitanAndLegionClaimsTheirRewardsAndResetsTheLegion()
+    public void J23_ExpeditionFightsTitanAndLegionClaimsTheirRewardsAndResetsTheLegion()
     {
         Enter("e1", "E1");
         var role = Role("E1");
-        role.Titan.win = true;
-        role.Legion.pass.AddRange(new[] { 1, 2 });
-        EnterAgain("e1");
         Home("btn_mijing");
-        Assert.Equal("剩余层数 [00E500]3[-]", Play.Label("UIExpedition/SelectView/UIGrid/item0/HaveFile/TimesLabel"));
-
         Play.Click("UIExpedition/SelectView/UIGrid/item1");
+        Play.Click("UIExpedition/TitanView/Btn_ChallengeEnter");
+        Back();
+        Assert.Equal("[FF0000]已挑战[-]", Play.Label("UIExpedition/TitanView/State/Label"));
         Play.Click("UIExpedition/TitanView/RewardGrid/TitanRewardItem(Clone)/Btn_GetReward");
         Play.Wait(1);
         Assert.True(role.Titan.normalReward);
-        Assert.Equal(1, role.Items.Where(i => i.itemId == 20001).Sum(i => i.number) - 3);
+        Assert.Equal(3 + 1, role.Items.Where(i => i.itemId == 20001).Sum(i => i.number));
 
         Play.Click("UIExpedition/TitanView/Btn_BackToSelect");
         Play.Click("UIExpedition/SelectView/UIGrid/item0");
+        Play.Click("UIExpedition/CorpsView/Btn_ChallengeEnter");
+        Back();
+        Assert.Equal("军团第2波", Play.Label("UIExpedition/CorpsView/ViewShow/NowBattleLabel"));
         Play.Click("UIExpedition/CorpsView/Btn_ResetCorps");
         Assert.Contains("奖励", Play.Show("UITips(Clone)"));
         Play.Click("UIExpedition/CorpsView/CorpsGrid/CorpsRewardTableItem1");
-        Play.Click("UIExpedition/CorpsView/CorpsGrid/CorpsRewardTableItem2");
         Play.Wait(1);
-        Assert.Equal("jtrq_jl_open2", Play.Show("UIExpedition/CorpsView/CorpsGrid/CorpsRewardTableItem2/Icon").Split(' ').Last().TrimEnd(']', '\n'));
-        Assert.Equal(1000 + 100 + 200, role.Gold);
+        Assert.Equal(new[] { 1 }, GameClient.Instance.roleCorpsInfo.received);
+        Assert.Equal(1000 + 100, role.Gold);
         Play.Click("UIExpedition/CorpsView/Btn_ResetCorps");
         Play.Wait(1);
 
