@@ -9,6 +9,14 @@ namespace Player
     {
         static readonly Dictionary<string, string> CityAssets = new Dictionary<string, string>
         {
+            ["UIBlacksmith/functions/rightPanel/commonLayout/option/btn_equip"] = "GameButton",
+            ["UIBlacksmith/functions/rightPanel/commonLayout/option/btn_bag"] = "GameButton",
+            ["UIBlacksmith/functions/rightPanel/commonLayout/option"] = "RadioButton",
+            ["UIBlacksmith/functions/rightPanel/commonLayout/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
+            ["UIBlacksmith/functions/rightPanel/breakdownLayout/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
+            ["UIBlacksmith/functions/rightPanel/upgradeLayout/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
+            ["UIBlacksmith/functions/rightPanel/recastAttrLayout/ScrollView/Grid"] = "UIGrid,RadioButton",
+            ["UIBlacksmith/functions/rightPanel/cleanAttrLayout/ScrollView/Grid"] = "UIGrid,RadioButton",
         };
     }
 }

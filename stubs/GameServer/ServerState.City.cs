@@ -1,0 +1,344 @@
+// Stand-in for the game server: the home city (J15-J20). Blacksmith (resolve, upgrade, recast, clean),
+// gems (punch, inlay, remove, compose), the goblin market, the mall and the gold exchange, applied
+// plainly to the role's items, equipment, gold and diamond; costs and goods come from the client's tables.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using S1;
+
+namespace GameServer
+{
+    public partial class Role
+    {
+        public readonly SCPlayerShop Shop = new SCPlayerShop();
+    }
+
+    public partial class ServerState
+    {
+        // Error codes (zh_CN.txt keys).
+        const int CityGoldShort = 1501, CityDiamondShort = 1502, CityItemShort = 1503, CityNoSuchThing = 1504, CityLimit = 1505;
+
+        readonly Random cityRandom = new Random(1);
+        int cityNextId = 1;
+
+        partial void RegisterCity()
+        {
+            handlers[10025] = Resolve;
+            handlers[10020] = Upgrade;
+            handlers[10018] = r => { var m = r.Body<CSEquipRecast>(); return Refine(r.Role, m.itemInstanceId, m.attributeId, m.isSkill, true, false); };
+            handlers[10019] = r => { var m = r.Body<CSEquipClear>(); return Refine(r.Role, m.itemInstanceId, m.attributeId, m.isSkill, false, m.advanced); };
+            handlers[10024] = Punch;
+            handlers[10022] = Inlay;
+            handlers[10023] = Demount;
+            handlers[10021] = Compose;
+            handlers[10030] = ResetMarket;
+            handlers[10029] = BuyMarketItem;
+            handlers[10041] = BuyProp;
+            handlers[10042] = r => BuyFunction(r.Role, r.Body<CSBuyItemFromNormalShop>().id);
+            handlers[10048] = r => ExchangeGold(r.Role, 1);
+            handlers[10049] = r => ExchangeGold(r.Role, int.MaxValue);
+        }
+
+        /// <summary>A new role's equipment for the home city: two purple pieces with bonus attributes.</summary>
+        static void StartUpCity(Role role)
+        {
+            foreach (var (id, itemId) in new[] { ("E4", 30021), ("E5", 30022) })
+            {
+                var e = new SCPlayerEquip { id = id, itemId = itemId, level = 1, containerType = ContainerType.Bag };
+                e.attrs.Add(new KIVIStruct { key = 106, value = 5 });
+                e.attrs.Add(new KIVIStruct { key = 108, value = 5 });
+                role.Equips.Add(e);
+            }
+        }
+
+        static readonly Dictionary<string, Dictionary<string, string[]>> cityTables = new Dictionary<string, Dictionary<string, string[]>>();
+
+        /// <summary>A client table (Resources/Tables/name.txt) by its first cell.</summary>
+        static Dictionary<string, string[]> CityTable(string name)
+        {
+            lock (cityTables)
+            {
+                if (cityTables.TryGetValue(name, out var table)) return table;
+                string dir = AppContext.BaseDirectory;
+                while (!Directory.Exists(Path.Combine(dir, "004_SolriRix"))) dir = Path.GetDirectoryName(dir);
+                table = File.ReadAllLines(Path.Combine(dir, "004_SolriRix", "Assets", "Resources", "Tables", name + ".txt"))
+                    .Where(l => l.Length > 0).Select(l => l.Split('\t').Select(c => c.Trim()).ToArray()).GroupBy(c => c[0]).ToDictionary(g => g.Key, g => g.First());
+                return cityTables[name] = table;
+            }
+        }
+
+        static int[] Ints(string cell) => cell.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+        static int Tier(int[] list, int level) => list[Math.Min(level / 10, list.Length - 1)];
+        static int Quality(SCPlayerEquip e) => int.Parse(CityTable("Equip")[e.itemId.ToString()][8]);
+        static SCPlayerItemPosition CityPosition(string id, int number) => new SCPlayerItemPosition { id = id, type = ContainerType.Bag, number = number };
+        static SCPlayerEquip FindEquip(Role role, string id) => role.Equips.FirstOrDefault(e => e.id == id);
+        int ItemCount(Role role, int itemId) => role.Items.Where(i => i.itemId == itemId && i.containerType == ContainerType.Bag).Sum(i => i.number);
+
+        static Reply Money(Role role, Reply reply) => reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+
+        /// <summary>Adds items to the bag's stack of that item (a new stack when there is none).</summary>
+        static Reply GiveItem(Role role, int itemId, int number, Reply reply)
+        {
+            var item = role.Items.FirstOrDefault(i => i.itemId == itemId && i.containerType == ContainerType.Bag);
+            if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId, itemId = itemId, containerType = ContainerType.Bag });
+            item.number += number;
+            return reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
+        }
+
+        /// <summary>Takes items from the bag; false when there are too few.</summary>
+        bool TakeItem(Role role, int itemId, int number, Reply reply)
+        {
+            if (ItemCount(role, itemId) < number) return false;
+            foreach (var item in role.Items.Where(i => i.itemId == itemId && i.containerType == ContainerType.Bag).ToList())
+            {
+                int n = Math.Min(number, item.number);
+                item.number -= n;
+                number -= n;
+                if (item.number == 0) role.Items.Remove(item);
+                reply.Add(Opcode.SCPlayerItemPosition, CityPosition(item.id, item.number));
+                if (number == 0) break;
+            }
+            return true;
+        }
+
+        /// <summary>Each piece leaves the bag and gives the gold and items its Equip row names.</summary>
+        Reply Resolve(Request r)
+        {
+            var role = r.Role;
+            var reply = new Reply();
+            foreach (var e in r.Body<CSEquipResolve>().itemIds.Select(id => FindEquip(role, id)).Where(e => e != null && e.containerType == ContainerType.Bag).ToList())
+            {
+                var row = CityTable("Equip")[e.itemId.ToString()];
+                role.Equips.Remove(e);
+                reply.Add(Opcode.SCPlayerItemPosition, CityPosition(e.id, 0));
+                role.Gold += int.Parse(row[12]);
+                foreach (var pair in row[13].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')))
+                    GiveItem(role, int.Parse(pair[0]), int.Parse(pair[1]), reply);
+            }
+            return Money(role, reply);
+        }
+
+        /// <summary>The piece goes up to the next ten levels for the EquipUpgrade row of its quality: the
+        /// material and gold of its level's tier, and the diamond when its bonus attributes are kept
+        /// (without it they are dropped).</summary>
+        Reply Upgrade(Request r)
+        {
+            var m = r.Body<CSEquipUpGrade>();
+            var role = r.Role;
+            var e = FindEquip(role, m.itemInstanceId);
+            if (e == null || !CityTable("EquipUpgrade").TryGetValue(Quality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            int gold = Tier(Ints(row[4]), e.level), number = Tier(Ints(row[3]), e.level), diamond = m.saveAttribute ? int.Parse(row[1]) : 0;
+            if (role.Gold < gold) return new Reply().Error(CityGoldShort);
+            if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
+            var reply = new Reply();
+            if (!TakeItem(role, int.Parse(row[2]), number, reply)) return new Reply().Error(CityItemShort);
+            role.Gold -= gold;
+            role.Diamond -= diamond;
+            e.level = (e.level / 10 + 1) * 10;
+            if (!m.saveAttribute) { e.attrs.Clear(); e.skills.Clear(); }
+            return Money(role, reply.Add(Opcode.SCPlayerEquip, e));
+        }
+
+        /// <summary>Recast (EquipRecast row, diamond) turns the bonus attribute into another one of the
+        /// ValuePropLibrary; clean (EquipClear row: gold by level, or diamond when advanced) draws its
+        /// value again within the library's range for the piece's level, advanced takes the top.</summary>
+        Reply Refine(Role role, string id, int attributeId, bool isSkill, bool recast, bool advanced)
+        {
+            var e = FindEquip(role, id);
+            var list = e == null ? null : isSkill ? e.skills : e.attrs;
+            var attr = list?.FirstOrDefault(k => k.key == attributeId);
+            if (attr == null || !CityTable(recast ? "EquipRecast" : "EquipClear").TryGetValue(Quality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            int gold = recast || advanced ? 0 : int.Parse(row[1]) + e.level / 10 * int.Parse(row[2]), diamond = recast ? int.Parse(row[1]) : advanced ? int.Parse(row[4]) : 0;
+            if (role.Gold < gold) return new Reply().Error(CityGoldShort);
+            if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
+            var props = CityTable("ValuePropLibrary").Values.Where(c => c[1] == "1" && !isSkill || c[1] != "1" && isSkill).ToList();
+            var prop = recast ? props.Where(c => list.All(k => k.key.ToString() != c[isSkill ? 3 : 2])).OrderBy(c => cityRandom.Next()).FirstOrDefault()
+                              : props.FirstOrDefault(c => c[isSkill ? 3 : 2] == attributeId.ToString());
+            if (prop == null) return new Reply().Error(CityNoSuchThing);
+            var range = prop[5].Split(',').Select(b => b.Split(':').Select(int.Parse).ToArray()).ToArray();
+            var band = range[Math.Min(e.level / 10, range.Length - 1)];
+            role.Gold -= gold;
+            role.Diamond -= diamond;
+            attr.key = int.Parse(prop[isSkill ? 3 : 2]);
+            attr.value = advanced ? band[1] : cityRandom.Next(band[0], band[1] + 1);
+            return Money(role, new Reply().Add(Opcode.SCPlayerEquip, e));
+        }
+
+        /// <summary>The next hole takes one of the material that design value 3 (first hole) or 4 names.</summary>
+        Reply Punch(Request r)
+        {
+            var role = r.Role;
+            var e = FindEquip(role, r.Body<CSEquipPunch>().equipId);
+            if (e == null || e.punchNumber >= int.Parse(CityTable("Equip")[e.itemId.ToString()][14])) return new Reply().Error(CityNoSuchThing);
+            var reply = new Reply();
+            if (!TakeItem(role, int.Parse(CityTable("GameDesign")[(3 + e.punchNumber).ToString()][2]), 1, reply)) return new Reply().Error(CityItemShort);
+            e.punchNumber++;
+            return reply.Add(Opcode.SCPlayerEquip, e);
+        }
+
+        /// <summary>A gem from the bag goes into an empty drilled hole.</summary>
+        Reply Inlay(Request r)
+        {
+            var m = r.Body<CSGemInlayToEquip>();
+            var e = FindEquip(r.Role, m.equipId);
+            if (e == null || m.position < 0 || m.position >= e.punchNumber || e.gems.Any(g => g.key == m.position)) return new Reply().Error(CityNoSuchThing);
+            var reply = new Reply();
+            if (!TakeItem(r.Role, m.gemId, 1, reply)) return new Reply().Error(CityItemShort);
+            e.gems.Add(new KIVIStruct { key = m.position, value = m.gemId });
+            return reply.Add(Opcode.SCPlayerEquip, e);
+        }
+
+        /// <summary>The gem goes back to the bag for the removal gold of its Gem row.</summary>
+        Reply Demount(Request r)
+        {
+            var m = r.Body<CSGemDemount>();
+            var role = r.Role;
+            var e = FindEquip(role, m.equipId);
+            var gem = e?.gems.FirstOrDefault(g => g.key == m.position);
+            if (gem == null) return new Reply().Error(CityNoSuchThing);
+            int gold = int.Parse(CityTable("Gem")[gem.value.ToString()][13]);
+            if (role.Gold < gold) return new Reply().Error(CityGoldShort);
+            role.Gold -= gold;
+            e.gems.Remove(gem);
+            return Money(role, GiveItem(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e)));
+        }
+
+        /// <summary>Each time, the Gem row's number of gems and gold make one of its next gem.</summary>
+        Reply Compose(Request r)
+        {
+            var m = r.Body<CSGemSynthetic>();
+            var role = r.Role;
+            if (!CityTable("Gem").TryGetValue(m.itemId.ToString(), out var row) || row[11] == "0" || m.times < 1) return new Reply().Error(CityNoSuchThing);
+            int number = int.Parse(row[8]) * m.times, gold = int.Parse(row[12]) * m.times;
+            if (role.Gold < gold) return new Reply().Error(CityGoldShort);
+            var reply = new Reply();
+            if (!TakeItem(role, m.itemId, number, reply)) return new Reply().Error(CityItemShort);
+            role.Gold -= gold;
+            return Money(role, GiveItem(role, int.Parse(row[11]), m.times, reply));
+        }
+
+        /// <summary>The role's VIP row (Vip.txt, id = level + 1).</summary>
+        static string[] VipRow(Role role) => CityTable("Vip")[(role.Vip.level + 1).ToString()];
+
+        /// <summary>The black market's open slots: its space and one, two or three more from the VIP
+        /// levels its row names.</summary>
+        public static int BlackMarketSlots(Role role)
+        {
+            var row = CityTable("BlackMarket")["1"];
+            return int.Parse(row[1]) + Ints(row[2]).Count(v => role.Vip.level >= v);
+        }
+
+        /// <summary>A manual refresh: the shop (gold) opens all its slots; the black market (diamond)
+        /// fills its open slots with items drawn by the rates of its row. The cost grows with the
+        /// refreshes made, by the steps of the row.</summary>
+        Reply ResetMarket(Request r)
+        {
+            var role = r.Role;
+            var market = role.Market;
+            bool shop = r.Body<CSResetMarket>().type == MarketType.Shop;
+            var row = CityTable(shop ? "Shop" : "BlackMarket")["1"];
+            int times = (shop ? market.manuallyResetShopTimes : market.manuallyResetBlackMarketTimes) + 1;
+            var steps = Ints(row[2]);
+            int cost = Ints(row[3])[Math.Max(0, Array.FindLastIndex(steps, s => times >= s))];
+            if ((shop ? role.Gold : role.Diamond) < cost) return new Reply().Error(shop ? CityGoldShort : CityDiamondShort);
+            if (shop)
+            {
+                role.Gold -= cost;
+                market.manuallyResetShopTimes = times;
+                market.manuallyResetShopTime = Now;
+                market.shopItems.Clear();
+                market.shopItems.AddRange(Enumerable.Range(0, int.Parse(row[1])));
+            }
+            else
+            {
+                role.Diamond -= cost;
+                market.manuallyResetBlackMarketTimes = times;
+                market.manuallyResetBlackMarketTime = Now;
+                market.blackMarket.Clear();
+                var rates = row[6].Split(',').Select(p => p.Split(':').Select(int.Parse).ToArray()).ToArray();
+                for (int slot = 0; slot < BlackMarketSlots(role); slot++)
+                {
+                    int roll = cityRandom.Next(rates.Sum(x => x[1]));
+                    market.blackMarket.Add(new KIVIStruct { key = slot, value = rates.First(x => (roll -= x[1]) < 0)[0] });
+                }
+            }
+            return Money(role, new Reply().Add(Opcode.SCPlayerMarket, market));
+        }
+
+        /// <summary>The shop makes a piece of equipment for its gold; the black market sells the slot's
+        /// item for the diamond its row names. The slot is then empty.</summary>
+        Reply BuyMarketItem(Request r)
+        {
+            var m = r.Body<CSBuyMarketItem>();
+            var role = r.Role;
+            var market = role.Market;
+            var reply = new Reply();
+            if (m.type == MarketType.Shop)
+            {
+                int gold = int.Parse(CityTable("Shop")["1"][7]);
+                if (!market.shopItems.Contains(m.position)) return new Reply().Error(CityNoSuchThing);
+                if (role.Gold < gold) return new Reply().Error(CityGoldShort);
+                role.Gold -= gold;
+                market.shopItems.Remove(m.position);
+                var rows = CityTable("Equip").Keys.ToList();
+                var e = new SCPlayerEquip { id = "E" + role.Data.id + "_" + cityNextId++, itemId = int.Parse(rows[cityRandom.Next(rows.Count)]), level = 1, containerType = ContainerType.Bag };
+                role.Equips.Add(e);
+                reply.Add(Opcode.SCPlayerEquip, e).Add(Opcode.SCShowItem, new SCShowItem { id = e.itemId, number = 1, instanceId = e.id });
+            }
+            else
+            {
+                var slot = market.blackMarket.FirstOrDefault(k => k.key == m.position);
+                if (slot == null) return new Reply().Error(CityNoSuchThing);
+                int diamond = int.Parse(CityTable("BlackMarket")["1"][7].Split(',').Select(p => p.Split(':')).First(p => p[0] == slot.value.ToString())[1]);
+                if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
+                role.Diamond -= diamond;
+                market.blackMarket.Remove(slot);
+                GiveItem(role, slot.value, 1, reply);
+            }
+            return Money(role, reply.Add(Opcode.SCPlayerMarket, market));
+        }
+
+        /// <summary>A mall prop: the ItemShop row's items for its diamond.</summary>
+        Reply BuyProp(Request r)
+        {
+            var role = r.Role;
+            if (!CityTable("ItemShop").TryGetValue(r.Body<CSBuyItemFromItemShop>().id.ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            int diamond = int.Parse(row[5]);
+            if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
+            role.Diamond -= diamond;
+            return Money(role, GiveItem(role, int.Parse(row[3]), int.Parse(row[4]), new Reply()));
+        }
+
+        /// <summary>A mall function: the NormalShop row is bought once for its diamond. (A skill row is
+        /// learnt with 10043, the skill request.)</summary>
+        Reply BuyFunction(Role role, int id)
+        {
+            if (!CityTable("NormalShop").TryGetValue(id.ToString(), out var row) || role.Shop.items.Contains(id)) return new Reply().Error(CityNoSuchThing);
+            int diamond = int.Parse(row[6]);
+            if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
+            role.Diamond -= diamond;
+            role.Shop.items.Add(id);
+            return Money(role, new Reply().Add(Opcode.SCPlayerShop, role.Shop));
+        }
+
+        /// <summary>Diamond for gold (CoinExchange row: gold by level, diamond by the exchange's number),
+        /// as many times as asked, within the day's count the VIP row allows and the diamond.</summary>
+        Reply ExchangeGold(Role role, int times)
+        {
+            var row = CityTable("CoinExchange")["1"];
+            int limit = int.Parse(VipRow(role)[4]), done = 0;
+            var steps = Ints(row[3]);
+            for (; done < times && role.GoldExchanges < limit; done++)
+            {
+                int diamond = Ints(row[4])[Math.Max(0, Array.FindLastIndex(steps, s => role.GoldExchanges + 1 >= s))];
+                if (role.Diamond < diamond) break;
+                role.Diamond -= diamond;
+                role.Gold += Tier(Ints(row[2]), role.Exp.level);
+                role.GoldExchanges++;
+            }
+            if (done == 0) return new Reply().Error(role.GoldExchanges >= limit ? CityLimit : CityDiamondShort);
+            return Money(role, new Reply().Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges }));
+        }
+    }
+}
