@@ -40,18 +40,6 @@ namespace GameServer
             handlers[10049] = r => ExchangeGold(r.Role, int.MaxValue);
         }
 
-        /// <summary>A new role's equipment for the home city: two purple pieces with bonus attributes.</summary>
-        static void StartUpCity(Role role)
-        {
-            foreach (var (id, itemId) in new[] { ("E4", 30021), ("E5", 30022) })
-            {
-                var e = new SCPlayerEquip { id = id, itemId = itemId, level = 1, containerType = ContainerType.Bag };
-                e.attrs.Add(new KIVIStruct { key = 106, value = 5 });
-                e.attrs.Add(new KIVIStruct { key = 108, value = 5 });
-                role.Equips.Add(e);
-            }
-        }
-
         static readonly Dictionary<string, Dictionary<string, string[]>> cityTables = new Dictionary<string, Dictionary<string, string[]>>();
 
         /// <summary>A client table (Resources/Tables/name.txt) by its first cell.</summary>
@@ -84,6 +72,27 @@ namespace GameServer
             if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId, itemId = itemId, containerType = ContainerType.Bag });
             item.number += number;
             return reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
+        }
+
+        /// <summary>A value drawn within a ValuePropLibrary row's range for the level (the top when asked).</summary>
+        int DrawValue(string[] prop, int level, bool top)
+        {
+            var range = prop[5].Split(',').Select(b => b.Split(':').Select(int.Parse).ToArray()).ToArray();
+            var band = range[Math.Min(level / 10, range.Length - 1)];
+            return top ? band[1] : cityRandom.Next(band[0], band[1] + 1);
+        }
+
+        /// <summary>A new piece of equipment in the bag, with as many bonus attributes as its Equip row
+        /// says, drawn from the ValuePropLibrary rows it names.</summary>
+        Reply GiveEquip(Role role, int itemId, Reply reply)
+        {
+            var row = CityTable("Equip")[itemId.ToString()];
+            var e = new SCPlayerEquip { id = "E" + role.Data.id + "_" + cityNextId++, itemId = itemId, level = 1, containerType = ContainerType.Bag };
+            var props = Ints(row[21]).Select(id => CityTable("ValuePropLibrary")[id.ToString()]).OrderBy(c => cityRandom.Next()).ToList();
+            foreach (var prop in props.Take(cityRandom.Next(int.Parse(row[19]), int.Parse(row[20]) + 1)))
+                (prop[1] == "1" ? e.attrs : e.skills).Add(new KIVIStruct { key = int.Parse(prop[prop[1] == "1" ? 2 : 3]), value = DrawValue(prop, e.level, false) });
+            role.Equips.Add(e);
+            return reply.Add(Opcode.SCPlayerEquip, e).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = 1, instanceId = e.id });
         }
 
         /// <summary>Takes items from the bag; false when there are too few.</summary>
@@ -156,12 +165,10 @@ namespace GameServer
             var prop = recast ? props.Where(c => list.All(k => k.key.ToString() != c[isSkill ? 3 : 2])).OrderBy(c => cityRandom.Next()).FirstOrDefault()
                               : props.FirstOrDefault(c => c[isSkill ? 3 : 2] == attributeId.ToString());
             if (prop == null) return new Reply().Error(CityNoSuchThing);
-            var range = prop[5].Split(',').Select(b => b.Split(':').Select(int.Parse).ToArray()).ToArray();
-            var band = range[Math.Min(e.level / 10, range.Length - 1)];
             role.Gold -= gold;
             role.Diamond -= diamond;
             attr.key = int.Parse(prop[isSkill ? 3 : 2]);
-            attr.value = advanced ? band[1] : cityRandom.Next(band[0], band[1] + 1);
+            attr.value = DrawValue(prop, e.level, advanced);
             return Money(role, new Reply().Add(Opcode.SCPlayerEquip, e));
         }
 
@@ -266,8 +273,8 @@ namespace GameServer
             return Money(role, new Reply().Add(Opcode.SCPlayerMarket, market));
         }
 
-        /// <summary>The shop makes a piece of equipment for its gold; the black market sells the slot's
-        /// item for the diamond its row names. The slot is then empty.</summary>
+        /// <summary>The shop makes a piece of equipment (an Equip row) for its gold; the black market sells
+        /// the slot's item or equipment for the diamond its row names. The slot is then empty.</summary>
         Reply BuyMarketItem(Request r)
         {
             var m = r.Body<CSBuyMarketItem>();
@@ -282,9 +289,7 @@ namespace GameServer
                 role.Gold -= gold;
                 market.shopItems.Remove(m.position);
                 var rows = CityTable("Equip").Keys.ToList();
-                var e = new SCPlayerEquip { id = "E" + role.Data.id + "_" + cityNextId++, itemId = int.Parse(rows[cityRandom.Next(rows.Count)]), level = 1, containerType = ContainerType.Bag };
-                role.Equips.Add(e);
-                reply.Add(Opcode.SCPlayerEquip, e).Add(Opcode.SCShowItem, new SCShowItem { id = e.itemId, number = 1, instanceId = e.id });
+                GiveEquip(role, int.Parse(rows[cityRandom.Next(rows.Count)]), reply);
             }
             else
             {
@@ -294,7 +299,8 @@ namespace GameServer
                 if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
                 role.Diamond -= diamond;
                 market.blackMarket.Remove(slot);
-                GiveItem(role, slot.value, 1, reply);
+                if (CityTable("Equip").ContainsKey(slot.value.ToString())) GiveEquip(role, slot.value, reply);
+                else GiveItem(role, slot.value, 1, reply);
             }
             return Money(role, reply.Add(Opcode.SCPlayerMarket, market));
         }

@@ -157,7 +157,6 @@ namespace GameServer
             role.Equips.Add(new SCPlayerEquip { id = "E1", itemId = 30001, containerType = ContainerType.Body });
             role.Equips.Add(new SCPlayerEquip { id = "E2", itemId = 30002, containerType = ContainerType.Bag });
             role.Equips.Add(new SCPlayerEquip { id = "E3", itemId = 30011, containerType = ContainerType.Bag });
-            StartUpCity(role);
         }
 
         Reply EnterGame(Request r, Role role)
