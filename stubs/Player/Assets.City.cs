@@ -17,6 +17,16 @@ namespace Player
             ["UIBlacksmith/functions/rightPanel/upgradeLayout/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
             ["UIBlacksmith/functions/rightPanel/recastAttrLayout/ScrollView/Grid"] = "UIGrid,RadioButton",
             ["UIBlacksmith/functions/rightPanel/cleanAttrLayout/ScrollView/Grid"] = "UIGrid,RadioButton",
+            ["UIGem/functions/rightPanel/inlayLayout/option/btn_equip"] = "GameButton",
+            ["UIGem/functions/rightPanel/inlayLayout/option/btn_bag"] = "GameButton",
+            ["UIGem/functions/rightPanel/inlayLayout/option"] = "RadioButton",
+            ["UIGem/functions/rightPanel/inlayLayout/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
+            ["UIGem/functions/rightPanel/gemCompositeLayout/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
+            ["UISelectGemPanel/roleBag/Scroll View/Grid"] = "UIGrid,RadioButton",
+            // SetBackground (UISelectGemPanel) toggles the first three children, which art holds as the background.
+            ["ItemInfoComponent/bg_1"] = "UISprite",
+            ["ItemInfoComponent/bg_2"] = "UISprite",
+            ["ItemInfoComponent/bg_3"] = "UISprite",
         };
     }
 }
