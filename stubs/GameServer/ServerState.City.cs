@@ -56,17 +56,17 @@ namespace GameServer
             }
         }
 
-        static int[] Ints(string cell) => cell.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
-        static int Tier(int[] list, int level) => list[Math.Min(level / 10, list.Length - 1)];
-        static int Quality(SCPlayerEquip e) => int.Parse(CityTable("Equip")[e.itemId.ToString()][8]);
+        static int[] CityInts(string cell) => cell.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+        static int CityTier(int[] list, int level) => list[Math.Min(level / 10, list.Length - 1)];
+        static int CityQuality(SCPlayerEquip e) => int.Parse(CityTable("Equip")[e.itemId.ToString()][8]);
         static SCPlayerItemPosition CityPosition(string id, int number) => new SCPlayerItemPosition { id = id, type = ContainerType.Bag, number = number };
-        static SCPlayerEquip FindEquip(Role role, string id) => role.Equips.FirstOrDefault(e => e.id == id);
-        int ItemCount(Role role, int itemId) => role.Items.Where(i => i.itemId == itemId && i.containerType == ContainerType.Bag).Sum(i => i.number);
+        static SCPlayerEquip CityEquip(Role role, string id) => role.Equips.FirstOrDefault(e => e.id == id);
+        int CityItemCount(Role role, int itemId) => role.Items.Where(i => i.itemId == itemId && i.containerType == ContainerType.Bag).Sum(i => i.number);
 
-        static Reply Money(Role role, Reply reply) => reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+        static Reply CityMoney(Role role, Reply reply) => reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
 
         /// <summary>Adds items to the bag's stack of that item (a new stack when there is none).</summary>
-        static Reply GiveItem(Role role, int itemId, int number, Reply reply)
+        static Reply CityGiveItem(Role role, int itemId, int number, Reply reply)
         {
             var item = role.Items.FirstOrDefault(i => i.itemId == itemId && i.containerType == ContainerType.Bag);
             if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId, itemId = itemId, containerType = ContainerType.Bag });
@@ -84,11 +84,11 @@ namespace GameServer
 
         /// <summary>A new piece of equipment in the bag, with as many bonus attributes as its Equip row
         /// says, drawn from the ValuePropLibrary rows it names.</summary>
-        Reply GiveEquip(Role role, int itemId, Reply reply)
+        Reply CityGiveEquip(Role role, int itemId, Reply reply)
         {
             var row = CityTable("Equip")[itemId.ToString()];
             var e = new SCPlayerEquip { id = "E" + role.Data.id + "_" + cityNextId++, itemId = itemId, level = 1, containerType = ContainerType.Bag };
-            var props = Ints(row[21]).Select(id => CityTable("ValuePropLibrary")[id.ToString()]).OrderBy(c => cityRandom.Next()).ToList();
+            var props = CityInts(row[21]).Select(id => CityTable("ValuePropLibrary")[id.ToString()]).OrderBy(c => cityRandom.Next()).ToList();
             foreach (var prop in props.Take(cityRandom.Next(int.Parse(row[19]), int.Parse(row[20]) + 1)))
                 (prop[1] == "1" ? e.attrs : e.skills).Add(new KIVIStruct { key = int.Parse(prop[prop[1] == "1" ? 2 : 3]), value = DrawValue(prop, e.level, false) });
             role.Equips.Add(e);
@@ -96,9 +96,9 @@ namespace GameServer
         }
 
         /// <summary>Takes items from the bag; false when there are too few.</summary>
-        bool TakeItem(Role role, int itemId, int number, Reply reply)
+        bool CityTakeItem(Role role, int itemId, int number, Reply reply)
         {
-            if (ItemCount(role, itemId) < number) return false;
+            if (CityItemCount(role, itemId) < number) return false;
             foreach (var item in role.Items.Where(i => i.itemId == itemId && i.containerType == ContainerType.Bag).ToList())
             {
                 int n = Math.Min(number, item.number);
@@ -116,16 +116,16 @@ namespace GameServer
         {
             var role = r.Role;
             var reply = new Reply();
-            foreach (var e in r.Body<CSEquipResolve>().itemIds.Select(id => FindEquip(role, id)).Where(e => e != null && e.containerType == ContainerType.Bag).ToList())
+            foreach (var e in r.Body<CSEquipResolve>().itemIds.Select(id => CityEquip(role, id)).Where(e => e != null && e.containerType == ContainerType.Bag).ToList())
             {
                 var row = CityTable("Equip")[e.itemId.ToString()];
                 role.Equips.Remove(e);
                 reply.Add(Opcode.SCPlayerItemPosition, CityPosition(e.id, 0));
                 role.Gold += int.Parse(row[12]);
                 foreach (var pair in row[13].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')))
-                    GiveItem(role, int.Parse(pair[0]), int.Parse(pair[1]), reply);
+                    CityGiveItem(role, int.Parse(pair[0]), int.Parse(pair[1]), reply);
             }
-            return Money(role, reply);
+            return CityMoney(role, reply);
         }
 
         /// <summary>The piece goes up to the next ten levels for the EquipUpgrade row of its quality: the
@@ -135,18 +135,18 @@ namespace GameServer
         {
             var m = r.Body<CSEquipUpGrade>();
             var role = r.Role;
-            var e = FindEquip(role, m.itemInstanceId);
-            if (e == null || !CityTable("EquipUpgrade").TryGetValue(Quality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
-            int gold = Tier(Ints(row[4]), e.level), number = Tier(Ints(row[3]), e.level), diamond = m.saveAttribute ? int.Parse(row[1]) : 0;
+            var e = CityEquip(role, m.itemInstanceId);
+            if (e == null || !CityTable("EquipUpgrade").TryGetValue(CityQuality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            int gold = CityTier(CityInts(row[4]), e.level), number = CityTier(CityInts(row[3]), e.level), diamond = m.saveAttribute ? int.Parse(row[1]) : 0;
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
             var reply = new Reply();
-            if (!TakeItem(role, int.Parse(row[2]), number, reply)) return new Reply().Error(CityItemShort);
+            if (!CityTakeItem(role, int.Parse(row[2]), number, reply)) return new Reply().Error(CityItemShort);
             role.Gold -= gold;
             role.Diamond -= diamond;
             e.level = (e.level / 10 + 1) * 10;
             if (!m.saveAttribute) { e.attrs.Clear(); e.skills.Clear(); }
-            return Money(role, reply.Add(Opcode.SCPlayerEquip, e));
+            return CityMoney(role, reply.Add(Opcode.SCPlayerEquip, e));
         }
 
         /// <summary>Recast (EquipRecast row, diamond) turns the bonus attribute into another one of the
@@ -154,10 +154,10 @@ namespace GameServer
         /// value again within the library's range for the piece's level, advanced takes the top.</summary>
         Reply Refine(Role role, string id, int attributeId, bool isSkill, bool recast, bool advanced)
         {
-            var e = FindEquip(role, id);
+            var e = CityEquip(role, id);
             var list = e == null ? null : isSkill ? e.skills : e.attrs;
             var attr = list?.FirstOrDefault(k => k.key == attributeId);
-            if (attr == null || !CityTable(recast ? "EquipRecast" : "EquipClear").TryGetValue(Quality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            if (attr == null || !CityTable(recast ? "EquipRecast" : "EquipClear").TryGetValue(CityQuality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
             int gold = recast || advanced ? 0 : int.Parse(row[1]) + e.level / 10 * int.Parse(row[2]), diamond = recast ? int.Parse(row[1]) : advanced ? int.Parse(row[4]) : 0;
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
@@ -169,17 +169,17 @@ namespace GameServer
             role.Diamond -= diamond;
             attr.key = int.Parse(prop[isSkill ? 3 : 2]);
             attr.value = DrawValue(prop, e.level, advanced);
-            return Money(role, new Reply().Add(Opcode.SCPlayerEquip, e));
+            return CityMoney(role, new Reply().Add(Opcode.SCPlayerEquip, e));
         }
 
         /// <summary>The next hole takes one of the material that design value 3 (first hole) or 4 names.</summary>
         Reply Punch(Request r)
         {
             var role = r.Role;
-            var e = FindEquip(role, r.Body<CSEquipPunch>().equipId);
+            var e = CityEquip(role, r.Body<CSEquipPunch>().equipId);
             if (e == null || e.punchNumber >= int.Parse(CityTable("Equip")[e.itemId.ToString()][14])) return new Reply().Error(CityNoSuchThing);
             var reply = new Reply();
-            if (!TakeItem(role, int.Parse(CityTable("GameDesign")[(3 + e.punchNumber).ToString()][2]), 1, reply)) return new Reply().Error(CityItemShort);
+            if (!CityTakeItem(role, int.Parse(CityTable("GameDesign")[(3 + e.punchNumber).ToString()][2]), 1, reply)) return new Reply().Error(CityItemShort);
             e.punchNumber++;
             return reply.Add(Opcode.SCPlayerEquip, e);
         }
@@ -188,10 +188,10 @@ namespace GameServer
         Reply Inlay(Request r)
         {
             var m = r.Body<CSGemInlayToEquip>();
-            var e = FindEquip(r.Role, m.equipId);
+            var e = CityEquip(r.Role, m.equipId);
             if (e == null || m.position < 0 || m.position >= e.punchNumber || e.gems.Any(g => g.key == m.position)) return new Reply().Error(CityNoSuchThing);
             var reply = new Reply();
-            if (!TakeItem(r.Role, m.gemId, 1, reply)) return new Reply().Error(CityItemShort);
+            if (!CityTakeItem(r.Role, m.gemId, 1, reply)) return new Reply().Error(CityItemShort);
             e.gems.Add(new KIVIStruct { key = m.position, value = m.gemId });
             return reply.Add(Opcode.SCPlayerEquip, e);
         }
@@ -201,14 +201,14 @@ namespace GameServer
         {
             var m = r.Body<CSGemDemount>();
             var role = r.Role;
-            var e = FindEquip(role, m.equipId);
+            var e = CityEquip(role, m.equipId);
             var gem = e?.gems.FirstOrDefault(g => g.key == m.position);
             if (gem == null) return new Reply().Error(CityNoSuchThing);
             int gold = int.Parse(CityTable("Gem")[gem.value.ToString()][13]);
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             role.Gold -= gold;
             e.gems.Remove(gem);
-            return Money(role, GiveItem(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e)));
+            return CityMoney(role, CityGiveItem(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e)));
         }
 
         /// <summary>Each time, the Gem row's number of gems and gold make one of its next gem.</summary>
@@ -220,20 +220,20 @@ namespace GameServer
             int number = int.Parse(row[8]) * m.times, gold = int.Parse(row[12]) * m.times;
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             var reply = new Reply();
-            if (!TakeItem(role, m.itemId, number, reply)) return new Reply().Error(CityItemShort);
+            if (!CityTakeItem(role, m.itemId, number, reply)) return new Reply().Error(CityItemShort);
             role.Gold -= gold;
-            return Money(role, GiveItem(role, int.Parse(row[11]), m.times, reply));
+            return CityMoney(role, CityGiveItem(role, int.Parse(row[11]), m.times, reply));
         }
 
         /// <summary>The role's VIP row (Vip.txt, id = level + 1).</summary>
-        static string[] VipRow(Role role) => CityTable("Vip")[(role.Vip.level + 1).ToString()];
+        static string[] CityVipRow(Role role) => CityTable("Vip")[(role.Vip.level + 1).ToString()];
 
         /// <summary>The black market's open slots: its space and one, two or three more from the VIP
         /// levels its row names.</summary>
         public static int BlackMarketSlots(Role role)
         {
             var row = CityTable("BlackMarket")["1"];
-            return int.Parse(row[1]) + Ints(row[2]).Count(v => role.Vip.level >= v);
+            return int.Parse(row[1]) + CityInts(row[2]).Count(v => role.Vip.level >= v);
         }
 
         /// <summary>A manual refresh: the shop (gold) opens all its slots; the black market (diamond)
@@ -246,8 +246,8 @@ namespace GameServer
             bool shop = r.Body<CSResetMarket>().type == MarketType.Shop;
             var row = CityTable(shop ? "Shop" : "BlackMarket")["1"];
             int times = (shop ? market.manuallyResetShopTimes : market.manuallyResetBlackMarketTimes) + 1;
-            var steps = Ints(row[2]);
-            int cost = Ints(row[3])[Math.Max(0, Array.FindLastIndex(steps, s => times >= s))];
+            var steps = CityInts(row[2]);
+            int cost = CityInts(row[3])[Math.Max(0, Array.FindLastIndex(steps, s => times >= s))];
             if ((shop ? role.Gold : role.Diamond) < cost) return new Reply().Error(shop ? CityGoldShort : CityDiamondShort);
             if (shop)
             {
@@ -270,7 +270,7 @@ namespace GameServer
                     market.blackMarket.Add(new KIVIStruct { key = slot, value = rates.First(x => (roll -= x[1]) < 0)[0] });
                 }
             }
-            return Money(role, new Reply().Add(Opcode.SCPlayerMarket, market));
+            return CityMoney(role, new Reply().Add(Opcode.SCPlayerMarket, market));
         }
 
         /// <summary>The shop makes a piece of equipment (an Equip row) for its gold; the black market sells
@@ -289,7 +289,7 @@ namespace GameServer
                 role.Gold -= gold;
                 market.shopItems.Remove(m.position);
                 var rows = CityTable("Equip").Keys.ToList();
-                GiveEquip(role, int.Parse(rows[cityRandom.Next(rows.Count)]), reply);
+                CityGiveEquip(role, int.Parse(rows[cityRandom.Next(rows.Count)]), reply);
             }
             else
             {
@@ -299,10 +299,10 @@ namespace GameServer
                 if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
                 role.Diamond -= diamond;
                 market.blackMarket.Remove(slot);
-                if (CityTable("Equip").ContainsKey(slot.value.ToString())) GiveEquip(role, slot.value, reply);
-                else GiveItem(role, slot.value, 1, reply);
+                if (CityTable("Equip").ContainsKey(slot.value.ToString())) CityGiveEquip(role, slot.value, reply);
+                else CityGiveItem(role, slot.value, 1, reply);
             }
-            return Money(role, reply.Add(Opcode.SCPlayerMarket, market));
+            return CityMoney(role, reply.Add(Opcode.SCPlayerMarket, market));
         }
 
         /// <summary>A mall prop: the ItemShop row's items for its diamond.</summary>
@@ -313,7 +313,7 @@ namespace GameServer
             int diamond = int.Parse(row[5]);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
             role.Diamond -= diamond;
-            return Money(role, GiveItem(role, int.Parse(row[3]), int.Parse(row[4]), new Reply()));
+            return CityMoney(role, CityGiveItem(role, int.Parse(row[3]), int.Parse(row[4]), new Reply()));
         }
 
         /// <summary>A mall function: the NormalShop row is bought once for its diamond. (A skill row is
@@ -325,7 +325,7 @@ namespace GameServer
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
             role.Diamond -= diamond;
             role.Shop.items.Add(id);
-            return Money(role, new Reply().Add(Opcode.SCPlayerShop, role.Shop));
+            return CityMoney(role, new Reply().Add(Opcode.SCPlayerShop, role.Shop));
         }
 
         /// <summary>Diamond for gold (CoinExchange row: gold by level, diamond by the exchange's number),
@@ -333,18 +333,18 @@ namespace GameServer
         Reply ExchangeGold(Role role, int times)
         {
             var row = CityTable("CoinExchange")["1"];
-            int limit = int.Parse(VipRow(role)[4]), done = 0;
-            var steps = Ints(row[3]);
+            int limit = int.Parse(CityVipRow(role)[4]), done = 0;
+            var steps = CityInts(row[3]);
             for (; done < times && role.GoldExchanges < limit; done++)
             {
-                int diamond = Ints(row[4])[Math.Max(0, Array.FindLastIndex(steps, s => role.GoldExchanges + 1 >= s))];
+                int diamond = CityInts(row[4])[Math.Max(0, Array.FindLastIndex(steps, s => role.GoldExchanges + 1 >= s))];
                 if (role.Diamond < diamond) break;
                 role.Diamond -= diamond;
-                role.Gold += Tier(Ints(row[2]), role.Exp.level);
+                role.Gold += CityTier(CityInts(row[2]), role.Exp.level);
                 role.GoldExchanges++;
             }
             if (done == 0) return new Reply().Error(role.GoldExchanges >= limit ? CityLimit : CityDiamondShort);
-            return Money(role, new Reply().Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges }));
+            return CityMoney(role, new Reply().Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges }));
         }
     }
 }
