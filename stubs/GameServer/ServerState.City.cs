@@ -246,8 +246,9 @@ namespace GameServer
             bool shop = r.Body<CSResetMarket>().type == MarketType.Shop;
             var row = CityTable(shop ? "Shop" : "BlackMarket")["1"];
             int times = (shop ? market.manuallyResetShopTimes : market.manuallyResetBlackMarketTimes) + 1;
-            var steps = CityInts(row[2]);
-            int cost = CityInts(row[3])[Math.Max(0, Array.FindLastIndex(steps, s => times >= s))];
+            int at = shop ? 2 : 3;
+            var steps = CityInts(row[at]);
+            int cost = CityInts(row[at + 1])[Math.Max(0, Array.FindLastIndex(steps, s => times >= s))];
             if ((shop ? role.Gold : role.Diamond) < cost) return new Reply().Error(shop ? CityGoldShort : CityDiamondShort);
             if (shop)
             {
