@@ -175,6 +175,20 @@ public class CityTests
     }
 
     [Fact]
+    public void J19_VipPagesTurnAndTheirBuyButtonIsNotOpen()
+    {
+        Enter("city19");
+        Play.Click("UIMainBar/sp_head");
+        Play.Click("UIUserinfo/Container/btn_vip");
+        Assert.Equal("Vip1", Play.Label("UIVip/Title/Name"));
+        Assert.Equal("0/100", Play.Label("UIVip/VipSlider/ValueLabel"));
+        Play.Click("UIVip/ArrowGroup/ArrowRight");
+        Assert.Equal("Vip2", Play.Label("UIVip/Title/Name"));
+        Play.Click("UIVip/btn_buy");
+        Assert.Contains("功能尚未开放", Play.Show("UITips(Clone)"));
+    }
+
+    [Fact]
     public void J20_GoldExchangeOnceThenAllUpToTheVipCount()
     {
         Enter("city20");
