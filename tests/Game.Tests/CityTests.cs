@@ -62,7 +62,7 @@ public class CityTests
         Play.Click(Smith + "commonLayout/option/btn_bag");
         Play.Click(Smith + "cleanAttrLayout/btn_recast");
         Play.Click("UIPopup2/buttons/btn_ok");
-        Play.Wait(1);
+        Assert.True(Play.IsOpen(Smith + "cleanAttrLayout/ScrollView/Grid/attributeItem(Clone)/effect_ui_shuxingtisheng"));
         Assert.Equal(600, User.NormalMoney);
         Play.Click(Smith + "cleanAttrLayout/btn_advancedRecast");
         Play.Click("UIPopup2/buttons/btn_ok");
@@ -74,7 +74,7 @@ public class CityTests
         Play.Click(Smith + "upgradeLayout/btn_upgrade");
         Play.Click("UIPopup/buttons/btn_ok");
         Play.Click("UIBlacksmithPopup/upgradePopup/btn_upgrade");
-        Play.Wait(1);
+        Assert.True(Play.IsOpen(Smith + "upgradeLayout/item_1/effect_ui_zhuangbeishengji"));
         Assert.Equal(10, Items.GetItem<Equip>("P1").Level);
         Assert.Equal("当前等级10，可升级到20级", Play.Label(Smith + "upgradeLayout/actionBg/Label"));
 
