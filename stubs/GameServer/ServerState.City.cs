@@ -40,6 +40,9 @@ namespace GameServer
             handlers[10049] = r => ExchangeGold(r.Role, int.MaxValue);
         }
 
+        /// <summary>The start-up part of the city: the mall functions bought.</summary>
+        partial void EnterGameCity(Role role, Reply reply) => reply.Add(Opcode.SCPlayerShop, role.Shop);
+
         static readonly Dictionary<string, Dictionary<string, string[]>> cityTables = new Dictionary<string, Dictionary<string, string[]>>();
 
         /// <summary>A client table (Resources/Tables/name.txt) by its first cell.</summary>
@@ -66,10 +69,10 @@ namespace GameServer
         static Reply CityMoney(Role role, Reply reply) => reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
 
         /// <summary>Adds items to the bag's stack of that item (a new stack when there is none).</summary>
-        static Reply CityGiveItem(Role role, int itemId, int number, Reply reply)
+        Reply CityGiveItem(Role role, int itemId, int number, Reply reply)
         {
             var item = role.Items.FirstOrDefault(i => i.itemId == itemId && i.containerType == ContainerType.Bag);
-            if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId, itemId = itemId, containerType = ContainerType.Bag });
+            if (item == null) role.Items.Add(item = new SCPlayerItem { id = role.Items.Any(i => i.id == "I" + itemId) ? "I" + itemId + "_" + cityNextId++ : "I" + itemId, itemId = itemId, containerType = ContainerType.Bag });
             item.number += number;
             return reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
         }

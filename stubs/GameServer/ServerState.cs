@@ -79,6 +79,7 @@ namespace GameServer
         partial void RegisterArena();
         partial void RegisterSocial();
         partial void EnterGameSocial(Role role, Reply reply);
+        partial void EnterGameCity(Role role, Reply reply);
 
         public Reply Apply(MainBody main)
         {
@@ -189,6 +190,7 @@ namespace GameServer
                  .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges })
                  .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });
             EnterGameSocial(role, reply);
+            EnterGameCity(role, reply);
             return reply;
         }
     }
