@@ -50,6 +50,9 @@ namespace GameServer
             handlers[10003] = StartBattle;
             handlers[10004] = RoundEnd;
             handlers[10015] = ReceiveStageReward;
+            handlers[10011] = r => LearnSkill(r, r.Body<CSLearSKill>().id, false);
+            handlers[10043] = r => LearnSkill(r, r.Body<CSLearSKillUseDiamond>().id, true);
+            handlers[10012] = UseSkillSet;
         }
 
         /// <summary>The stage's rounds in order, by stage type as the client's MapDescModel has them.</summary>
@@ -143,6 +146,41 @@ namespace GameServer
             }
             r.Role.Diamond += stage.StarThreeAwardCount;
             return reply.Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = r.Role.Diamond });
+        }
+
+        /// <summary>Learns a skill of the role's career (RoleTable) not learned yet: for its gold at
+        /// its level (SkillTable Gold, NeedLevel), or for its diamonds at any level.</summary>
+        Reply LearnSkill(Request r, int id, bool diamond)
+        {
+            var role = r.Role;
+            var skill = Table<SkillTableTD>("SkillTable").FirstOrDefault(t => t.Id == id);
+            var career = Table<RoleTableTD>("RoleTable").FirstOrDefault(t => t.Id == role?.Data.career);
+            if (skill == null || career == null || !Ints(career.Skills).Contains(id) || role.Skills.skills.Contains(id)) return new Reply().Error(12);
+            var reply = new Reply();
+            if (diamond)
+            {
+                if (skill.Diamond <= 0 || role.Diamond < skill.Diamond) return reply.Error(13);
+                role.Diamond -= skill.Diamond;
+                reply.Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
+            }
+            else
+            {
+                if (role.Exp.level < skill.NeedLevel || role.Gold < skill.Gold) return reply.Error(13);
+                role.Gold -= skill.Gold;
+                reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
+            }
+            role.Skills.skills.Add(id);
+            return reply.Add(Opcode.SCPlayerSkill, role.Skills);
+        }
+
+        /// <summary>The skill slots as saved: learned skills only.</summary>
+        Reply UseSkillSet(Request r)
+        {
+            var slots = r.Body<CSUseSkillSet>().slots;
+            if (slots.Any(s => !r.Role.Skills.skills.Contains(s.value))) return new Reply().Error(14);
+            r.Role.SkillSlots.positions.Clear();
+            r.Role.SkillSlots.positions.AddRange(slots);
+            return new Reply().Add(Opcode.SCPlayerSkillPositoin, r.Role.SkillSlots);
         }
 
         /// <summary>Adds exp and raises the level while the exp reaches the level's cap (LevelExp).</summary>

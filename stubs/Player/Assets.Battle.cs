@@ -22,6 +22,18 @@ namespace Player
                 ["UISelectBattles/Grid/item3"] = "CheckPointItem",
                 ["UISelectBattles/Grid/item4"] = "CheckPointItem",
                 ["UISelectBattles/Grid/item5"] = "CheckPointItem",
+                // The skill window: one option a skill type (1 attack, 2 magic, 3 ultimate, 4 passive),
+                // the learn button's label with its gold icon, the description's three widgets.
+                ["UILearnOrChangeSkill/skillList/options/option1"] = "GameButton",
+                ["UILearnOrChangeSkill/skillList/options/option2"] = "GameButton",
+                ["UILearnOrChangeSkill/skillList/options/option3"] = "GameButton",
+                ["UILearnOrChangeSkill/skillList/options/option4"] = "GameButton",
+                ["UILearnOrChangeSkill/skillList/btn_learnSkill/Label"] = "UILabel",
+                ["UILearnOrChangeSkill/skillList/btn_learnSkill/Label/icon"] = "UISprite",
+                ["UILearnOrChangeSkill/skillList/skillDesc/desc/lab_attr"] = "UILabel",
+                ["UILearnOrChangeSkill/skillList/skillDesc/desc/line"] = "UISprite",
+                ["UILearnOrChangeSkill/skillList/skillDesc/desc/lab_desc"] = "UILabel",
+                ["UILearnOrChangeSkill/Prefabs/skillItem"] = "GameLearnSkill",
             };
             // The map's ten points, one per world map of a page (StageDegree's CheckIdList).
             for (int i = 1; i <= 10; i++) table["UIMap/points/point" + i] = "CheckPointTableItem";

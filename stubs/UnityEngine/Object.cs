@@ -163,7 +163,8 @@ namespace UnityEngine
         /// <summary>A grown component stands for one a prefab held: its BindComponent method, if it
         /// has one, runs once, as when the prefab was made; then its inspector references to objects
         /// (Transform, GameObject, a component) still empty point at placeholder objects named after
-        /// the field, beside its own object so that they are not taken for its children.</summary>
+        /// the field, beside its own object so that they are not taken for its children; an empty
+        /// list of components (List&lt;T&gt;) holds those its children carry, in their order.</summary>
         Component Grow(Type type)
         {
             var c = AddComponent(type);
@@ -177,6 +178,16 @@ namespace UnityEngine
                 if (f.FieldType == typeof(GameObject)) f.SetValue(c, home.Find(f.Name).gameObject);
                 else if (f.FieldType == typeof(Transform)) f.SetValue(c, home.Find(f.Name));
                 else if (CanGrow(f.FieldType)) f.SetValue(c, home.Find(f.Name).gameObject.GetComponent(f.FieldType));
+                else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) && CanGrow(f.FieldType.GetGenericArguments()[0]))
+                {
+                    var list = (System.Collections.IList)Activator.CreateInstance(f.FieldType);
+                    foreach (var child in tr.children)
+                    {
+                        var item = child.gameObject.Find(f.FieldType.GetGenericArguments()[0]);
+                        if (item != null) list.Add(item);
+                    }
+                    f.SetValue(c, list);
+                }
             }
             return c;
         }
