@@ -53,6 +53,8 @@ namespace GameServer
             handlers[10011] = r => LearnSkill(r, r.Body<CSLearSKill>().id, false);
             handlers[10043] = r => LearnSkill(r, r.Body<CSLearSKillUseDiamond>().id, true);
             handlers[10012] = UseSkillSet;
+            handlers[10017] = AutoBattle;
+            handlers[10059] = MedalUpgrade;
         }
 
         /// <summary>The stage's rounds in order, by stage type as the client's MapDescModel has them.</summary>
@@ -181,6 +183,29 @@ namespace GameServer
             r.Role.SkillSlots.positions.Clear();
             r.Role.SkillSlots.positions.AddRange(slots);
             return new Reply().Add(Opcode.SCPlayerSkillPositoin, r.Role.SkillSlots);
+        }
+
+        /// <summary>The auto-battle setting as sent.</summary>
+        Reply AutoBattle(Request r)
+        {
+            var m = r.Body<CSPlayerAutoBattle>();
+            r.Role.AutoBattle = new SCPlayerAutoBattle { useSkill = m.useSkill };
+            r.Role.AutoBattle.sellItems.AddRange(m.sellItems);
+            return new Reply().Add(Opcode.SCPlayerAutoBattle, r.Role.AutoBattle);
+        }
+
+        /// <summary>The next badge (Medal table) for its gold and diamonds (UpCoin, UpDiamond).</summary>
+        Reply MedalUpgrade(Request r)
+        {
+            var role = r.Role;
+            var next = Table<MedalTD>("Medal").FirstOrDefault(t => t.Id == role.Medal + 1);
+            if (next == null || role.Gold < next.UpCoin || role.Diamond < next.UpDiamond) return new Reply().Error(15);
+            role.Gold -= next.UpCoin;
+            role.Diamond -= next.UpDiamond;
+            role.Medal = next.Id;
+            return new Reply().Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold })
+                              .Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond })
+                              .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });
         }
 
         /// <summary>Adds exp and raises the level while the exp reaches the level's cap (LevelExp).</summary>
