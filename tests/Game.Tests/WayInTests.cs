@@ -5,7 +5,7 @@ public class WayInTests
 {
     const string Card = "UISelectRole/panel/grid/roleItem(Clone)";
 
-    static void CreateRole(string name)
+    internal static void CreateRole(string name)
     {
         Play.Click("UILogin/select/btn_enterGame");
         Play.Wait(1);

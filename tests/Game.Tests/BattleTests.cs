@@ -1,0 +1,262 @@
+using System.Linq;
+using S1;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The stage battle (J7), the stage map (J8), skills (J9), the badge (J10), the auto-battle
+/// setting, and the battle rules they rest on.</summary>
+public class BattleTests
+{
+    const string Result = "UIBattleBar/battleResult";
+
+    static GameServer.Role ServerRole(string account) => Player.Scenes.Server.State.Accounts[account].Roles[0];
+
+    /// <summary>A new role in the game, its first stage started.</summary>
+    static void Enter(string account)
+    {
+        Play.Start(account);
+        WayInTests.CreateRole(account);
+        Play.Wait(6);
+    }
+
+    /// <summary>Stage 1 won (its fight takes about 20 s); the guide that follows clicked away.</summary>
+    static void WinStageOne()
+    {
+        Play.Wait(25);
+        Play.Click("UIGuide/Mask");
+        Play.Click("UIGuide/Mask");
+    }
+
+    [Fact]
+    public void J7_AStageWonShowsItsStarsAndNextStartsTheNextStage()
+    {
+        Enter("j7win");
+        Assert.Equal(1, BattleSystem.Instance.CurMapDataModel.ID);
+        WinStageOne();
+
+        var record = GameClient.Instance.checkDataList[1];
+        Assert.Equal(3, record.star);
+        Assert.InRange(record.useTime, 10, 90);
+        Assert.Equal(2, GameClient.Instance.m_UserData.n_curMaxMapID);
+        Assert.Contains(GameCenter.LocalizeManager.Get("nextLevel"), Play.Label(Result + "/btn_next/Label"));
+        Assert.Equal(1100, GameClient.Instance.m_UserData.NormalMoney);
+
+        Play.Click(Result + "/btn_next");
+        Play.Wait(1);
+        Assert.False(Play.IsOpen(Result));
+        Assert.Equal(2, BattleSystem.Instance.CurMapDataModel.ID);
+        Assert.Equal(2, ServerRole("j7win").BattleStage);
+    }
+
+    [Fact]
+    public void J7_TheTimeLimitKillsThePlayerAndPreviousGoesBackAStage()
+    {
+        Play.Start("j7lose");
+        WayInTests.CreateRole("j7lose");
+        for (int id = 1; id <= 4; id++) ServerRole("j7lose").Stages.Add(new SCPlayerStageData { id = id, star = 3, useTime = 30 });
+        Play.Start("j7lose");
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Wait(6);
+        Assert.Equal(5, BattleSystem.Instance.CurMapDataModel.ID);
+
+        // Stage 5's time limit is 20 s of fight, too short for its rounds: the player dies by it.
+        Assert.True(PlayerLoop.RunUntil(() => !BattleActorMgr.Instance.ActorPlayer.Alive, 40));
+        Assert.Equal(20, BattleSystem.Instance.FightTime, 1);
+        Play.Wait(1);
+        Play.Click("UIGuide/Mask");
+        Play.Click("UIGuide/Mask");
+        Assert.Equal(GameCenter.LocalizeManager.Get("prevLevel"), Play.Label(Result + "/btn_next/Label"));
+        Assert.Equal("", Play.Label(Result + "/lab_passTime"));
+        Assert.False(GameClient.Instance.checkDataList.ContainsKey(5));
+
+        Play.Click(Result + "/btn_next");
+        Play.Wait(1);
+        Assert.Equal(4, BattleSystem.Instance.CurMapDataModel.ID);
+        Assert.True(BattleActorMgr.Instance.ActorPlayer.Alive);
+    }
+
+    [Fact]
+    public void J8_TheMapEntersAChosenStageAndClaimsThe3StarRewardOnce()
+    {
+        Enter("j8");
+        WinStageOne();
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_feiting");
+        Play.Click("UIMap/points/point1");
+        Assert.Equal(GameCenter.LocalizeManager.Get("checkGetReward"), Play.Label("UISelectBattles/Grid/item1/btn_click/Label"));
+
+        Play.Click("UISelectBattles/Grid/item1/btn_click");
+        Play.Wait(1);
+        Assert.Equal(110, GameClient.Instance.m_UserData.n_HighMoney);
+        Assert.Equal(1, GameClient.Instance.checkDataList[1].received);
+        Assert.Equal(1, ServerRole("j8").Stages.Single().received);
+
+        Play.Click("UISelectBattles/Grid/item2/btn_click");
+        Play.Wait(1);
+        Assert.Equal(2, BattleSystem.Instance.CurMapDataModel.ID);
+        Assert.Equal(2, ServerRole("j8").BattleStage);
+    }
+
+    [Fact]
+    public void J9_ASkillCastByHandCostsItsManaAndTooLittleManaShowsTheTip()
+    {
+        Enter("j9cast");
+        Play.Wait(2);
+        var player = BattleActorMgr.Instance.ActorPlayer as BattleActor;
+        player.Mana = 30;
+        Play.Click("UIBattleBar/skill_bar/skills/skill_2");
+        Assert.Contains(GameCenter.LocalizeManager.Get("NoEnoughMP"), Play.Show("UITips(Clone)"));
+        Assert.Equal(30, player.Mana);
+
+        player.Mana = 100;
+        Play.Click("UIBattleBar/skill_bar/skills/skill_2");
+        Play.Wait(1);
+        Assert.Equal(60, player.Mana);
+        Assert.Throws<System.ArgumentException>(() => Play.Click("UIBattleBar/skill_bar/skills/skill_2"));
+    }
+
+    [Fact]
+    public void J9_ASkillLearnedForGoldIsEquippedAndSaved()
+    {
+        Enter("j9learn");
+        Play.Click("UIBattleBar/skill_bar/btn_study_skill");
+        Play.Click("UILearnOrChangeSkill/skillList/options/option4");
+        Play.Click("UILearnOrChangeSkill/skillList/btn_learnSkill");
+        Play.Wait(1);
+        Assert.Contains(105, GameClient.Instance.list_LearnedSkills);
+        Assert.Equal(700, GameClient.Instance.m_UserData.NormalMoney);
+        Assert.Equal(GameCenter.LocalizeManager.Get("replaceSkill"), Play.Label("UILearnOrChangeSkill/skillList/btn_learnSkill/Label"));
+
+        Play.Click("UILearnOrChangeSkill/skillList/btn_learnSkill");
+        Play.Click("UILearnOrChangeSkill/skill_bar/btn_SaveSkill");
+        Play.Wait(1);
+        Assert.False(Play.IsOpen("UILearnOrChangeSkill"));
+        Assert.Equal(105, GameClient.Instance.arr_equipSkills[4]);
+        Assert.Contains(ServerRole("j9learn").SkillSlots.positions, p => p.key == 5 && p.value == 105);
+        Assert.Equal("skill_105", Play.Show("UIBattleBar/skill_bar/skills/skill_5/icon").Split('[', ']')[1].Replace("sprite ", ""));
+    }
+
+    [Fact]
+    public void J9_LearningRefusesALockedSkillForGoldAndTakesItForDiamonds()
+    {
+        Enter("j9diamond");
+        MessagesSend.LearnSkill(103);
+        Play.Wait(1);
+        Assert.DoesNotContain(103, GameClient.Instance.list_LearnedSkills);
+        Assert.Equal(1000, GameClient.Instance.m_UserData.NormalMoney);
+
+        MessagesSend.LearnSkillByDiamond(103);
+        Play.Wait(1);
+        Assert.Contains(103, GameClient.Instance.list_LearnedSkills);
+        Assert.Equal(50, GameClient.Instance.m_UserData.n_HighMoney);
+    }
+
+    [Fact]
+    public void J10_TheBadgeUpgradesForItsCost()
+    {
+        Enter("j10");
+        Play.Click("UIBattleBar/skill_bar/badge/badgeIcon");
+        Play.Click("UIBadge/Container/btn_riseBadge");
+        Play.Wait(1);
+        Assert.Equal(1, GameClient.Instance.m_UserData.n_badge);
+        Assert.Equal(1, ServerRole("j10").Medal);
+        Assert.Equal(900, GameClient.Instance.m_UserData.NormalMoney);
+        Assert.Equal(90, GameClient.Instance.m_UserData.n_HighMoney);
+        var badge = Singleton<BadgeMgr>.Instance.GetDataById(1).Td.Level;
+        Assert.Equal(badge, Play.Label("UIBadge/Container/lab_name"));
+        Assert.Equal(badge, Play.Label("UIBattleBar/skill_bar/badge/Label"));
+    }
+
+    [Fact]
+    public void AutoBattleSettingShowsTheSettingAndSavesIt()
+    {
+        Enter("afk");
+        Play.Click("UIBattleBar/btn_AFKSetting");
+        Assert.Contains("[toggle off]", Play.Show("UIAFKSetting/Container/tog_useSkill"));
+        Player.Screen.Set("UIAFKSetting/Container/tog_useSkill", "true");
+        Player.Screen.Set("UIAFKSetting/Container/sell/tog_quality2", "true");
+        Play.Click("UIAFKSetting/Container/btn_save");
+        Play.Wait(1);
+
+        Assert.False(Play.IsOpen("UIAFKSetting"));
+        Assert.True(GameClient.Instance.IsAutoFight);
+        var saved = ServerRole("afk").AutoBattle;
+        Assert.True(saved.useSkill);
+        Assert.Equal(new[] { false, true, false, false, false }, saved.sellItems.OrderBy(s => s.key).Select(s => s.value));
+        Play.Click("UIBattleBar/btn_AFKSetting");
+        Assert.Contains("[toggle on]", Play.Show("UIAFKSetting/Container/sell/tog_quality2"));
+    }
+
+    [Fact]
+    public void ARoundEndsWhenItsKillsReachItsCount()
+    {
+        Enter("round");
+        var barracks = BattleSystem.Instance.MonsterBattacks;
+        int count = BattleSystem.Instance.RoundsDesc[0].list_WaveData.Sum(w => w.MonsterCount);
+        int frame = 0, reached = -1;
+        Assert.True(PlayerLoop.RunUntil(() =>
+        {
+            frame++;
+            if (BattleSystem.Instance.CurRoundCount > 0) return true;
+            if (reached < 0 && barracks.CurRoundKilledMonsterCount >= count) reached = frame;
+            return false;
+        }, 30));
+        // The round ends in the frame after its last kill, and not before it.
+        Assert.Equal(3, count);
+        Assert.True(reached > 0);
+        Assert.InRange(frame - reached, 0, 1);
+        Assert.Equal(count, barracks.CurRoundKilledMonsterCount);
+    }
+
+    [Theory]
+    [InlineData(10, 3)]
+    [InlineData(90, 3)]
+    [InlineData(91, 2)]
+    [InlineData(180, 2)]
+    [InlineData(181, 1)]
+    public void TheStarsOfAWonStageComeFromItsFightTime(long useTime, int stars)
+    {
+        var stage = GameServer.ServerState.Table<StageTD>("Stage").First(s => s.ID == 1);
+        Assert.Equal("300,180,90", stage.Conditions);
+        Assert.Equal(stars, GameServer.ServerState.Stars(stage, useTime));
+    }
+
+    [Fact]
+    public void DamageThroughImplSingleDamageTakesTheCriticalAndBlockBranches()
+    {
+        Enter("damage");
+        Play.Wait(2);
+        BattleSystem.Instance.GameState = GameState.Pause;
+        var player = (BattleActor)BattleActorMgr.Instance.ActorPlayer;
+        var monster = BattleSystem.Instance.MonsterBattacks.CreatedMonsters.First(m => m.Alive);
+        player.Attributes.GetAttr(BattleAttribute.AttrType.HitValue).val = 100;
+        monster.Attributes.GetAttr(BattleAttribute.AttrType.HitValue).val = 100;
+        player.Attributes.GetAttr(BattleAttribute.AttrType.DodgeValue).val = 0;
+        monster.Attributes.GetAttr(BattleAttribute.AttrType.DodgeValue).val = 0;
+
+        // Critical: every roll is within 10000 / 10000, and the number shows in the critical colour.
+        player.Attributes.GetAttr(BattleAttribute.AttrType.Critical).val = 10000;
+        monster.Attributes.GetAttr(BattleAttribute.AttrType.BlockRate).val = -1;
+        int hp = monster.HP;
+        BattleSkill.ImplSingleDamage(null, player, monster, BattleSkillManager.Instance.CreateSkillInstance(101, player, Vector3.zero));
+        int dealt = hp - monster.HP;
+        Assert.True(dealt > 0);
+        Assert.Contains(GameString.SetStringColor(dealt.ToString(), GameString.eColor.HURT_Crit), Play.Show("HurtParent"));
+
+        // Block: the player blocks every hit, takes the damage less its Block, and shows "block".
+        player.Attributes.GetAttr(BattleAttribute.AttrType.BlockRate).val = 100;
+        player.Attributes.GetAttr(BattleAttribute.AttrType.Block).val = 3;
+        hp = player.HP;
+        BattleSkill.ImplSingleDamage(null, monster, player, BattleSkillManager.Instance.CreateSkillInstance(((BattleActorMonster)monster).NormalSkill, monster, Vector3.zero));
+        string blocked = GameCenter.LocalizeManager.GetFormat("block", hp - player.HP);
+        Assert.Contains(GameString.SetStringColor(blocked, GameString.eColor.HURT_Crit), Play.Show("HurtParent"));
+
+        // No critical and no block: a plain hit.
+        player.Attributes.GetAttr(BattleAttribute.AttrType.Critical).val = -1;
+        hp = monster.HP;
+        BattleSkill.ImplSingleDamage(null, player, monster, BattleSkillManager.Instance.CreateSkillInstance(101, player, Vector3.zero));
+        Assert.DoesNotContain(GameString.SetStringColor((hp - monster.HP).ToString(), GameString.eColor.HURT_Crit), Play.Show("HurtParent"));
+    }
+}
