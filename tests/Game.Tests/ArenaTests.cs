@@ -79,6 +79,8 @@ public class ArenaTests
         long foeRank = Role("N1c").ArenaRanking, ownRank = Role("N1").ArenaRanking;
         Play.Click("UIArena/Player_3/btn_Button");
         Play.Wait(1);
+        // The challenge's fight closes UIArena; the rank popup is UIArena's, so it is opened again.
+        Home("btn_jingjichang");
         MessagesSend.ArenaChallengeResult(true);
         Play.Wait(1);
 
