@@ -57,7 +57,7 @@ public class ArenaTests
     }
 
     [Fact]
-    public void J21_ArenaChangesOpponentsBuysATryFightsACopyAndShowsTheRise()
+    public void J21_ArenaChangesOpponentsBuysATryFightsACopyShowsTheRiseAndSetsItsSkills()
     {
         foreach (var foe in new[] { "A1a", "A1b", "A1c" }) Enter(foe, foe);
         Enter("a1", "A1");
@@ -89,6 +89,17 @@ public class ArenaTests
         Play.Wait(1);
         Assert.Contains("没有剩余挑战次数", Play.Show("UITips(Clone)"));
         Assert.True(Play.IsOpen("UIArena"));
+
+        Play.Click("UIArena/btn_skill");
+        Play.Click("UILearnOrChangeSkill/skillList/options/option4");
+        Play.Click("UILearnOrChangeSkill/skillList/btn_learnSkill");
+        Play.Wait(1);
+        Play.Click("UILearnOrChangeSkill/skillList/btn_learnSkill");
+        Play.Click("UILearnOrChangeSkill/skill_bar/btn_SaveSkill");
+        Play.Wait(1);
+        Assert.False(Play.IsOpen("UILearnOrChangeSkill"));
+        Assert.Equal(105, GameClient.Instance.arr_arenaSkills[4]);
+        Assert.Contains(Role("A1").ArenaSkills, p => p.key == 5 && p.value == 105);
     }
 
     /// <summary>A lost challenge leaves the rankings, a won one swaps them; both sides read it in UIArenaInfo.</summary>
