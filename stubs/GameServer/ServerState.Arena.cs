@@ -36,7 +36,7 @@ namespace GameServer
             handlers[10058] = r => { r.Role.ArenaSkills.Clear(); r.Role.ArenaSkills.AddRange(r.Body<CSSetArenaSkills>().slots); return ArenaReply(r.Role); };
             handlers[10044] = r => Rows(Ranked(x => -x.Exp.level), (x, i) => (Opcode.SCLevelRanking, new SCLevelRanking { order = i, id = x.Data.id, name = x.Data.name, level = x.Exp.level, medal = x.Medal }));
             handlers[10045] = r => Rows(Ranked(x => -x.Attribute.fightingCapacity), (x, i) => (Opcode.SCPowerRanking, new SCPowerRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, medal = x.Medal }));
-            handlers[10046] = r => Rows(Ranked(x => -MaxStage(x).id).Where(x => MaxStage(x).id > 0), (x, i) => (Opcode.SCPassStageRanking, new SCPassStageRanking { order = i, id = x.Data.id, name = x.Data.name, stageId = MaxStage(x).id, time = MaxStage(x).useTime, medal = x.Medal }));
+            handlers[10046] = r => Rows(Ranked(x => -MaxStage(x).id).ThenBy(x => MaxStage(x).useTime).Where(x => MaxStage(x).id > 0), (x, i) => (Opcode.SCPassStageRanking, new SCPassStageRanking { order = i, id = x.Data.id, name = x.Data.name, stageId = MaxStage(x).id, time = MaxStage(x).useTime, medal = x.Medal }));
             handlers[10056] = r => Rows(ArenaRoles(), (x, i) => (Opcode.SCArenaRanking, new SCArenaRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, isPlayer = true, medal = x.Medal }));
             handlers[10026] = ResetLegion;
             handlers[10027] = ReceiveLegion;
@@ -78,7 +78,7 @@ namespace GameServer
             return AllRoles().OrderBy(x => x.ArenaRanking).ToList();
         }
 
-        IEnumerable<Role> Ranked(Func<Role, long> key) => ArenaRoles().OrderBy(key);
+        IOrderedEnumerable<Role> Ranked(Func<Role, long> key) => ArenaRoles().OrderBy(key);
 
         static Reply Rows<T>(IEnumerable<Role> roles, Func<Role, int, (int, T)> row)
         {
