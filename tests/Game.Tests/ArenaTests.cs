@@ -110,7 +110,7 @@ public class ArenaTests
         Enter("n1", "N1");
         Home("btn_jingjichang");
         long rank = Role("N1").ArenaRanking, foeRank = Role("N1b").ArenaRanking;
-        Fight(3, "N1c", 500);
+        Fight(3, "N1c", 100000);
         Fight(2, "N1b", 1);
         Play.Click("UIArenaRewardPopup/btn_ok");
         Play.Click("UIArena/btn_battleInfo");
