@@ -3,7 +3,6 @@
 // plainly to the role's items, equipment, gold and diamond; costs and goods come from the client's tables.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using S1;
 
@@ -43,25 +42,9 @@ namespace GameServer
         /// <summary>The start-up part of the city: the mall functions bought.</summary>
         partial void EnterGameCity(Role role, Reply reply) => reply.Add(Opcode.SCPlayerShop, role.Shop);
 
-        static readonly Dictionary<string, Dictionary<string, string[]>> cityTables = new Dictionary<string, Dictionary<string, string[]>>();
-
-        /// <summary>A client table (Resources/Tables/name.txt) by its first cell.</summary>
-        static Dictionary<string, string[]> CityTable(string name)
-        {
-            lock (cityTables)
-            {
-                if (cityTables.TryGetValue(name, out var table)) return table;
-                string dir = AppContext.BaseDirectory;
-                while (!Directory.Exists(Path.Combine(dir, "004_SolriRix"))) dir = Path.GetDirectoryName(dir);
-                table = File.ReadAllLines(Path.Combine(dir, "004_SolriRix", "Assets", "Resources", "Tables", name + ".txt"))
-                    .Where(l => l.Length > 0).Select(l => l.Split('\t').Select(c => c.Trim()).ToArray()).GroupBy(c => c[0]).ToDictionary(g => g.Key, g => g.First());
-                return cityTables[name] = table;
-            }
-        }
-
         static int[] CityInts(string cell) => cell.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
         static int CityTier(int[] list, int level) => list[Math.Min(level / 10, list.Length - 1)];
-        static int CityQuality(SCPlayerEquip e) => int.Parse(CityTable("Equip")[e.itemId.ToString()][8]);
+        static int CityQuality(SCPlayerEquip e) => int.Parse(Rows("Equip")[e.itemId.ToString()][8]);
         static SCPlayerItemPosition CityPosition(string id, int number) => new SCPlayerItemPosition { id = id, type = ContainerType.Bag, number = number };
         static SCPlayerEquip CityEquip(Role role, string id) => role.Equips.FirstOrDefault(e => e.id == id);
         int CityItemCount(Role role, int itemId) => role.Items.Where(i => i.itemId == itemId && i.containerType == ContainerType.Bag).Sum(i => i.number);
@@ -89,9 +72,9 @@ namespace GameServer
         /// says, drawn from the ValuePropLibrary rows it names.</summary>
         Reply CityGiveEquip(Role role, int itemId, Reply reply)
         {
-            var row = CityTable("Equip")[itemId.ToString()];
+            var row = Rows("Equip")[itemId.ToString()];
             var e = new SCPlayerEquip { id = "E" + role.Data.id + "_" + cityNextId++, itemId = itemId, level = 1, containerType = ContainerType.Bag };
-            var props = CityInts(row[21]).Select(id => CityTable("ValuePropLibrary")[id.ToString()]).OrderBy(c => cityRandom.Next()).ToList();
+            var props = CityInts(row[21]).Select(id => Rows("ValuePropLibrary")[id.ToString()]).OrderBy(c => cityRandom.Next()).ToList();
             foreach (var prop in props.Take(cityRandom.Next(int.Parse(row[19]), int.Parse(row[20]) + 1)))
                 (prop[1] == "1" ? e.attrs : e.skills).Add(new KIVIStruct { key = int.Parse(prop[prop[1] == "1" ? 2 : 3]), value = DrawValue(prop, e.level, false) });
             role.Equips.Add(e);
@@ -121,7 +104,7 @@ namespace GameServer
             var reply = new Reply();
             foreach (var e in r.Body<CSEquipResolve>().itemIds.Select(id => CityEquip(role, id)).Where(e => e != null && e.containerType == ContainerType.Bag).ToList())
             {
-                var row = CityTable("Equip")[e.itemId.ToString()];
+                var row = Rows("Equip")[e.itemId.ToString()];
                 role.Equips.Remove(e);
                 reply.Add(Opcode.SCPlayerItemPosition, CityPosition(e.id, 0));
                 role.Gold += int.Parse(row[12]);
@@ -139,7 +122,7 @@ namespace GameServer
             var m = r.Body<CSEquipUpGrade>();
             var role = r.Role;
             var e = CityEquip(role, m.itemInstanceId);
-            if (e == null || !CityTable("EquipUpgrade").TryGetValue(CityQuality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            if (e == null || !Rows("EquipUpgrade").TryGetValue(CityQuality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
             int gold = CityTier(CityInts(row[4]), e.level), number = CityTier(CityInts(row[3]), e.level), diamond = m.saveAttribute ? int.Parse(row[1]) : 0;
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
@@ -160,11 +143,11 @@ namespace GameServer
             var e = CityEquip(role, id);
             var list = e == null ? null : isSkill ? e.skills : e.attrs;
             var attr = list?.FirstOrDefault(k => k.key == attributeId);
-            if (attr == null || !CityTable(recast ? "EquipRecast" : "EquipClear").TryGetValue(CityQuality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            if (attr == null || !Rows(recast ? "EquipRecast" : "EquipClear").TryGetValue(CityQuality(e).ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
             int gold = recast || advanced ? 0 : int.Parse(row[1]) + e.level / 10 * int.Parse(row[2]), diamond = recast ? int.Parse(row[1]) : advanced ? int.Parse(row[4]) : 0;
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
-            var props = CityTable("ValuePropLibrary").Values.Where(c => c[1] == "1" && !isSkill || c[1] != "1" && isSkill).ToList();
+            var props = Rows("ValuePropLibrary").Values.Where(c => c[1] == "1" && !isSkill || c[1] != "1" && isSkill).ToList();
             var prop = recast ? props.Where(c => list.All(k => k.key.ToString() != c[isSkill ? 3 : 2])).OrderBy(c => cityRandom.Next()).FirstOrDefault()
                               : props.FirstOrDefault(c => c[isSkill ? 3 : 2] == attributeId.ToString());
             if (prop == null) return new Reply().Error(CityNoSuchThing);
@@ -180,9 +163,9 @@ namespace GameServer
         {
             var role = r.Role;
             var e = CityEquip(role, r.Body<CSEquipPunch>().equipId);
-            if (e == null || e.punchNumber >= int.Parse(CityTable("Equip")[e.itemId.ToString()][14])) return new Reply().Error(CityNoSuchThing);
+            if (e == null || e.punchNumber >= int.Parse(Rows("Equip")[e.itemId.ToString()][14])) return new Reply().Error(CityNoSuchThing);
             var reply = new Reply();
-            if (!CityTakeItem(role, int.Parse(CityTable("GameDesign")[(3 + e.punchNumber).ToString()][2]), 1, reply)) return new Reply().Error(CityItemShort);
+            if (!CityTakeItem(role, int.Parse(Rows("GameDesign")[(3 + e.punchNumber).ToString()][2]), 1, reply)) return new Reply().Error(CityItemShort);
             e.punchNumber++;
             return reply.Add(Opcode.SCPlayerEquip, e);
         }
@@ -207,7 +190,7 @@ namespace GameServer
             var e = CityEquip(role, m.equipId);
             var gem = e?.gems.FirstOrDefault(g => g.key == m.position);
             if (gem == null) return new Reply().Error(CityNoSuchThing);
-            int gold = int.Parse(CityTable("Gem")[gem.value.ToString()][13]);
+            int gold = int.Parse(Rows("Gem")[gem.value.ToString()][13]);
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             role.Gold -= gold;
             e.gems.Remove(gem);
@@ -219,7 +202,7 @@ namespace GameServer
         {
             var m = r.Body<CSGemSynthetic>();
             var role = r.Role;
-            if (!CityTable("Gem").TryGetValue(m.itemId.ToString(), out var row) || row[11] == "0" || m.times < 1) return new Reply().Error(CityNoSuchThing);
+            if (!Rows("Gem").TryGetValue(m.itemId.ToString(), out var row) || row[11] == "0" || m.times < 1) return new Reply().Error(CityNoSuchThing);
             int number = int.Parse(row[8]) * m.times, gold = int.Parse(row[12]) * m.times;
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             var reply = new Reply();
@@ -229,13 +212,13 @@ namespace GameServer
         }
 
         /// <summary>The role's VIP row (Vip.txt, id = level + 1).</summary>
-        static string[] CityVipRow(Role role) => CityTable("Vip")[(role.Vip.level + 1).ToString()];
+        static string[] CityVipRow(Role role) => Rows("Vip")[(role.Vip.level + 1).ToString()];
 
         /// <summary>The black market's open slots: its space and one, two or three more from the VIP
         /// levels its row names.</summary>
         public static int BlackMarketSlots(Role role)
         {
-            var row = CityTable("BlackMarket")["1"];
+            var row = Rows("BlackMarket")["1"];
             return int.Parse(row[1]) + CityInts(row[2]).Count(v => role.Vip.level >= v);
         }
 
@@ -247,7 +230,7 @@ namespace GameServer
             var role = r.Role;
             var market = role.Market;
             bool shop = r.Body<CSResetMarket>().type == MarketType.Shop;
-            var row = CityTable(shop ? "Shop" : "BlackMarket")["1"];
+            var row = Rows(shop ? "Shop" : "BlackMarket")["1"];
             int times = (shop ? market.manuallyResetShopTimes : market.manuallyResetBlackMarketTimes) + 1;
             int at = shop ? 2 : 3;
             var steps = CityInts(row[at]);
@@ -287,23 +270,23 @@ namespace GameServer
             var reply = new Reply();
             if (m.type == MarketType.Shop)
             {
-                int gold = int.Parse(CityTable("Shop")["1"][7]);
+                int gold = int.Parse(Rows("Shop")["1"][7]);
                 if (!market.shopItems.Contains(m.position)) return new Reply().Error(CityNoSuchThing);
                 if (role.Gold < gold) return new Reply().Error(CityGoldShort);
                 role.Gold -= gold;
                 market.shopItems.Remove(m.position);
-                var rows = CityTable("Equip").Keys.ToList();
+                var rows = Rows("Equip").Keys.ToList();
                 CityGiveEquip(role, int.Parse(rows[cityRandom.Next(rows.Count)]), reply);
             }
             else
             {
                 var slot = market.blackMarket.FirstOrDefault(k => k.key == m.position);
                 if (slot == null) return new Reply().Error(CityNoSuchThing);
-                int diamond = int.Parse(CityTable("BlackMarket")["1"][7].Split(',').Select(p => p.Split(':')).First(p => p[0] == slot.value.ToString())[1]);
+                int diamond = int.Parse(Rows("BlackMarket")["1"][7].Split(',').Select(p => p.Split(':')).First(p => p[0] == slot.value.ToString())[1]);
                 if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
                 role.Diamond -= diamond;
                 market.blackMarket.Remove(slot);
-                if (CityTable("Equip").ContainsKey(slot.value.ToString())) CityGiveEquip(role, slot.value, reply);
+                if (Rows("Equip").ContainsKey(slot.value.ToString())) CityGiveEquip(role, slot.value, reply);
                 else CityGiveItem(role, slot.value, 1, reply);
             }
             return CityMoney(role, reply.Add(Opcode.SCPlayerMarket, market));
@@ -313,7 +296,7 @@ namespace GameServer
         Reply BuyProp(Request r)
         {
             var role = r.Role;
-            if (!CityTable("ItemShop").TryGetValue(r.Body<CSBuyItemFromItemShop>().id.ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
+            if (!Rows("ItemShop").TryGetValue(r.Body<CSBuyItemFromItemShop>().id.ToString(), out var row)) return new Reply().Error(CityNoSuchThing);
             int diamond = int.Parse(row[5]);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
             role.Diamond -= diamond;
@@ -324,7 +307,7 @@ namespace GameServer
         /// learnt with 10043, the skill request.)</summary>
         Reply BuyFunction(Role role, int id)
         {
-            if (!CityTable("NormalShop").TryGetValue(id.ToString(), out var row) || role.Shop.items.Contains(id)) return new Reply().Error(CityNoSuchThing);
+            if (!Rows("NormalShop").TryGetValue(id.ToString(), out var row) || role.Shop.items.Contains(id)) return new Reply().Error(CityNoSuchThing);
             int diamond = int.Parse(row[6]);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
             role.Diamond -= diamond;
@@ -336,7 +319,7 @@ namespace GameServer
         /// as many times as asked, within the day's count the VIP row allows and the diamond.</summary>
         Reply ExchangeGold(Role role, int times)
         {
-            var row = CityTable("CoinExchange")["1"];
+            var row = Rows("CoinExchange")["1"];
             int limit = int.Parse(CityVipRow(role)[4]), done = 0;
             var steps = CityInts(row[3]);
             for (; done < times && role.GoldExchanges < limit; done++)

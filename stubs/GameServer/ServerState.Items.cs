@@ -3,7 +3,6 @@
 // equipment, gold and diamond; costs and values come from the client's tables.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using S1;
 
@@ -35,24 +34,11 @@ namespace GameServer
         // Error codes (zh_CN.txt keys).
         const int GoldShort = 1201, NoSuchItem = 1202, ContainerFull = 1203, DiamondShort = 1204;
 
-        static readonly Dictionary<string, Dictionary<string, string[]>> itemTables = new Dictionary<string, Dictionary<string, string[]>>();
-
-        /// <summary>A client table (Resources/Tables/name.txt) by its first cell.</summary>
-        static Dictionary<string, string[]> ItemTable(string name)
-        {
-            if (itemTables.TryGetValue(name, out var table)) return table;
-            string dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "004_SolriRix"))) dir = Path.GetDirectoryName(dir);
-            table = File.ReadAllLines(Path.Combine(dir, "004_SolriRix", "Assets", "Resources", "Tables", name + ".txt"))
-                .Where(l => l.Length > 0).Select(l => l.Split('\t')).GroupBy(c => c[0]).ToDictionary(g => g.Key, g => g.First());
-            return itemTables[name] = table;
-        }
-
-        static string[] EquipRow(int itemId) => ItemTable("Equip")[itemId.ToString()];
+        static string[] EquipRow(int itemId) => Rows("Equip")[itemId.ToString()];
         static int EquipPosition(SCPlayerEquip e) => int.Parse(EquipRow(e.itemId)[6]);
         static int IntensifyLevel(Role role, int position) => role.Body.intensify.FirstOrDefault(k => k.key == position)?.value ?? 0;
         /// <summary>The Intensify row of a level: level, effect percent, money type, cost.</summary>
-        static string[] IntensifyRow(int level) => ItemTable("Intensify").Values.FirstOrDefault(c => c[1] == level.ToString());
+        static string[] IntensifyRow(int level) => Rows("Intensify").Values.FirstOrDefault(c => c[1] == level.ToString());
 
         static SCPlayerItemPosition Position(string id, ContainerType type, int number) => new SCPlayerItemPosition { id = id, type = type, number = number };
 
@@ -85,7 +71,7 @@ namespace GameServer
             var sum = role.BareAttributes.ToDictionary(k => k.key, k => k.value);
             foreach (var e in role.Equips.Where(e => e.containerType == ContainerType.Body))
             {
-                var prop = ItemTable("BasePropLibrary")[EquipRow(e.itemId)[15]];
+                var prop = Rows("BasePropLibrary")[EquipRow(e.itemId)[15]];
                 var values = prop[4].Split(',');
                 int value = int.Parse(values[Math.Min(e.level / 10, values.Length - 1)]);
                 int effect = int.Parse(IntensifyRow(IntensifyLevel(role, EquipPosition(e)))?[2] ?? "0");
@@ -126,8 +112,8 @@ namespace GameServer
             var role = r.Role;
             var m = r.Body<CSUseItem>();
             var item = role.Items.FirstOrDefault(i => i.id == m.id && i.containerType == ContainerType.Bag);
-            if (item == null || m.number < 1 || item.number < m.number || ItemTable("ItemPropertyTable")[item.itemId.ToString()][14] != "TRUE") return new Reply().Error(NoSuchItem);
-            var grants = ItemTable("ItemPropertyTable")[item.itemId.ToString()][15].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(g => g.Split(':')).ToList();
+            if (item == null || m.number < 1 || item.number < m.number || Rows("ItemPropertyTable")[item.itemId.ToString()][14] != "TRUE") return new Reply().Error(NoSuchItem);
+            var grants = Rows("ItemPropertyTable")[item.itemId.ToString()][15].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(g => g.Split(':')).ToList();
             if (item.number > m.number && BagFull(role, grants.Count)) return new Reply().Error(ContainerFull);
             var reply = new Reply();
             Take(role, item, m.number, reply);
@@ -169,9 +155,9 @@ namespace GameServer
                     role.Gold += int.Parse(EquipRow(equip.itemId)[11]);
                     reply.Add(Opcode.SCPlayerItemPosition, Position(id, ContainerType.Bag, 0));
                 }
-                else if (item != null && number > 0 && number <= item.number && ItemTable("ItemPropertyTable")[item.itemId.ToString()][8] == "TRUE")
+                else if (item != null && number > 0 && number <= item.number && Rows("ItemPropertyTable")[item.itemId.ToString()][8] == "TRUE")
                 {
-                    role.Gold += int.Parse(ItemTable("ItemPropertyTable")[item.itemId.ToString()][9]) * number;
+                    role.Gold += int.Parse(Rows("ItemPropertyTable")[item.itemId.ToString()][9]) * number;
                     Take(role, item, number, reply);
                 }
                 else return reply.Error(NoSuchItem);
@@ -209,7 +195,7 @@ namespace GameServer
         {
             foreach (var group in role.Items.Where(i => i.containerType == type).GroupBy(i => i.itemId).ToList())
             {
-                int limit = int.Parse(ItemTable("ItemPropertyTable").TryGetValue(group.Key.ToString(), out var row) ? row[10] : "1");
+                int limit = int.Parse(Rows("ItemPropertyTable").TryGetValue(group.Key.ToString(), out var row) ? row[10] : "1");
                 var stacks = group.ToList();
                 int total = stacks.Sum(s => s.number);
                 foreach (var s in stacks)
@@ -230,9 +216,9 @@ namespace GameServer
         Reply BagIncrease(Request r)
         {
             var role = r.Role;
-            int span = int.Parse(ItemTable("GameDesign")["5"][2]);
+            int span = int.Parse(Rows("GameDesign")["5"][2]);
             int cost = (role.BagEnlargeTimes + 1) * span;
-            if (role.BagEnlargeTimes >= int.Parse(ItemTable("GameDesign")["6"][2])) return new Reply().Error(ContainerFull);
+            if (role.BagEnlargeTimes >= int.Parse(Rows("GameDesign")["6"][2])) return new Reply().Error(ContainerFull);
             if (role.Diamond < cost) return new Reply().Error(DiamondShort);
             role.Diamond -= cost;
             role.BagEnlargeTimes++;

@@ -2,7 +2,6 @@
 // gift codes, the guide step, and the heartbeat with its pushes (offline data, announcement).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using S1;
 
@@ -160,8 +159,7 @@ namespace GameServer
         /// <summary>The row of a client table by its id (first cell, or the given one), or null.</summary>
         static string[] TableRow(string table, int id, int cell = 0)
         {
-            string path = Path.Combine(UnityEngine.PlayerLoop.ProjectRoot, "004_SolriRix", "Assets", "Resources", "Tables", table + ".txt");
-            return File.ReadAllLines(path).Select(l => l.Split('\t')).FirstOrDefault(c => c[cell].Trim() == id.ToString());
+            return Rows(table).Values.FirstOrDefault(c => c[cell] == id.ToString());
         }
 
         /// <summary>The reward a row names in its gold, diamond and "id:count,..." cells.</summary>

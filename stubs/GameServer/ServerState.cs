@@ -54,6 +54,20 @@ namespace GameServer
             public T Body<T>() where T : class => GameServerHost.Read<T>(Main.body);
         }
 
+        static readonly Dictionary<string, Dictionary<string, string[]>> rows = new Dictionary<string, Dictionary<string, string[]>>();
+
+        /// <summary>A client table (Assets/Resources/Tables/name.txt): its rows of cells by their first cell.</summary>
+        static Dictionary<string, string[]> Rows(string name)
+        {
+            lock (rows)
+            {
+                if (rows.TryGetValue(name, out var table)) return table;
+                table = System.IO.File.ReadAllLines(System.IO.Path.Combine(UnityEngine.Application.dataPath, "Resources", "Tables", name + ".txt"))
+                    .Where(l => l.Length > 0).Select(l => l.Split('\t').Select(c => c.Trim()).ToArray()).GroupBy(c => c[0]).ToDictionary(g => g.Key, g => g.First());
+                return rows[name] = table;
+            }
+        }
+
         public static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
         public ServerState()
