@@ -3,7 +3,6 @@
 // from the client's tables (ArenaReward, Vip, GameDesign, TitanCheck, CorpsCheck).
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using S1;
 
@@ -24,7 +23,7 @@ namespace GameServer
         /// <summary>Free arena fights a day, as UIArena counts them (5 - fought + bought).</summary>
         public const int ArenaFreeTimes = 5;
         readonly Random arenaRandom = new Random(1);
-        int arenaNoticeId;
+        int arenaNoticeId, arenaItemId;
 
         partial void RegisterArena()
         {
@@ -34,10 +33,10 @@ namespace GameServer
             handlers[10051] = ArenaChallenge;
             handlers[10055] = ArenaResult;
             handlers[10058] = r => { r.Role.ArenaSkills.Clear(); r.Role.ArenaSkills.AddRange(r.Body<CSSetArenaSkills>().slots); return ArenaReply(r.Role); };
-            handlers[10044] = r => Rows(Ranked(x => -x.Exp.level), (x, i) => (Opcode.SCLevelRanking, new SCLevelRanking { order = i, id = x.Data.id, name = x.Data.name, level = x.Exp.level, medal = x.Medal }));
-            handlers[10045] = r => Rows(Ranked(x => -x.Attribute.fightingCapacity), (x, i) => (Opcode.SCPowerRanking, new SCPowerRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, medal = x.Medal }));
-            handlers[10046] = r => Rows(Ranked(x => -MaxStage(x).id).ThenBy(x => MaxStage(x).useTime).Where(x => MaxStage(x).id > 0), (x, i) => (Opcode.SCPassStageRanking, new SCPassStageRanking { order = i, id = x.Data.id, name = x.Data.name, stageId = MaxStage(x).id, time = MaxStage(x).useTime, medal = x.Medal }));
-            handlers[10056] = r => Rows(ArenaRoles(), (x, i) => (Opcode.SCArenaRanking, new SCArenaRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, isPlayer = true, medal = x.Medal }));
+            handlers[10044] = r => RankRows(Ranked(x => -x.Exp.level), (x, i) => (Opcode.SCLevelRanking, new SCLevelRanking { order = i, id = x.Data.id, name = x.Data.name, level = x.Exp.level, medal = x.Medal }));
+            handlers[10045] = r => RankRows(Ranked(x => -x.Attribute.fightingCapacity), (x, i) => (Opcode.SCPowerRanking, new SCPowerRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, medal = x.Medal }));
+            handlers[10046] = r => RankRows(Ranked(x => -MaxStage(x).id).ThenBy(x => MaxStage(x).useTime).Where(x => MaxStage(x).id > 0), (x, i) => (Opcode.SCPassStageRanking, new SCPassStageRanking { order = i, id = x.Data.id, name = x.Data.name, stageId = MaxStage(x).id, time = MaxStage(x).useTime, medal = x.Medal }));
+            handlers[10056] = r => RankRows(ArenaRoles(), (x, i) => (Opcode.SCArenaRanking, new SCArenaRanking { order = i, id = x.Data.id, name = x.Data.name, power = x.Attribute.fightingCapacity, isPlayer = true, medal = x.Medal }));
             handlers[10026] = ResetLegion;
             handlers[10027] = ReceiveLegion;
             handlers[10028] = ReceiveTitan;
@@ -80,7 +79,7 @@ namespace GameServer
 
         IOrderedEnumerable<Role> Ranked(Func<Role, long> key) => ArenaRoles().OrderBy(key);
 
-        static Reply Rows<T>(IEnumerable<Role> roles, Func<Role, int, (int, T)> row)
+        static Reply RankRows<T>(IEnumerable<Role> roles, Func<Role, int, (int, T)> row)
         {
             var reply = new Reply();
             int order = 1;
@@ -125,7 +124,7 @@ namespace GameServer
         {
             var role = r.Role;
             int price = ArenaPrice(role.ArenaBuys + 1);
-            if (role.ArenaBuys >= int.Parse(TableRows("Vip").First(x => x[0] == (role.Vip.level + 1).ToString())[5])) return new Reply().Error(1052);
+            if (role.ArenaBuys >= int.Parse(Rows("Vip")[(role.Vip.level + 1).ToString()][5])) return new Reply().Error(1052);
             if (role.Diamond < price) return new Reply().Error(1053);
             role.Diamond -= price;
             role.ArenaBuys++;
@@ -135,7 +134,7 @@ namespace GameServer
         /// <summary>The n-th purchase's price: GameDesign row 16 holds "n:price" pairs (UIArena shows it on the buy button).</summary>
         static int ArenaPrice(int n)
         {
-            var pair = TableRows("GameDesign").First(x => x[0] == "16")[2].Split(',').Select(p => p.Split(':')).FirstOrDefault(p => p[0] == n.ToString());
+            var pair = Rows("GameDesign")["16"][2].Split(',').Select(p => p.Split(':')).FirstOrDefault(p => p[0] == n.ToString());
             return pair == null ? int.MaxValue : int.Parse(pair[1]);
         }
 
@@ -177,7 +176,7 @@ namespace GameServer
             ArenaNotice(opponent, role, win ? ArenaNoticeType.DefenceFailed : ArenaNoticeType.DefensiveSuccess);
             var reply = ArenaReply(role).Add(Opcode.SCPlayerArenaNotice, notice);
             if (role.ArenaRanking == old) return reply;
-            int diamond = int.Parse(TableRows("ArenaReward").First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]))[4]);
+            int diamond = int.Parse(Rows("ArenaReward").Values.First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]))[4]);
             role.Diamond += diamond;
             role.ArenaReward = new SCArenaReward { oldRanking = old, newRanking = role.ArenaRanking, diamond = diamond };
             return reply.Add(Opcode.SCArenaReward, role.ArenaReward).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
@@ -207,7 +206,7 @@ namespace GameServer
             int id = r.Body<CSReceiveLegionInvasion>().stargeid;
             if (!role.Legion.pass.Contains(id) || role.Legion.received.Contains(id)) return new Reply().Error(1027);
             role.Legion.received.Add(id);
-            var row = TableRows("CorpsCheck").First(x => x[0] == id.ToString());
+            var row = Rows("CorpsCheck")[id.ToString()];
             role.Gold += int.Parse(row[13]);
             var reply = new Reply().Add(Opcode.SCPlayerLegionInvasion, role.Legion).Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
             foreach (var p in row[14].Split(',').Select(p => p.Split(':')))
@@ -222,7 +221,7 @@ namespace GameServer
             var role = r.Role;
             var titan = role.Titan;
             var type = r.Body<CSReceiveTitanReward>().type;
-            var row = TableRows("TitanCheck").First(x => int.Parse(x[2]) <= role.Exp.level && role.Exp.level <= int.Parse(x[3]));
+            var row = Rows("TitanCheck").Values.First(x => int.Parse(x[2]) <= role.Exp.level && role.Exp.level <= int.Parse(x[3]));
             int tier = (int)type - 1, vip = tier == 0 ? 0 : int.Parse(row[8 + 2 * tier]), cost = tier == 0 ? 0 : int.Parse(row[9 + 2 * tier]);
             if (!titan.win || titan.normalReward || titan.vipReward != 0 || tier < 0 || tier > 3) return new Reply().Error(1028);
             if (role.Vip.level < vip) return new Reply().Error(1029);
@@ -235,21 +234,12 @@ namespace GameServer
         }
 
         /// <summary>Adds to the bag stack of the item, or a new stack; answers the item and its tip.</summary>
-        static void GiveItem(Role role, Reply reply, int itemId, int number)
+        void GiveItem(Role role, Reply reply, int itemId, int number)
         {
             var item = role.Items.FirstOrDefault(x => x.itemId == itemId && x.containerType == ContainerType.Bag);
-            if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId + "_" + role.Items.Count, itemId = itemId, containerType = ContainerType.Bag });
+            if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId + "_x" + (++arenaItemId), itemId = itemId, containerType = ContainerType.Bag });
             item.number += number;
             reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
-        }
-
-        /// <summary>A client table's rows (tab-separated cells, spaces stripped as the client reads them).</summary>
-        static List<string[]> TableRows(string name)
-        {
-            string dir = AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "004_SolriRix"))) dir = Path.GetDirectoryName(dir);
-            return File.ReadAllLines(Path.Combine(dir, "004_SolriRix", "Assets", "Resources", "Tables", name + ".txt"))
-                       .Where(l => l.Trim().Length > 0).Select(l => l.Replace(" ", "").Split('\t')).ToList();
         }
     }
 }
