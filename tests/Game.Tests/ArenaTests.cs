@@ -5,28 +5,6 @@ public class ArenaTests
 {
     static GameServer.Role Role(string name) => Player.Scenes.Server.State.Accounts.Values.SelectMany(a => a.Roles).Single(r => r.Data.name == name);
 
-    /// <summary>The way in with a new role on a new account; the server keeps the roles made before.</summary>
-    static void Enter(string account, string name)
-    {
-        Play.Start(account);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Type("UICreateRole/panel/inp_name", name);
-        Play.Click("UICreateRole/btn_enterGame");
-        Play.Wait(2);
-    }
-
-    /// <summary>Enters again with the role made before (the way a changed role comes back from the server).</summary>
-    static void EnterAgain(string account)
-    {
-        Play.Start(account);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Wait(2);
-    }
-
     static void Home(string button)
     {
         Play.Click("UIMainBar/buttons/btn_home/button");
@@ -59,8 +37,8 @@ public class ArenaTests
     [Fact]
     public void J21_ArenaChangesOpponentsBuysATryFightsACopyShowsTheRiseAndSetsItsSkills()
     {
-        foreach (var foe in new[] { "A1a", "A1b", "A1c" }) Enter(foe, foe);
-        Enter("a1", "A1");
+        foreach (var foe in new[] { "A1a", "A1b", "A1c" }) Play.Enter(foe, foe);
+        Play.Enter("a1", "A1");
         Home("btn_jingjichang");
         long rank = Role("A1").ArenaRanking, foeRank = Role("A1c").ArenaRanking;
 
@@ -106,8 +84,8 @@ public class ArenaTests
     [Fact]
     public void ArenaResultNoticesTellBothSides()
     {
-        foreach (var foe in new[] { "N1a", "N1b", "N1c" }) Enter(foe, foe);
-        Enter("n1", "N1");
+        foreach (var foe in new[] { "N1a", "N1b", "N1c" }) Play.Enter(foe, foe);
+        Play.Enter("n1", "N1");
         Home("btn_jingjichang");
         long rank = Role("N1").ArenaRanking, foeRank = Role("N1b").ArenaRanking;
         Fight(3, "N1c", 100000);
@@ -116,11 +94,11 @@ public class ArenaTests
         Play.Click("UIArena/btn_battleInfo");
         Assert.Equal(new[] { "你挑战N1b胜利，排名升至" + foeRank, "你挑战N1c失败，排名不变" }, Notices().Select(n => n.Substring(n.IndexOf('你'))));
 
-        EnterAgain("N1b");
+        Play.EnterAgain("N1b");
         Home("btn_jingjichang");
         Play.Click("UIArena/btn_battleInfo");
         Assert.EndsWith("N1挑战你胜利，排名降至" + rank, Notices().Single());
-        EnterAgain("N1c");
+        Play.EnterAgain("N1c");
         Home("btn_jingjichang");
         Play.Click("UIArena/btn_battleInfo");
         Assert.EndsWith("N1挑战你失败，排名不变", Notices().Single());
@@ -129,10 +107,10 @@ public class ArenaTests
     [Fact]
     public void J22_RankingsShowEveryRoleOnFourTabsWithTheOwnRowMarked()
     {
-        Enter("r1a", "R1a");
-        Enter("r1", "R1");
+        Play.Enter("r1a", "R1a");
+        Play.Enter("r1", "R1");
         Role("R1").Stages.Add(new S1.SCPlayerStageData { id = 1, star = 3, useTime = 30 });
-        EnterAgain("r1");
+        Play.EnterAgain("r1");
         Home("btn_paihangbang");
         int roles = Player.Scenes.Server.State.Accounts.Values.Sum(a => a.Roles.Count);
 
@@ -151,7 +129,7 @@ public class ArenaTests
     [Fact]
     public void J23_ExpeditionFightsTitanAndLegionClaimsTheirRewardsAndResetsTheLegion()
     {
-        Enter("e1", "E1");
+        Play.Enter("e1", "E1");
         var role = Role("E1");
         Home("btn_mijing");
         Play.Click("UIExpedition/SelectView/UIGrid/item1");
@@ -186,11 +164,11 @@ public class ArenaTests
     [Fact]
     public void TitanRewardTiersFollowTheVipLevel()
     {
-        Enter("t1", "T1");
+        Play.Enter("t1", "T1");
         var role = Role("T1");
         role.Titan.win = true;
         role.Vip.level = 3;
-        EnterAgain("t1");
+        Play.EnterAgain("t1");
         Home("btn_mijing");
         Play.Click("UIExpedition/SelectView/UIGrid/item1");
         string rows = Play.Show("UIExpedition/TitanView/RewardGrid");

@@ -9,13 +9,10 @@ public class BattleTests
 {
     const string Result = "UIBattleBar/battleResult";
 
-    static GameServer.Role ServerRole(string account) => Player.Scenes.Server.State.Accounts[account].Roles[0];
-
     /// <summary>A new role in the game, its first stage started.</summary>
     static void Enter(string account)
     {
-        Play.Start(account);
-        WayInTests.CreateRole(account);
+        Play.Enter(account);
         Play.Wait(6);
     }
 
@@ -45,20 +42,16 @@ public class BattleTests
         Play.Wait(1);
         Assert.False(Play.IsOpen(Result));
         Assert.Equal(2, BattleSystem.Instance.CurMapDataModel.ID);
-        Assert.Equal(2, ServerRole("j7win").BattleStage);
+        Assert.Equal(2, Play.Role("j7win").BattleStage);
     }
 
     [Fact]
     public void J7_TheTimeLimitKillsThePlayerAndPreviousGoesBackAStage()
     {
-        Play.Start("j7lose");
-        WayInTests.CreateRole("j7lose");
-        for (int id = 1; id <= 4; id++) ServerRole("j7lose").Stages.Add(new SCPlayerStageData { id = id, star = 3, useTime = 30 });
-        Play.Start("j7lose");
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Wait(6);
+        Play.Enter("j7lose");
+        for (int id = 1; id <= 4; id++) Play.Role("j7lose").Stages.Add(new SCPlayerStageData { id = id, star = 3, useTime = 30 });
+        Play.EnterAgain("j7lose");
+        Play.Wait(4);
         Assert.Equal(5, BattleSystem.Instance.CurMapDataModel.ID);
 
         // Stage 5's time limit is 20 s of fight, too short for its rounds: the player dies by it.
@@ -91,12 +84,12 @@ public class BattleTests
         Play.Wait(1);
         Assert.Equal(110, GameClient.Instance.m_UserData.n_HighMoney);
         Assert.Equal(1, GameClient.Instance.checkDataList[1].received);
-        Assert.Equal(1, ServerRole("j8").Stages.Single().received);
+        Assert.Equal(1, Play.Role("j8").Stages.Single().received);
 
         Play.Click("UISelectBattles/Grid/item2/btn_click");
         Play.Wait(1);
         Assert.Equal(2, BattleSystem.Instance.CurMapDataModel.ID);
-        Assert.Equal(2, ServerRole("j8").BattleStage);
+        Assert.Equal(2, Play.Role("j8").BattleStage);
     }
 
     [Fact]
@@ -134,7 +127,7 @@ public class BattleTests
         Play.Wait(1);
         Assert.False(Play.IsOpen("UILearnOrChangeSkill"));
         Assert.Equal(105, GameClient.Instance.arr_equipSkills[4]);
-        Assert.Contains(ServerRole("j9learn").SkillSlots.positions, p => p.key == 5 && p.value == 105);
+        Assert.Contains(Play.Role("j9learn").SkillSlots.positions, p => p.key == 5 && p.value == 105);
         Assert.Equal("skill_105", Play.Show("UIBattleBar/skill_bar/skills/skill_5/icon").Split('[', ']')[1].Replace("sprite ", ""));
     }
 
@@ -161,7 +154,7 @@ public class BattleTests
         Play.Click("UIBadge/Container/btn_riseBadge");
         Play.Wait(1);
         Assert.Equal(1, GameClient.Instance.m_UserData.n_badge);
-        Assert.Equal(1, ServerRole("j10").Medal);
+        Assert.Equal(1, Play.Role("j10").Medal);
         Assert.Equal(900, GameClient.Instance.m_UserData.NormalMoney);
         Assert.Equal(90, GameClient.Instance.m_UserData.n_HighMoney);
         var badge = Singleton<BadgeMgr>.Instance.GetDataById(1).Td.Level;
@@ -182,7 +175,7 @@ public class BattleTests
 
         Assert.False(Play.IsOpen("UIAFKSetting"));
         Assert.True(GameClient.Instance.IsAutoFight);
-        var saved = ServerRole("afk").AutoBattle;
+        var saved = Play.Role("afk").AutoBattle;
         Assert.True(saved.useSkill);
         Assert.Equal(new[] { false, true, false, false, false }, saved.sellItems.OrderBy(s => s.key).Select(s => s.value));
         Play.Click("UIBattleBar/btn_AFKSetting");

@@ -7,7 +7,6 @@ public class CityTests
 {
     const string Smith = "UIBlacksmith/functions/rightPanel/", Gem = "UIGem/functions/rightPanel/", Shop = "UIGloblinShop/ShopView/";
 
-    static GameServer.Role ServerRole(string account) => Player.Scenes.Server.State.Accounts[account].Roles[0];
     static PlayerItemMap Items => GameClient.Instance.ItemMap;
     static UserData User => GameClient.Instance.m_UserData;
 
@@ -15,20 +14,10 @@ public class CityTests
     /// entered again, as after a restart.</summary>
     static void Enter(string account, Action<GameServer.Role> setup = null)
     {
-        Play.Start(account);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Type("UICreateRole/panel/inp_name", "H" + account);
-        Play.Click("UICreateRole/btn_enterGame");
-        Play.Wait(2);
+        Play.Enter(account, "H" + account);
         if (setup == null) return;
-        setup(ServerRole(account));
-        Play.Start(account);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Wait(2);
+        setup(Play.Role(account));
+        Play.EnterAgain(account);
     }
 
     static void PurpleGear(GameServer.Role role)

@@ -7,24 +7,13 @@ public class ItemTests
     const string Bag = "UIBag/ItemBagComponent(Clone)";
     const string Equips = "UIRole/RoleEquipComponent(Clone)";
 
-    static void EnterGame(string name)
-    {
-        Play.Start(name);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Type("UICreateRole/panel/inp_name", name);
-        Play.Click("UICreateRole/btn_enterGame");
-        Play.Wait(2);
-    }
-
     static UserData User => GameClient.Instance.m_UserData;
     static PlayerItemMap Items => GameClient.Instance.ItemMap;
 
     [Fact]
     public void J12_RoleEnhancesOneAndAllUnequipsAndJumpsToTheBag()
     {
-        EnterGame("j12");
+        Play.Enter("j12");
         Play.Click("UIMainBar/buttons/btn_role/button");
         Assert.Equal("强化 0/1", Play.Label("UIRole/rightPanel/roleEquip/upgradeInfo/lab_lvl"));
 
@@ -59,7 +48,7 @@ public class ItemTests
     [Fact]
     public void J12_AGameIconWithTipsDataOpensTheItemTips()
     {
-        EnterGame("tips");
+        Play.Enter("tips");
         Play.Click("UIMainBar/buttons/btn_role/button");
         var icon = Player.Screen.Find("UIRole/ItemInfoComponent(Clone)/equipAttribute/GameIcon").GetComponent<GameIcon>();
         icon.SetClickTips(Singleton<ItemMgr>.Instance.GetBaseData(10001), 0, 5);
@@ -72,7 +61,7 @@ public class ItemTests
     [Fact]
     public void J13_BagUsesWearsSellsStoresTidiesBatchSellsAndExpands()
     {
-        EnterGame("j13");
+        Play.Enter("j13");
         Play.Click("UIMainBar/buttons/btn_backpack/button");
         Assert.Equal("6/50", Play.Label(Bag + "/lab_bagSize"));
         Play.Click("UIBag/btn_use");
@@ -131,7 +120,7 @@ public class ItemTests
     [Fact]
     public void ItemPositionMovesAnItemBetweenContainersWearsAndRemovesIt()
     {
-        EnterGame("pos");
+        Play.Enter("pos");
         var map = Items;
 
         map.ChangeItemInfo(new SCPlayerItemPosition { id = "I10001", type = ContainerType.Store, number = 2 });
@@ -152,7 +141,7 @@ public class ItemTests
     [Fact]
     public void IntensifyIsSentOnlyWhenTheGoldCoversTheLevelsCostAndAllOnlyBelowTheRoleLevel()
     {
-        EnterGame("cost");
+        Play.Enter("cost");
         var equip = GameClient.Instance.Equip;
 
         User.NormalMoney = 99;

@@ -22,6 +22,31 @@ static class Play
         Wait(3);
     }
 
+    /// <summary>The way in with a new role (named like the account unless named) on a new account.</summary>
+    public static void Enter(string account, string name = null)
+    {
+        Start(account);
+        Click("UILogin/select/btn_enterGame");
+        Wait(1);
+        Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Type("UICreateRole/panel/inp_name", name ?? account);
+        Click("UICreateRole/btn_enterGame");
+        Wait(2);
+    }
+
+    /// <summary>Enters again with the account's role, as after a restart (a changed role comes back from the server).</summary>
+    public static void EnterAgain(string account)
+    {
+        Start(account);
+        Click("UILogin/select/btn_enterGame");
+        Wait(1);
+        Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Wait(2);
+    }
+
+    /// <summary>The account's first role on the game-server stand-in.</summary>
+    public static GameServer.Role Role(string account) => Player.Scenes.Server.State.Accounts[account].Roles[0];
+
     public static void Wait(float seconds) => PlayerLoop.RunFor(seconds);
     public static void Click(string path) { Player.Screen.Click(path); PlayerLoop.RunFrames(2); }
     public static void Type(string path, string text) { Player.Screen.Type(path, text); PlayerLoop.RunFrames(1); }

@@ -9,31 +9,19 @@ public class SocialTests
     const string Tasks = "UITask/ScrollView/TaskGrid/";
     const string Days = "UIActivity_SevenDay/panel/Scroll View/grid/SevenDayItem(Clone)";
 
-    static void Enter(string account)
-    {
-        Play.Start(account);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Type("UICreateRole/panel/inp_name", account);
-        Play.Click("UICreateRole/btn_enterGame");
-        Play.Wait(2);
-    }
-
-    static GameServer.Role ServerRole(string account) => Player.Scenes.Server.State.Accounts[account].Roles.Single();
     static int Gold => GameClient.Instance.m_UserData.NormalMoney;
     static string Tips => Play.Show("UITips(Clone)");
 
     [Fact]
     public void J24_MailIsReadItsAttachmentsTakenOneAndAllThenDeletedOneAndAll()
     {
-        Enter("mail1");
+        Play.Enter("mail1");
         Play.Click("UIMainBar/buttons/btn_home/button");
         Play.Click("UIHomeCity/btn_youxiang");
         Assert.Equal("开服礼包", Play.Label(Mails + "EmailItem0/ExplainLabel"));
 
         Play.Click(Mails + "EmailItem0");
-        Assert.True(ServerRole("mail1").Mails.Single(m => m.id == "M1").isRead);
+        Assert.True(Play.Role("mail1").Mails.Single(m => m.id == "M1").isRead);
         Play.Click("UIEmail/RewardView/Btn_Receive");
         Assert.Equal(1500, Gold);
         Play.Click("UIEmail/Btn_ReceiveAll");
@@ -50,7 +38,7 @@ public class SocialTests
     [Fact]
     public void J14_TaskAndAchievementAreClaimedAndGoOpensTheTasksWindow()
     {
-        Enter("task1");
+        Play.Enter("task1");
         Play.Click("UIMainBar/buttons/btn_task/button");
         Play.Click(Tasks + "item2/Btn_Enter");
         Assert.True(GameClient.Instance.roleTaskPool.achievementList[1].finished);
@@ -69,7 +57,7 @@ public class SocialTests
     [Fact]
     public void J25_SignInAndSevenDayRewardAreClaimedFromActivities()
     {
-        Enter("sign1");
+        Play.Enter("sign1");
         Play.Click("UIMainBar/buttons/btn_home/button");
         Play.Click("UIHomeCity/btn_signin");
         Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
@@ -87,8 +75,8 @@ public class SocialTests
     [Fact]
     public void SignInOncePerDayAndSevenDayStatesFollowTheDaysSinceRegistration()
     {
-        Enter("sign2");
-        var role = ServerRole("sign2");
+        Play.Enter("sign2");
+        var role = Play.Role("sign2");
         long day = 24 * 3600 * 1000L;
         role.SignIn.day = 1;
         role.SignIn.receivedTime = GameServer.ServerState.Now;
@@ -116,7 +104,7 @@ public class SocialTests
     [Fact]
     public void J26_GiftCodeKnownGivesItsRewardUnknownTheFailureTipEmptySendsNothing()
     {
-        Enter("gift1");
+        Play.Enter("gift1");
         Play.Click("UIMainBar/sp_setting");
         Redeem("GIFT2026");
         Assert.Contains("兑换成功", Tips);
@@ -140,7 +128,7 @@ public class SocialTests
     [Fact]
     public void J27_VolumeSlidersSetTheAudioManager()
     {
-        Enter("set1");
+        Play.Enter("set1");
         Play.Click("UIMainBar/sp_setting");
         Player.Screen.Set("UISystemSetting/panel/BGM/scrollBar", "0.3");
         Player.Screen.Set("UISystemSetting/panel/audio/scrollBar", "0.5");
@@ -151,7 +139,7 @@ public class SocialTests
     [Fact]
     public void J27_ReselectRoleGoesBackToTheRoleList()
     {
-        Enter("set2");
+        Play.Enter("set2");
         Play.Click("UIMainBar/sp_setting");
         Play.Click("UISystemSetting/panel/btn_selectRole");
         Play.Wait(2);
@@ -162,7 +150,7 @@ public class SocialTests
     [Fact]
     public void J30_TheGuideOpensAfterTheFirstWinAdvancesOnClicksAndRecordsItsStep()
     {
-        Enter("guide1");
+        Play.Enter("guide1");
         PlayerLoop.RunUntil(() => Play.IsOpen("UIGuide"), 120);
         string first = Play.Label("UIGuide/Dialog/TxtBG/txt");
         Play.Click("UIGuide/Mask");
@@ -170,14 +158,14 @@ public class SocialTests
         Play.Click("UIGuide/Mask");
         Play.Wait(0.1f);
         Assert.False(Play.IsOpen("UIGuide"));
-        Assert.Equal(2, ServerRole("guide1").Guide);
+        Assert.Equal(2, Play.Role("guide1").Guide);
         Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
     public void J28_J31_TheAnnouncementOpensAtEntryAndTheHeadOpensThePlayerInfo()
     {
-        Enter("info1");
+        Play.Enter("info1");
         Assert.Equal(Player.Scenes.Server.State.Announcement, Play.Label("UINotice/panel/text"));
         Play.Click("UINotice/panel/btn_ok");
         Assert.False(Play.IsOpen("UINotice"));
@@ -191,13 +179,9 @@ public class SocialTests
     [Fact]
     public void J29_ARoleBackFromOfflineGetsTheOfflinePanel()
     {
-        Enter("off1");
+        Play.Enter("off1");
         Assert.False(Play.IsOpen("UIOfflinePanel"));
-        Play.Start("off1");
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Wait(2);
+        Play.EnterAgain("off1");
 
         Assert.Contains("离线时间：00小时00分钟", Play.Label("UIOfflinePanel/panel/lab_info1"));
         Assert.Contains("离线时间上限：28800", Play.Label("UIOfflinePanel/panel/lab_info1"));
@@ -208,10 +192,10 @@ public class SocialTests
     [Fact]
     public void J32_HeartbeatEvery15SecondsAndEscapeQuitsThroughThePhone()
     {
-        Enter("beat1");
-        int beats = ServerRole("beat1").Heartbeats;
+        Play.Enter("beat1");
+        int beats = Play.Role("beat1").Heartbeats;
         Play.Wait(30.5f);
-        Assert.Equal(beats + 2, ServerRole("beat1").Heartbeats);
+        Assert.Equal(beats + 2, Play.Role("beat1").Heartbeats);
 
         Input.SimulateKeyDown(KeyCode.Escape);
         Play.Wait(1);
@@ -221,7 +205,7 @@ public class SocialTests
     [Fact]
     public void J11_ChatSendsTextsToTheWorldChannelEachShownOnce()
     {
-        Enter("chat1");
+        Play.Enter("chat1");
         Play.Click("UIBattleBar/btn_chat");
         Play.Click("UIChat/chat_input_bar/btn_send");
         Assert.Contains("输入内容不能为空", Tips);
@@ -239,11 +223,7 @@ public class SocialTests
     /// <summary>The program's start again, into the account's role, on to the activities.</summary>
     static void Reenter(string account)
     {
-        Play.Start(account);
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
-        Play.Wait(2);
+        Play.EnterAgain(account);
         Play.Click("UIMainBar/buttons/btn_home/button");
         Play.Click("UIHomeCity/btn_signin");
     }

@@ -5,16 +5,6 @@ public class WayInTests
 {
     const string Card = "UISelectRole/panel/grid/roleItem(Clone)";
 
-    internal static void CreateRole(string name)
-    {
-        Play.Click("UILogin/select/btn_enterGame");
-        Play.Wait(1);
-        Play.Click(Card);
-        Play.Type("UICreateRole/panel/inp_name", name);
-        Play.Click("UICreateRole/btn_enterGame");
-        Play.Wait(2);
-    }
-
     [Fact]
     public void J1_StartChecksTheVersionLoadsTablesAndOpensLogin()
     {
@@ -68,8 +58,7 @@ public class WayInTests
     [Fact]
     public void J4_J6_RoleListDeletesAndRestoresARoleAndEntersWithIt()
     {
-        Play.Start("j4");
-        CreateRole("Hero4");
+        Play.Enter("j4", "Hero4");
         Play.Start("j4");
         Play.Click("UILogin/select/btn_enterGame");
         Play.Wait(1);
@@ -94,10 +83,8 @@ public class WayInTests
     [Fact]
     public void ServerErrorMessageShowsItsText()
     {
-        Play.Start("err1");
-        CreateRole("Twin");
-        Play.Start("err2");
-        CreateRole("Twin");
+        Play.Enter("err1", "Twin");
+        Play.Enter("err2", "Twin");
 
         Assert.Contains("4 ", Play.Show("UITips(Clone)"));
         Assert.Null(GameClient.Instance.m_UserData);
