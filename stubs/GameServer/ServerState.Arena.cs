@@ -23,7 +23,7 @@ namespace GameServer
         /// <summary>Free arena fights a day, as UIArena counts them (5 - fought + bought).</summary>
         public const int ArenaFreeTimes = 5;
         readonly Random arenaRandom = new Random(1);
-        int arenaNoticeId, arenaItemId;
+        int arenaNoticeId;
 
         partial void RegisterArena()
         {
@@ -210,7 +210,7 @@ namespace GameServer
             role.Gold += int.Parse(row[13]);
             var reply = new Reply().Add(Opcode.SCPlayerLegionInvasion, role.Legion).Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
             foreach (var p in row[14].Split(',').Select(p => p.Split(':')))
-                GiveItem(role, reply, int.Parse(p[0]), int.Parse(p[1]));
+                Give(role, int.Parse(p[0]), int.Parse(p[1]), reply);
             return reply;
         }
 
@@ -229,17 +229,8 @@ namespace GameServer
             role.Diamond -= cost;
             if (tier == 0) titan.normalReward = true; else titan.vipReward = vip;
             var reply = new Reply().Add(Opcode.SCPlayerTitan, titan).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
-            GiveItem(role, reply, int.Parse(row[6].Split(',')[0]), new[] { 1, 2, 4, 6 }[tier] * int.Parse(row[9]));
+            Give(role, int.Parse(row[6].Split(',')[0]), new[] { 1, 2, 4, 6 }[tier] * int.Parse(row[9]), reply);
             return reply;
-        }
-
-        /// <summary>Adds to the bag stack of the item, or a new stack; answers the item and its tip.</summary>
-        void GiveItem(Role role, Reply reply, int itemId, int number)
-        {
-            var item = role.Items.FirstOrDefault(x => x.itemId == itemId && x.containerType == ContainerType.Bag);
-            if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + itemId + "_x" + (++arenaItemId), itemId = itemId, containerType = ContainerType.Bag });
-            item.number += number;
-            reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
         }
     }
 }

@@ -51,15 +51,6 @@ namespace GameServer
 
         static Reply CityMoney(Role role, Reply reply) => reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }).Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
 
-        /// <summary>Adds items to the bag's stack of that item (a new stack when there is none).</summary>
-        Reply CityGiveItem(Role role, int itemId, int number, Reply reply)
-        {
-            var item = role.Items.FirstOrDefault(i => i.itemId == itemId && i.containerType == ContainerType.Bag);
-            if (item == null) role.Items.Add(item = new SCPlayerItem { id = role.Items.Any(i => i.id == "I" + itemId) ? "I" + itemId + "_" + cityNextId++ : "I" + itemId, itemId = itemId, containerType = ContainerType.Bag });
-            item.number += number;
-            return reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = item.id });
-        }
-
         /// <summary>A value drawn within a ValuePropLibrary row's range for the level (the top when asked).</summary>
         int DrawValue(string[] prop, int level, bool top)
         {
@@ -109,7 +100,7 @@ namespace GameServer
                 reply.Add(Opcode.SCPlayerItemPosition, CityPosition(e.id, 0));
                 role.Gold += int.Parse(row[12]);
                 foreach (var pair in row[13].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')))
-                    CityGiveItem(role, int.Parse(pair[0]), int.Parse(pair[1]), reply);
+                    Give(role, int.Parse(pair[0]), int.Parse(pair[1]), reply);
             }
             return CityMoney(role, reply);
         }
@@ -194,7 +185,7 @@ namespace GameServer
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             role.Gold -= gold;
             e.gems.Remove(gem);
-            return CityMoney(role, CityGiveItem(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e)));
+            return CityMoney(role, Give(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e)));
         }
 
         /// <summary>Each time, the Gem row's number of gems and gold make one of its next gem.</summary>
@@ -208,7 +199,7 @@ namespace GameServer
             var reply = new Reply();
             if (!CityTakeItem(role, m.itemId, number, reply)) return new Reply().Error(CityItemShort);
             role.Gold -= gold;
-            return CityMoney(role, CityGiveItem(role, int.Parse(row[11]), m.times, reply));
+            return CityMoney(role, Give(role, int.Parse(row[11]), m.times, reply));
         }
 
         /// <summary>The role's VIP row (Vip.txt, id = level + 1).</summary>
@@ -287,7 +278,7 @@ namespace GameServer
                 role.Diamond -= diamond;
                 market.blackMarket.Remove(slot);
                 if (Rows("Equip").ContainsKey(slot.value.ToString())) CityGiveEquip(role, slot.value, reply);
-                else CityGiveItem(role, slot.value, 1, reply);
+                else Give(role, slot.value, 1, reply);
             }
             return CityMoney(role, reply.Add(Opcode.SCPlayerMarket, market));
         }
@@ -300,7 +291,7 @@ namespace GameServer
             int diamond = int.Parse(row[5]);
             if (role.Diamond < diamond) return new Reply().Error(CityDiamondShort);
             role.Diamond -= diamond;
-            return CityMoney(role, CityGiveItem(role, int.Parse(row[3]), int.Parse(row[4]), new Reply()));
+            return CityMoney(role, Give(role, int.Parse(row[3]), int.Parse(row[4]), new Reply()));
         }
 
         /// <summary>A mall function: the NormalShop row is bought once for its diamond. (A skill row is

@@ -128,19 +128,6 @@ namespace GameServer
             reply.Add(Opcode.SCPlayerItemPosition, Position(item.id, item.containerType, item.number));
         }
 
-        void Give(Role role, int itemId, int number, Reply reply)
-        {
-            var stack = role.Items.FirstOrDefault(i => i.itemId == itemId && i.containerType == ContainerType.Bag);
-            if (stack != null) { stack.number += number; reply.Add(Opcode.SCPlayerItemPosition, Position(stack.id, ContainerType.Bag, stack.number)); }
-            else
-            {
-                stack = new SCPlayerItem { id = "I" + (nextId++), itemId = itemId, number = number, containerType = ContainerType.Bag };
-                role.Items.Add(stack);
-                reply.Add(Opcode.SCPlayerItem, stack);
-            }
-            reply.Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = stack.id });
-        }
-
         /// <summary>A sale takes the items from the bag and adds their sell gold (Equip / ItemPropertyTable).</summary>
         Reply Sell(Role role, (string id, int number)[] sales)
         {

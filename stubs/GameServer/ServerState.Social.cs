@@ -175,13 +175,7 @@ namespace GameServer
         {
             if (gold != 0) reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold += gold });
             if (diamond != 0) reply.Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond += diamond });
-            foreach (var (id, number) in items)
-            {
-                var item = role.Items.FirstOrDefault(i => i.itemId == id && i.containerType == ContainerType.Bag);
-                if (item == null) role.Items.Add(item = new SCPlayerItem { id = "I" + id, itemId = id, containerType = ContainerType.Bag });
-                item.number += number;
-                reply.Add(Opcode.SCPlayerItem, item).Add(Opcode.SCShowItem, new SCShowItem { id = id, number = number, instanceId = item.id });
-            }
+            foreach (var (id, number) in items) Give(role, id, number, reply);
             return reply;
         }
     }

@@ -68,6 +68,18 @@ namespace GameServer
             }
         }
 
+        static int itemStacks;
+
+        /// <summary>Adds items to the bag's stack of that item (a new stack when there is none), answering
+        /// the stack and its tip (20014, 20030).</summary>
+        static Reply Give(Role role, int itemId, int number, Reply reply)
+        {
+            var stack = role.Items.FirstOrDefault(i => i.itemId == itemId && i.containerType == ContainerType.Bag);
+            if (stack == null) role.Items.Add(stack = new SCPlayerItem { id = "I" + itemId + "_" + ++itemStacks, itemId = itemId, containerType = ContainerType.Bag });
+            stack.number += number;
+            return reply.Add(Opcode.SCPlayerItem, stack).Add(Opcode.SCShowItem, new SCShowItem { id = itemId, number = number, instanceId = stack.id });
+        }
+
         public static long Now => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
 
         public ServerState()
