@@ -213,10 +213,10 @@ public class UICreateRole : UIWindow
     {
         // Name table keys start at 1; first and second halves are drawn independently.
         int maxNum = RandomName.Instance.dic_RnadomName.Count + 1;
-        int ramNum = Random.Range(1, maxNum - 1);
+        int ramNum = Random.Range(1, maxNum);
 
         var index1 = ramNum > maxNum ? maxNum : ramNum;
-        ramNum = Random.Range(1, maxNum - 1);
+        ramNum = Random.Range(1, maxNum);
         var index2 = ramNum > maxNum ? maxNum : ramNum;
 
         var name = RandomName.Instance.dic_RnadomName[index1].firstName + RandomName.Instance.dic_RnadomName[index2].secondName;

@@ -1,6 +1,7 @@
 // Stand-in for the game's login and game servers: HTTP on loopback at the address config.xml
 // names. Reads each request as the client's HttpSendMsg writes it (S1.MainBody) and answers a
-// DownMessage whose id is the request id, carrying the parts the client reads for it.
+// DownMessage whose id is the request id, carrying the parts the client reads for it. A GET is a
+// download of a resource file (ServerState.ResourceFolder).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,10 +54,14 @@ namespace GameServer
                 {
                     var body = new MemoryStream();
                     ctx.Request.InputStream.CopyTo(body);
-                    byte[] answer = Handle(body.ToArray());
-                    ctx.Response.ContentType = "application/octet-stream";
-                    ctx.Response.ContentLength64 = answer.Length;
-                    ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    byte[] answer = ctx.Request.HttpMethod == "GET" ? ResourceFile(ctx.Request.Url) : Handle(body.ToArray());
+                    if (answer == null) ctx.Response.StatusCode = 404;
+                    else
+                    {
+                        ctx.Response.ContentType = "application/octet-stream";
+                        ctx.Response.ContentLength64 = answer.Length;
+                        ctx.Response.OutputStream.Write(answer, 0, answer.Length);
+                    }
                 }
                 catch (Exception e)
                 {
@@ -65,6 +70,13 @@ namespace GameServer
                 }
                 ctx.Response.Close();
             }
+        }
+
+        /// <summary>A GET of a resource file: the file of ServerState.ResourceFolder named by the url's last segment (null: none).</summary>
+        byte[] ResourceFile(Uri url)
+        {
+            string folder = State.ResourceFolder, name = Path.GetFileName(Uri.UnescapeDataString(url.AbsolutePath));
+            return folder != null && name.Length > 0 && File.Exists(Path.Combine(folder, name)) ? File.ReadAllBytes(Path.Combine(folder, name)) : null;
         }
 
         public byte[] Handle(byte[] request)

@@ -27,6 +27,10 @@ namespace GameServer
         public SCPlayerActivityData Activity = new SCPlayerActivityData();
         public SCSignInData SignIn = new SCSignInData();
         public int BagSpace = 50, StoreSpace = 50, Guide = 1, Medal = 0, GoldExchanges = 0;
+        /// <summary>The server the role was created on (listed only there).</summary>
+        public int Server;
+        /// <summary>Milliseconds the role spent in the game, each stay counted when it ends.</summary>
+        public long PlayTime;
     }
 
     public class Account
@@ -34,12 +38,18 @@ namespace GameServer
         public string Name, Id;
         public int LastServer = 1;
         public readonly List<Role> Roles = new List<Role>();
+        /// <summary>The role in the game since its entry (Data.lastLoginTime), until its stay is counted.</summary>
+        public Role Playing;
     }
 
     public partial class ServerState
     {
         public string ServerUrl;
         public int RoleLimit = 3;
+        /// <summary>A folder of resource files the version check (10070) offers at ResourceVersion, served
+        /// over HTTP at ServerUrl + "res/" (null: none; the client's own versions are answered).</summary>
+        public string ResourceFolder;
+        public int ResourceVersion = 1;
         public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
         readonly Dictionary<string, Account> sessions = new Dictionary<string, Account>();
         readonly Dictionary<string, Role> playing = new Dictionary<string, Role>();
@@ -84,7 +94,7 @@ namespace GameServer
 
         public ServerState()
         {
-            handlers[10070] = r => new Reply().Add(Opcode.SCVersionData, new SCVersionData { clientVersion = r.Body<CSCheckResource>().clientVersion, resourceVersion = r.Body<CSCheckResource>().resourceVersion });
+            handlers[10070] = CheckResource;
             handlers[10000] = Login;
             handlers[10010] = PlayerList;
             handlers[10001] = CreatePlayer;
@@ -124,6 +134,20 @@ namespace GameServer
             return token;
         }
 
+        Reply CheckResource(Request r)
+        {
+            var data = new SCVersionData { clientVersion = r.Body<CSCheckResource>().clientVersion, resourceVersion = r.Body<CSCheckResource>().resourceVersion };
+            if (ResourceFolder == null) return new Reply().Add(Opcode.SCVersionData, data);
+            data.resourceVersion = ResourceVersion;
+            data.url = ServerUrl + "res/";
+            foreach (var file in System.IO.Directory.GetFiles(ResourceFolder).OrderBy(f => f, StringComparer.Ordinal))
+            {
+                byte[] bytes = System.IO.File.ReadAllBytes(file);
+                data.resources.Add(new SCResource { name = System.IO.Path.GetFileName(file), md5 = Convert.ToHexString(System.Security.Cryptography.MD5.HashData(bytes)).ToLowerInvariant(), size = bytes.Length });
+            }
+            return new Reply().Add(Opcode.SCVersionData, data);
+        }
+
         Reply Login(Request r)
         {
             var m = r.Body<CSAccountLogin>();
@@ -141,13 +165,31 @@ namespace GameServer
         Reply PlayerList(Request r)
         {
             int.TryParse(r.Body<CSPlayerList>().serverId, out r.Account.LastServer);
-            return new Reply().Add(Opcode.SCGameSession, new SCGameSession { id = r.Account.Id, token = NewToken(r.Account), time = Now }).Add(Opcode.SCAccountData, AccountData(r.Account));
+            // Back at the role list the stay ends now; after a new start it ended at the last heartbeat.
+            Leave(r.Account, r.Role != null && r.Role == r.Account.Playing ? Now : r.Account.Playing?.LastSeen ?? 0);
+            var reply = new Reply().Add(Opcode.SCGameSession, new SCGameSession { id = r.Account.Id, token = NewToken(r.Account), time = Now });
+            foreach (var role in Listed(r.Account)) reply.Add(Opcode.SCPlayerGameTime, new SCPlayerGameTime { id = role.Data.id, time = role.PlayTime });
+            return reply.Add(Opcode.SCAccountData, AccountData(r.Account));
+        }
+
+        /// <summary>Counts the stay of the account's role in the game, from its entry to <paramref name="end"/>.</summary>
+        static void Leave(Account a, long end)
+        {
+            if (a.Playing != null) a.Playing.PlayTime += Math.Max(0, end - a.Playing.Data.lastLoginTime);
+            a.Playing = null;
+        }
+
+        /// <summary>The account's roles on the server it chose last; a role whose deletion time has passed is deleted first.</summary>
+        List<Role> Listed(Account a)
+        {
+            a.Roles.RemoveAll(x => x.Data.delTime > 0 && x.Data.delTime <= Now);
+            return a.Roles.Where(x => x.Server == a.LastServer).ToList();
         }
 
         SCAccountData AccountData(Account a)
         {
             var data = new SCAccountData { limit = RoleLimit };
-            data.datas.AddRange(a.Roles.Select(x => x.Data));
+            data.datas.AddRange(Listed(a).Select(x => x.Data));
             return data;
         }
 
@@ -163,8 +205,8 @@ namespace GameServer
         {
             var m = r.Body<CSCreatePlayer>();
             if (string.IsNullOrEmpty(m.name) || Accounts.Values.Any(a => a.Roles.Any(x => x.Data.name == m.name))) return new Reply().Error(4);
-            if (r.Account.Roles.Count >= RoleLimit) return new Reply().Error(5);
-            var role = new Role { Data = new SCPlayerData { id = "P" + (nextId++), name = m.name, career = m.career, level = 1, registerTime = Now, lastLoginTime = Now } };
+            if (r.Account.Roles.Count(x => x.Server == r.Account.LastServer) >= RoleLimit) return new Reply().Error(5);
+            var role = new Role { Server = r.Account.LastServer, Data = new SCPlayerData { id = "P" + (nextId++), name = m.name, career = m.career, level = 1, registerTime = Now, lastLoginTime = Now } };
             StartUp(role);
             r.Account.Roles.Add(role);
             return EnterGame(r, role);
@@ -190,6 +232,7 @@ namespace GameServer
         {
             if (role == null) return new Reply().Error(3);
             playing[r.Main.token] = role;
+            r.Account.Playing = role;
             role.Data.lastLoginTime = Now;
             var reply = new Reply().Add(Opcode.SCPlayerData, role.Data);
             reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold })

@@ -12,15 +12,19 @@ namespace Player
     {
         public static int Main(string[] args)
         {
-            string account = "player1", data = null;
-            int seed = 1;
+            string account = "player1", data = null, resources = null;
+            int seed = 1, resourceVersion = 1;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 if (args[i] == "--account") account = args[i + 1];
                 else if (args[i] == "--seed") seed = int.Parse(args[i + 1]);
                 else if (args[i] == "--data") data = args[i + 1];
+                else if (args[i] == "--resources") resources = System.IO.Path.GetFullPath(args[i + 1]);
+                else if (args[i] == "--resource-version") resourceVersion = int.Parse(args[i + 1]);
             }
             Scenes.Start(account, seed, data);
+            Scenes.Server.State.ResourceFolder = resources;
+            Scenes.Server.State.ResourceVersion = resourceVersion;
             PlayerLoop.RunFrames(2);
             string line;
             while (!PlayerLoop.QuitRequested && (line = Console.ReadLine()) != null)
