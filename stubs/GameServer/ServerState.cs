@@ -154,6 +154,8 @@ namespace GameServer
             if (string.IsNullOrEmpty(m.account)) return new Reply().Error(2);
             if (!Accounts.TryGetValue(m.account, out var a))
                 Accounts[m.account] = a = new Account { Name = m.account, Id = "A" + (nextId++) };
+            // A new start: the stay of the role left in the game ended at its last heartbeat.
+            Leave(a, a.Playing?.LastSeen ?? 0);
             var reply = new Reply().Add(Opcode.SCAccountSession, new SCAccountSession { id = a.Id, token = NewToken(a), time = Now });
             for (int id = 1; id <= 2; id++)
                 reply.Add(Opcode.SCServerList, new SCServerList { id = id, name = "S" + id, url = ServerUrl, status = 1 });
@@ -165,14 +167,14 @@ namespace GameServer
         Reply PlayerList(Request r)
         {
             int.TryParse(r.Body<CSPlayerList>().serverId, out r.Account.LastServer);
-            // Back at the role list the stay ends now; after a new start it ended at the last heartbeat.
-            Leave(r.Account, r.Role != null && r.Role == r.Account.Playing ? Now : r.Account.Playing?.LastSeen ?? 0);
+            Leave(r.Account, Now);
             var reply = new Reply().Add(Opcode.SCGameSession, new SCGameSession { id = r.Account.Id, token = NewToken(r.Account), time = Now });
             foreach (var role in Listed(r.Account)) reply.Add(Opcode.SCPlayerGameTime, new SCPlayerGameTime { id = role.Data.id, time = role.PlayTime });
             return reply.Add(Opcode.SCAccountData, AccountData(r.Account));
         }
 
-        /// <summary>Counts the stay of the account's role in the game, from its entry to <paramref name="end"/>.</summary>
+        /// <summary>Counts the stay of the account's role in the game, from its entry to <paramref name="end"/>
+        /// (back at the role list: now).</summary>
         static void Leave(Account a, long end)
         {
             if (a.Playing != null) a.Playing.PlayTime += Math.Max(0, end - a.Playing.Data.lastLoginTime);

@@ -1,3 +1,5 @@
+using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using Xunit;
 
@@ -17,6 +19,26 @@ public class WayInTests
     }
 
     [Fact]
+    public void J1_ResourceUpdateDownloadsExtractsAndListsTheFilesThenOpensLogin()
+    {
+        Play.Start("j1u");
+        Assert.False(File.Exists(UnityEngine.Application.persistentDataPath + "/resourceDesc.txt"));
+        string folder = Directory.CreateTempSubdirectory("res").FullName;
+        using (var zip = ZipFile.Open(folder + "/pack.zip", ZipArchiveMode.Create))
+        using (var entry = new StreamWriter(zip.CreateEntry("hero.assetbundle").Open())) entry.Write("hero");
+        File.WriteAllText(folder + "/notes.txt", "notes");
+        var server = Player.Scenes.Server.State;
+        server.ResourceFolder = folder;
+        try { Play.Start("j1u"); } finally { server.ResourceFolder = null; }
+
+        string data = UnityEngine.Application.persistentDataPath;
+        Assert.Equal("hero", File.ReadAllText(data + "/hero.assetbundle"));
+        Assert.Equal("notes", File.ReadAllText(data + "/notes.txt"));
+        Assert.Equal(new[] { "notes.txt", "pack.zip" }, File.ReadAllLines(data + "/resourceDesc.txt").Select(l => l.Split(':')[0]).OrderBy(n => n));
+        Assert.Equal(GameStateNames.STATE_GAME_LOGIN, GameCenter.StateController.GetCurrentState());
+    }
+
+    [Fact]
     public void J2_J3_SignInShowsTheLastServerAndAnotherCanBeChosen()
     {
         Play.Start("j2");
@@ -27,6 +49,49 @@ public class WayInTests
         Play.Click("UISelectServer/panel/rightList/Scroll View/Grid/Item1");
 
         Assert.Equal("S2", Play.Label("UILogin/select/lab_serverInfo"));
+    }
+
+    [Fact]
+    public void J3_J4_ARoleIsListedOnlyOnTheServerItWasCreatedOn()
+    {
+        Play.Enter("j3", "Hero3");
+        Play.Start("j3");
+        Play.Click("UILogin/select/btn_changeServer");
+        Play.Click("UISelectServer/panel/rightList/Scroll View/Grid/Item1");
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Assert.Equal(1, Play.Show("UISelectRole/panel/grid").Split('\n').Count(l => l.EndsWith("roleItem(Clone)")));
+
+        Play.Click("UISelectRole/btn_back");
+        Play.Click("UILogin/select/btn_changeServer");
+        Play.Click("UISelectServer/panel/rightList/Scroll View/Grid/Item0");
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Assert.Equal("Hero3", Play.Label(Card + "/role/lab_name"));
+    }
+
+    [Fact]
+    public void J4_RoleCardShowsTheTimeSpentInTheGame()
+    {
+        Play.Enter("j4t", "Hero4t");
+        System.Threading.Thread.Sleep(1000);
+        Play.Click("UIMainBar/sp_setting");
+        Play.Click("UISystemSetting/panel/btn_selectRole");
+        Play.Wait(2);
+
+        Assert.Matches("^" + GameCenter.LocalizeManager.Get("rolePlayTime") + "00:00:0[1-9]$", Play.Label(Card + "/role/lab_time"));
+    }
+
+    [Fact]
+    public void J4_ARoleWhoseDeletionTimeHasPassedIsNotListed()
+    {
+        Play.Enter("j4d", "Hero4d");
+        Play.Role("j4d").Data.delTime = GameServer.ServerState.Now - 1;
+        Play.Start("j4d");
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+
+        Assert.Empty(GameClient.Instance.PlayerRoleArray.datas);
     }
 
     [Fact]
