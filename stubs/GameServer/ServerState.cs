@@ -29,8 +29,10 @@ namespace GameServer
         public int BagSpace = 50, StoreSpace = 50, Guide = 1, Medal = 0, GoldExchanges = 0;
         /// <summary>The server the role was created on (listed only there).</summary>
         public int Server;
-        /// <summary>Milliseconds the role spent in the game, each stay counted when it ends.</summary>
+        /// <summary>Milliseconds the role spent in the game, each stay counted when it ends; the clock
+        /// (ServerState.Clock) at its entry and at its last request.</summary>
         public long PlayTime;
+        public double EnteredAt, LastRequestAt;
     }
 
     public class Account
@@ -38,7 +40,7 @@ namespace GameServer
         public string Name, Id;
         public int LastServer = 1;
         public readonly List<Role> Roles = new List<Role>();
-        /// <summary>The role in the game since its entry (Data.lastLoginTime), until its stay is counted.</summary>
+        /// <summary>The role in the game since its entry, until its stay is counted.</summary>
         public Role Playing;
     }
 
@@ -122,6 +124,7 @@ namespace GameServer
             var req = new Request { Main = main };
             if (main.token != null) sessions.TryGetValue(main.token, out req.Account);
             if (main.token != null) playing.TryGetValue(main.token, out req.Role);
+            if (req.Role != null) req.Role.LastRequestAt = Clock();
             if (!handlers.TryGetValue(main.msgId, out var handler)) return new Reply();
             if (req.Account == null && main.msgId != 10070 && main.msgId != 10000) return new Reply().Error(1);
             return handler(req);
@@ -154,8 +157,8 @@ namespace GameServer
             if (string.IsNullOrEmpty(m.account)) return new Reply().Error(2);
             if (!Accounts.TryGetValue(m.account, out var a))
                 Accounts[m.account] = a = new Account { Name = m.account, Id = "A" + (nextId++) };
-            // A new start: the stay of the role left in the game ended at its last heartbeat.
-            Leave(a, a.Playing?.LastSeen ?? 0);
+            // A new start: the stay of the role left in the game ended at its last request.
+            Leave(a, a.Playing?.LastRequestAt ?? 0);
             var reply = new Reply().Add(Opcode.SCAccountSession, new SCAccountSession { id = a.Id, token = NewToken(a), time = Now });
             for (int id = 1; id <= 2; id++)
                 reply.Add(Opcode.SCServerList, new SCServerList { id = id, name = "S" + id, url = ServerUrl, status = 1 });
@@ -167,7 +170,7 @@ namespace GameServer
         Reply PlayerList(Request r)
         {
             int.TryParse(r.Body<CSPlayerList>().serverId, out r.Account.LastServer);
-            Leave(r.Account, Now);
+            Leave(r.Account, Clock());
             var reply = new Reply().Add(Opcode.SCGameSession, new SCGameSession { id = r.Account.Id, token = NewToken(r.Account), time = Now });
             foreach (var role in Listed(r.Account)) reply.Add(Opcode.SCPlayerGameTime, new SCPlayerGameTime { id = role.Data.id, time = role.PlayTime });
             return reply.Add(Opcode.SCAccountData, AccountData(r.Account));
@@ -175,9 +178,9 @@ namespace GameServer
 
         /// <summary>Counts the stay of the account's role in the game, from its entry to <paramref name="end"/>
         /// (back at the role list: now).</summary>
-        static void Leave(Account a, long end)
+        static void Leave(Account a, double end)
         {
-            if (a.Playing != null) a.Playing.PlayTime += Math.Max(0, end - a.Playing.Data.lastLoginTime);
+            if (a.Playing != null) a.Playing.PlayTime += (long)(Math.Max(0, end - a.Playing.EnteredAt) * 1000);
             a.Playing = null;
         }
 
@@ -234,7 +237,7 @@ namespace GameServer
         {
             if (role == null) return new Reply().Error(3);
             playing[r.Main.token] = role;
-            r.Account.Playing = role;
+            r.Account.Playing = role; role.EnteredAt = role.LastRequestAt = Clock();
             role.Data.lastLoginTime = Now;
             var reply = new Reply().Add(Opcode.SCPlayerData, role.Data);
             reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold })

@@ -74,12 +74,23 @@ public class WayInTests
     public void J4_RoleCardShowsTheTimeSpentInTheGame()
     {
         Play.Enter("j4t", "Hero4t");
-        System.Threading.Thread.Sleep(1000);
         Play.Click("UIMainBar/sp_setting");
         Play.Click("UISystemSetting/panel/btn_selectRole");
         Play.Wait(2);
 
-        Assert.Matches("^" + GameCenter.LocalizeManager.Get("rolePlayTime") + "00:00:0[1-9]$", Play.Label(Card + "/role/lab_time"));
+        Assert.Matches("^" + GameCenter.LocalizeManager.Get("rolePlayTime") + "00:00:0[2-9]$", Play.Label(Card + "/role/lab_time"));
+    }
+
+    [Fact]
+    public void J4_AfterANewStartThePlayTimeCountsToTheRolesLastRequest()
+    {
+        Play.Enter("j4r", "Hero4r");
+        Play.Wait(20);
+        Play.Start("j4r");
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+
+        Assert.Matches("00:00:(1[5-9]|2[0-2])$", Play.Label(Card + "/role/lab_time"));
     }
 
     [Fact]
