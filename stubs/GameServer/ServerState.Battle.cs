@@ -4,7 +4,6 @@
 // state with the numbers the tables give.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using S1;
 
@@ -24,26 +23,8 @@ namespace GameServer
         /// clock: its frames run back to back, faster than the wall clock.</summary>
         public Func<double> Clock = () => Now / 1000.0;
 
-        static readonly Dictionary<string, object> tables = new Dictionary<string, object>();
-
-        /// <summary>A table of Assets/Resources/Tables, read by the game's own row class.</summary>
-        public static List<T> Table<T>(string name) where T : TabledataRow, new()
-        {
-            lock (tables)
-            {
-                if (tables.TryGetValue(name, out var known)) return (List<T>)known;
-                string text = File.ReadAllText(Path.Combine(UnityEngine.Application.dataPath, "Resources", "Tables", name + ".txt")).Replace("\"", "");
-                var rows = new List<T>();
-                foreach (var cells in new TableFile(name).AnalyzeString(text))
-                {
-                    var row = new T();
-                    row.ParseRead(cells);
-                    rows.Add(row);
-                }
-                tables[name] = rows;
-                return rows;
-            }
-        }
+        // Error codes (zh_CN.txt keys); gold and diamonds short are the bag's.
+        const int CannotDo = 6, NoReward = 1028, BadgeCondition = 1004, LevelShort = 1007;
 
         partial void RegisterBattle()
         {
@@ -57,34 +38,39 @@ namespace GameServer
             handlers[10059] = MedalUpgrade;
         }
 
-        /// <summary>The stage's rounds in order, by stage type as the client's MapDescModel has them.</summary>
+        /// <summary>The stage's rounds in order, by stage type as the client's MapDescModel has them
+        /// (TitanCheck BossID, CorpsCheck Rounds, Stage Rounds).</summary>
         static int[] StageRounds(S1.StageType type, int id)
         {
             switch (type)
             {
                 case S1.StageType.Titan:
-                    return Table<TitanCheckTD>("TitanCheck").Where(t => t.ID == id).Select(t => t.BossID).ToArray();
+                    return Ints(Cell("TitanCheck", id, 17)).ToArray();
                 case S1.StageType.LegionInvasion:
-                    return Table<CorpsCheckTD>("CorpsCheck").Where(t => t.ID == id).SelectMany(t => Ints(t.Rounds)).ToArray();
+                    return Ints(Cell("CorpsCheck", id, 5)).ToArray();
                 default:
-                    return Table<StageTD>("Stage").Where(t => t.ID == id).SelectMany(t => Ints(t.Rounds)).ToArray();
+                    return Ints(Cell("Stage", id, 11)).ToArray();
             }
         }
 
+        /// <summary>A cell of a table's row by its id; empty when there is no such row.</summary>
+        static string Cell(string table, int id, int cell) => Rows(table).TryGetValue(id.ToString(), out var row) ? row[cell] : "";
+
         static IEnumerable<int> Ints(string cell) => cell.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse);
 
-        /// <summary>The monsters a round holds: the sum of its waves.</summary>
+        /// <summary>The monsters a round holds: the sum of its waves, six slots of nine cells from cell 2,
+        /// each with its monster id (0: no wave) and number in its second and third cells (RoundDesc).</summary>
         static int RoundMonsters(int roundId)
         {
-            var td = Table<StageRoundTD>("StageRound").FirstOrDefault(t => t.Id == roundId);
-            return td == null ? 0 : new RoundDesc(td).list_WaveData.Sum(w => w.MonsterCount);
+            if (!Rows("StageRound").TryGetValue(roundId.ToString(), out var row)) return 0;
+            return Enumerable.Range(0, 6).Where(i => Ints(row[3 + 9 * i]).Sum() != 0).Sum(i => int.Parse(row[4 + 9 * i]));
         }
 
-        /// <summary>Stars for a won stage from its fight time: within the third condition 3, the
-        /// second 2, else 1 (the first condition is the time limit; past it the player dies).</summary>
-        public static int Stars(StageTD stage, long useTime)
+        /// <summary>Stars for a won stage (its Stage row) from its fight time: within the third condition
+        /// 3, the second 2, else 1 (the first condition is the time limit; past it the player dies).</summary>
+        static int Stars(string[] stage, long useTime)
         {
-            var limits = Ints(stage.Conditions).ToArray();
+            var limits = Ints(stage[6]).ToArray();
             if (useTime <= limits[2]) return 3;
             if (useTime <= limits[1]) return 2;
             return 1;
@@ -93,7 +79,7 @@ namespace GameServer
         Reply StartBattle(Request r)
         {
             var m = r.Body<CSBattleStart>();
-            if (r.Role == null || StageRounds(m.type, m.id).Length == 0) return new Reply().Error(10);
+            if (r.Role == null || StageRounds(m.type, m.id).Length == 0) return new Reply().Error(CannotDo);
             r.Role.BattleStage = m.id;
             r.Role.BattleType = m.type;
             r.Role.BattleStart = Clock();
@@ -119,34 +105,34 @@ namespace GameServer
             role.BattleStage = 0;
             if (!lost && role.BattleType == S1.StageType.Normal)
             {
-                var stage = Table<StageTD>("Stage").First(t => t.ID == m.id);
+                var stage = Rows("Stage")[m.id.ToString()];
                 result.star = Stars(stage, useTime);
                 var record = role.Stages.FirstOrDefault(s => s.id == m.id);
                 if (record == null) role.Stages.Add(record = new SCPlayerStageData { id = m.id, useTime = useTime, star = result.star });
                 else if (result.star > record.star || (result.star == record.star && useTime < record.useTime)) { record.star = result.star; record.useTime = useTime; }
                 reply.Add(Opcode.SCPlayerStageData, record);
-                AddExp(role, stage.DropExp, reply);
-                role.Gold += stage.DropNormalMoney;
+                AddExp(role, int.Parse(stage[12]), reply);
+                role.Gold += int.Parse(stage[13]);
                 reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
             }
             return reply.Add(Opcode.SCPlayerStageResult, result);
         }
 
-        /// <summary>The 3-star reward of a stage, once: StarThreeAwardType 1 gold, else diamond.</summary>
+        /// <summary>The 3-star reward of a stage, once: StarThreeAwardType 1 gold, else diamond (its count).</summary>
         Reply ReceiveStageReward(Request r)
         {
             int id = r.Body<CSReceiveStageRewards>().id;
             var record = r.Role?.Stages.FirstOrDefault(s => s.id == id);
-            if (record == null || record.star < 3 || record.received != 0) return new Reply().Error(11);
+            if (record == null || record.star < 3 || record.received != 0) return new Reply().Error(NoReward);
             record.received = 1;
-            var stage = Table<StageTD>("Stage").First(t => t.ID == id);
+            var stage = Rows("Stage")[id.ToString()];
             var reply = new Reply().Add(Opcode.SCPlayerStageData, record);
-            if (stage.StarThreeAwardType == 1)
+            if (stage[7] == "1")
             {
-                r.Role.Gold += stage.StarThreeAwardCount;
+                r.Role.Gold += int.Parse(stage[8]);
                 return reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = r.Role.Gold });
             }
-            r.Role.Diamond += stage.StarThreeAwardCount;
+            r.Role.Diamond += int.Parse(stage[8]);
             return reply.Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = r.Role.Diamond });
         }
 
@@ -155,20 +141,21 @@ namespace GameServer
         Reply LearnSkill(Request r, int id, bool diamond)
         {
             var role = r.Role;
-            var skill = Table<SkillTableTD>("SkillTable").FirstOrDefault(t => t.Id == id);
-            var career = Table<RoleTableTD>("RoleTable").FirstOrDefault(t => t.Id == role?.Data.career);
-            if (skill == null || career == null || !Ints(career.Skills).Contains(id) || role.Skills.skills.Contains(id)) return new Reply().Error(12);
+            if (!Rows("SkillTable").TryGetValue(id.ToString(), out var skill) || role == null || !Ints(Cell("RoleTable", role.Data.career, 17)).Contains(id) || role.Skills.skills.Contains(id)) return new Reply().Error(CannotDo);
+            int gold = int.Parse(skill[8]), needLevel = int.Parse(skill[35]), diamonds = int.Parse(skill[36]);
             var reply = new Reply();
             if (diamond)
             {
-                if (skill.Diamond <= 0 || role.Diamond < skill.Diamond) return reply.Error(13);
-                role.Diamond -= skill.Diamond;
+                if (diamonds <= 0) return reply.Error(CannotDo);
+                if (role.Diamond < diamonds) return reply.Error(DiamondShort);
+                role.Diamond -= diamonds;
                 reply.Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond });
             }
             else
             {
-                if (role.Exp.level < skill.NeedLevel || role.Gold < skill.Gold) return reply.Error(13);
-                role.Gold -= skill.Gold;
+                if (role.Exp.level < needLevel) return reply.Error(LevelShort);
+                if (role.Gold < gold) return reply.Error(GoldShort);
+                role.Gold -= gold;
                 reply.Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold });
             }
             role.Skills.skills.Add(id);
@@ -179,7 +166,7 @@ namespace GameServer
         Reply UseSkillSet(Request r)
         {
             var slots = r.Body<CSUseSkillSet>().slots;
-            if (slots.Any(s => !r.Role.Skills.skills.Contains(s.value))) return new Reply().Error(14);
+            if (slots.Any(s => !r.Role.Skills.skills.Contains(s.value))) return new Reply().Error(CannotDo);
             r.Role.SkillSlots.positions.Clear();
             r.Role.SkillSlots.positions.AddRange(slots);
             return new Reply().Add(Opcode.SCPlayerSkillPositoin, r.Role.SkillSlots);
@@ -194,28 +181,46 @@ namespace GameServer
             return new Reply().Add(Opcode.SCPlayerAutoBattle, r.Role.AutoBattle);
         }
 
-        /// <summary>The next badge (Medal table) for its gold and diamonds (UpCoin, UpDiamond).</summary>
+        /// <summary>The next badge (Medal table) when its conditions are met (UpCondition), for its gold
+        /// and diamonds (UpCoin, UpDiamond); its ability goes into the role's attributes.</summary>
         Reply MedalUpgrade(Request r)
         {
             var role = r.Role;
-            var next = Table<MedalTD>("Medal").FirstOrDefault(t => t.Id == role.Medal + 1);
-            if (next == null || role.Gold < next.UpCoin || role.Diamond < next.UpDiamond) return new Reply().Error(15);
-            role.Gold -= next.UpCoin;
-            role.Diamond -= next.UpDiamond;
-            role.Medal = next.Id;
-            return new Reply().Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold })
+            if (!Rows("Medal").TryGetValue((role.Medal + 1).ToString(), out var next)) return new Reply().Error(CannotDo);
+            if (Pairs(next[2]).Any(c => AchievementCount(role, c.key) < c.value)) return new Reply().Error(BadgeCondition);
+            int gold = int.Parse(next[3]), diamond = int.Parse(next[4]);
+            if (role.Gold < gold) return new Reply().Error(GoldShort);
+            if (role.Diamond < diamond) return new Reply().Error(DiamondShort);
+            role.Gold -= gold;
+            role.Diamond -= diamond;
+            role.Medal++;
+            return Attributes(role, new Reply().Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold })
                               .Add(Opcode.SCPlayerDiamond, new SCPlayerDiamond { diamond = role.Diamond })
-                              .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });
+                              .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal }));
+        }
+
+        /// <summary>A badge condition's count of an achievement type, as the client's TaskPool counts it:
+        /// 2 the level, 3 the highest open stage, 6 all intensify levels, 16 the 3-star stages, else the
+        /// type's progress.</summary>
+        static int AchievementCount(Role role, int type)
+        {
+            switch (type)
+            {
+                case 2: return role.Exp.level;
+                case 3: return role.Stages.Select(s => s.star >= 2 ? s.id + 1 : s.id).DefaultIfEmpty(1).Max();
+                case 6: return role.Body.intensify.Sum(k => k.value);
+                case 16: return role.Stages.Count(s => s.star >= 3);
+                default: return role.Achievements.FirstOrDefault(a => a.type == type)?.value ?? 0;
+            }
         }
 
         /// <summary>Adds exp and raises the level while the exp reaches the level's cap (LevelExp).</summary>
         static void AddExp(Role role, int exp, Reply reply)
         {
             role.Exp.exp += exp;
-            var caps = Table<LevelExpTD>("LevelExp");
-            for (var cap = caps.FirstOrDefault(c => c.Id == role.Exp.level); cap != null && role.Exp.exp >= cap.Exp; cap = caps.FirstOrDefault(c => c.Id == role.Exp.level))
+            for (int cap; Rows("LevelExp").TryGetValue(role.Exp.level.ToString(), out var row) && role.Exp.exp >= (cap = int.Parse(row[1]));)
             {
-                role.Exp.exp -= cap.Exp;
+                role.Exp.exp -= cap;
                 role.Data.level = ++role.Exp.level;
             }
             reply.Add(Opcode.SCPlayerExp, role.Exp);

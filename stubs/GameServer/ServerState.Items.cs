@@ -11,8 +11,6 @@ namespace GameServer
     public partial class Role
     {
         public int BagEnlargeTimes;
-        /// <summary>The role's attributes without equipment; worn equipment adds to them.</summary>
-        public List<KIVIStruct> BareAttributes;
     }
 
     public partial class ServerState
@@ -63,26 +61,41 @@ namespace GameServer
             return Attributes(role, new Reply().Add(Opcode.SCPlayerBody, role.Body).Add(Opcode.SCPlayerGold, new SCPlayerGold { gold = role.Gold }));
         }
 
-        /// <summary>The role's attributes: its own plus each worn equipment's base attribute, raised by
-        /// its position's intensify effect; the fighting capacity is their sum.</summary>
+        /// <summary>The role's attributes: its career's (RoleTable), its badge's ability (Medal) and each
+        /// worn equipment's, the base one raised by its position's intensify effect; the fighting
+        /// capacity is their power.</summary>
         Reply Attributes(Role role, Reply reply)
         {
-            if (role.BareAttributes == null) role.BareAttributes = role.Attribute.attributes.Select(k => new KIVIStruct { key = k.key, value = k.value }).ToList();
-            var sum = role.BareAttributes.ToDictionary(k => k.key, k => k.value);
-            foreach (var e in role.Equips.Where(e => e.containerType == ContainerType.Body))
-            {
-                var prop = Rows("BasePropLibrary")[EquipRow(e.itemId)[15]];
-                var values = prop[4].Split(',');
-                int value = int.Parse(values[Math.Min(e.level / 10, values.Length - 1)]);
-                int effect = int.Parse(IntensifyRow(IntensifyLevel(role, EquipPosition(e)))?[2] ?? "0");
-                int key = int.Parse(prop[1]);
-                sum[key] = (sum.TryGetValue(key, out int v) ? v : 0) + value * (100 + effect) / 100;
-            }
+            var sum = new Dictionary<int, int>();
+            var worn = role.Equips.Where(e => e.containerType == ContainerType.Body)
+                .SelectMany(e => EquipAttributes(e, int.Parse(IntensifyRow(IntensifyLevel(role, EquipPosition(e)))?[2] ?? "0")));
+            foreach (var k in Pairs(Rows("RoleTable")[role.Data.career.ToString()][7]).Concat(Pairs(Rows("Medal")[role.Medal.ToString()][8])).Concat(worn))
+                sum[k.key] = (sum.TryGetValue(k.key, out int v) ? v : 0) + k.value;
             role.Attribute.attributes.Clear();
             role.Attribute.attributes.AddRange(sum.Select(kv => new KIVIStruct { key = kv.Key, value = kv.Value }));
-            role.Attribute.fightingCapacity = sum.Values.Sum();
+            role.Attribute.fightingCapacity = Power(role.Attribute.attributes);
             return reply.Add(Opcode.SCPlayerAttribute, role.Attribute);
         }
+
+        /// <summary>"key:value,..." cells as pairs.</summary>
+        static IEnumerable<KIVIStruct> Pairs(string cell) => cell.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')).Select(p => new KIVIStruct { key = int.Parse(p[0]), value = int.Parse(p[1]) });
+
+        /// <summary>An equipment's attributes: its base attribute at its level (BasePropLibrary), raised
+        /// by an effect percent, and its bonus attributes.</summary>
+        static IEnumerable<KIVIStruct> EquipAttributes(SCPlayerEquip e, int effect)
+        {
+            var prop = Rows("BasePropLibrary")[EquipRow(e.itemId)[15]];
+            var values = prop[4].Split(',');
+            return e.attrs.Prepend(new KIVIStruct { key = int.Parse(prop[1]), value = int.Parse(values[Math.Min(e.level / 10, values.Length - 1)]) * (100 + effect) / 100 });
+        }
+
+        /// <summary>The fighting capacity of attributes: each value times the coefficient (Value) and the
+        /// career factor (CareerValue) of the FightingPower row of the attribute's type (AttributeIDTable).</summary>
+        static int Power(IEnumerable<KIVIStruct> attributes) => (int)attributes.Sum(k =>
+        {
+            var row = Rows("FightingPower")[Rows("AttributeIDTable")[k.key.ToString()][2]];
+            return k.value * int.Parse(row[1]) * float.Parse(row[4]);
+        });
 
         Reply Wear(Request r)
         {

@@ -114,7 +114,9 @@ namespace GameServer
             if (main.token != null) playing.TryGetValue(main.token, out req.Role);
             if (!handlers.TryGetValue(main.msgId, out var handler)) return new Reply();
             if (req.Account == null && main.msgId != 10070 && main.msgId != 10000) return new Reply().Error(1);
-            return handler(req);
+            var reply = handler(req);
+            foreach (var e in reply.Parts.Select(p => p.Value).OfType<SCPlayerEquip>()) e.fightingCapacity = Power(EquipAttributes(e, 0));
+            return reply;
         }
 
         string NewToken(Account a)
@@ -177,8 +179,6 @@ namespace GameServer
             role.Skills.skills.AddRange(new[] { 101, 102 });
             role.SkillSlots.positions.Add(new KIVIStruct { key = 1, value = 101 });
             role.SkillSlots.positions.Add(new KIVIStruct { key = 2, value = 102 });
-            foreach (var (key, value) in new[] { (104, 500), (105, 100), (106, 30), (107, 1), (108, 5), (109, 3), (112, 100), (113, 10), (114, 5), (102, 10) })
-                role.Attribute.attributes.Add(new KIVIStruct { key = key, value = value });
             foreach (var (itemId, number) in new[] { (10001, 5), (10103, 5), (10101, 1), (20001, 3) })
                 role.Items.Add(new SCPlayerItem { id = "I" + itemId, itemId = itemId, number = number, containerType = ContainerType.Bag });
             role.Equips.Add(new SCPlayerEquip { id = "E1", itemId = 30001, containerType = ContainerType.Body });
@@ -202,16 +202,15 @@ namespace GameServer
             foreach (var i in role.Items) reply.Add(Opcode.SCPlayerItem, i);
             reply.Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 1, space = role.BagSpace, enlargeTimes = role.BagEnlargeTimes })
                  .Add(Opcode.SCPlayerContainerSpaceData, new SCPlayerContainerSpaceData { type = 2, space = role.StoreSpace })
-                 .Add(Opcode.SCPlayerBody, role.Body)
-                 .Add(Opcode.SCPlayerAttribute, role.Attribute)
-                 .Add(Opcode.SCPlayerAutoBattle, role.AutoBattle)
+                 .Add(Opcode.SCPlayerBody, role.Body);
+            Attributes(role, reply).Add(Opcode.SCPlayerAutoBattle, role.AutoBattle)
                  .Add(Opcode.SCPlayerLegionInvasion, role.Legion)
                  .Add(Opcode.SCPlayerTitan, role.Titan)
                  .Add(Opcode.SCPlayerMarket, role.Market)
                  .Add(Opcode.SCPlayerVip, role.Vip)
-                 .Add(Opcode.SCServerTime, new SCServerTime { time = Now })
-                 .Add(Opcode.SCSignInData, role.SignIn)
+                 .Add(Opcode.SCServerTime, new SCServerTime { time = Now, offset = (int)TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalMilliseconds })
                  .Add(Opcode.SCPlayerActivityData, role.Activity)
+                 .Add(Opcode.SCSignInData, role.SignIn)
                  .Add(Opcode.SCPlayerGuide, new SCPlayerGuide { value = role.Guide })
                  .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges })
                  .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });

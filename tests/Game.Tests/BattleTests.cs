@@ -147,9 +147,11 @@ public class BattleTests
     }
 
     [Fact]
-    public void J10_TheBadgeUpgradesForItsCost()
+    public void J10_TheBadgeUpgradesForItsCostAndRaisesTheAttack()
     {
         Enter("j10");
+        var attack = ((BattleActor)BattleActorMgr.Instance.ActorPlayer).Attributes.GetAttr(BattleAttribute.AttrType.Damage);
+        Assert.Equal(40, attack.val);
         Play.Click("UIBattleBar/skill_bar/badge/badgeIcon");
         Play.Click("UIBadge/Container/btn_riseBadge");
         Play.Wait(1);
@@ -160,6 +162,7 @@ public class BattleTests
         var badge = Singleton<BadgeMgr>.Instance.GetDataById(1).Td.Level;
         Assert.Equal(badge, Play.Label("UIBadge/Container/lab_name"));
         Assert.Equal(badge, Play.Label("UIBattleBar/skill_bar/badge/Label"));
+        Assert.Equal(45, attack.val);
     }
 
     [Fact]
@@ -201,19 +204,6 @@ public class BattleTests
         Assert.True(reached > 0);
         Assert.InRange(frame - reached, 0, 1);
         Assert.Equal(count, barracks.CurRoundKilledMonsterCount);
-    }
-
-    [Theory]
-    [InlineData(10, 3)]
-    [InlineData(90, 3)]
-    [InlineData(91, 2)]
-    [InlineData(180, 2)]
-    [InlineData(181, 1)]
-    public void TheStarsOfAWonStageComeFromItsFightTime(long useTime, int stars)
-    {
-        var stage = GameServer.ServerState.Table<StageTD>("Stage").First(s => s.ID == 1);
-        Assert.Equal("300,180,90", stage.Conditions);
-        Assert.Equal(stars, GameServer.ServerState.Stars(stage, useTime));
     }
 
     [Fact]

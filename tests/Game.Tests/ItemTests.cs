@@ -16,12 +16,12 @@ public class ItemTests
         Play.Enter("j12");
         Play.Click("UIMainBar/buttons/btn_role/button");
         Assert.Equal("强化 0/1", Play.Label("UIRole/rightPanel/roleEquip/upgradeInfo/lab_lvl"));
+        Assert.Equal("战斗力 7740", Play.Label("UIRole/power/lab_power"));
 
         Play.Click("UIRole/btn_strengthen");
         Play.Wait(1);
         Assert.Equal("强化 1/2", Play.Label("UIRole/rightPanel/roleEquip/upgradeInfo/lab_lvl"));
         Assert.Equal(900, User.NormalMoney);
-        Assert.Equal("战斗力 774", Play.Label("UIRole/power/lab_power"));
 
         Play.Click("UIRole/btn_allStrengthen");
         Play.Wait(1);
@@ -38,10 +38,11 @@ public class ItemTests
         Play.Click("UIRole/btn_unloadEquip");
         Play.Wait(1);
         Assert.Null(GameClient.Instance.Equip.GetEquip(eEquipPosition.MainWeapon));
-        Assert.Equal("战斗力 764", Play.Label("UIRole/power/lab_power"));
+        Assert.Equal("战斗力 7640", Play.Label("UIRole/power/lab_power"));
 
         Play.Click("UIRole/btn_selectEquip");
         Assert.Equal("[73F400]精良法杖[-]", Play.Label("UIBag/ItemInfoComponent(Clone)/equipAttribute/lab_name"));
+        Assert.Equal("战斗力 100", Play.Label("UIBag/ItemInfoComponent(Clone)/equipAttribute/equip/equipCC/Label"));
         Assert.Equal(2, Play.Show(Bag + "/Scroll View/Grid").Split('\n').Count(l => l.EndsWith("item(Clone)")));
     }
 
