@@ -209,8 +209,8 @@ namespace GameServer
                  .Add(Opcode.SCPlayerMarket, role.Market)
                  .Add(Opcode.SCPlayerVip, role.Vip)
                  .Add(Opcode.SCServerTime, new SCServerTime { time = Now, offset = (int)TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow).TotalMilliseconds })
+                 .Add(Opcode.SCSignInData, role.SignIn) // first: ActivityMgr.HasActivityReddot reads it before 20056's data
                  .Add(Opcode.SCPlayerActivityData, role.Activity)
-                 .Add(Opcode.SCSignInData, role.SignIn)
                  .Add(Opcode.SCPlayerGuide, new SCPlayerGuide { value = role.Guide })
                  .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange { times = role.GoldExchanges })
                  .Add(Opcode.SCPlayerMedal, new SCPlayerMedal { medal = role.Medal });
