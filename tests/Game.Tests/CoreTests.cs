@@ -72,5 +72,10 @@ public class CoreTests
         ZipTool.DecompressFileLZMA(Path.Combine(dir, "packed"), Path.Combine(dir, "out"));
 
         Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "out")));
+        byte[] packed = File.ReadAllBytes(Path.Combine(dir, "packed"));
+        var lzma = new SharpCompress.Compressors.LZMA.LzmaStream(packed[..5], new MemoryStream(packed, 13, packed.Length - 13), packed.Length - 13, System.BitConverter.ToInt64(packed, 5));
+        var unpacked = new MemoryStream();
+        lzma.CopyTo(unpacked);
+        Assert.Equal(data, unpacked.ToArray());
     }
 }
