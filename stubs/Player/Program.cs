@@ -1,7 +1,7 @@
 // Stand-in for the Unity player: the program's start. Options --account NAME, --seed N,
 // --data DIR (persistentDataPath); then one command a line: wait <seconds>, click <path>,
-// type <path> <text>, set <path> <value>, show [path], restart <account> (the program's start
-// again with another account; the game-server stand-in keeps its accounts), quit.
+// type <path> <text>, set <path> <value>, show [path], key <KeyCode>, restart <account> (the
+// program's start again with another account; the game-server stand-in keeps its accounts), quit.
 using System;
 using System.Globalization;
 using UnityEngine;

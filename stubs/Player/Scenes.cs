@@ -31,6 +31,7 @@ namespace Player
         /// singletons fresh); the game-server stand-in and the accounts it holds live on.</summary>
         public static void Restart(string account)
         {
+            PlayerLoop.Reset(); // the old objects go first, while the singletons their OnDestroy reads are there
             foreach (var type in typeof(GameClient).Assembly.GetTypes().Where(t => !t.ContainsGenericParameters))
                 foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
                     if (!f.IsLiteral && !f.IsInitOnly && f.FieldType == type && f.Name.ToLowerInvariant().Contains("instance")) f.SetValue(null, null);

@@ -74,9 +74,9 @@ namespace UnityEngine
 
         // ---- the loop ----
 
-        /// <summary>Runs one frame of 1/targetFrameRate game time: waits for the HTTP requests in flight, then
-        /// posted callbacks, Start, FixedUpdate, Update, Invoke, coroutines, animation, LateUpdate,
-        /// end-of-frame coroutines, Destroy, a pending scene load.</summary>
+        /// <summary>Runs one frame of 1/targetFrameRate game time: waits for the HTTP requests in flight, ends what
+        /// commands between frames destroyed or loaded, then posted callbacks, Start, FixedUpdate, Update, Invoke,
+        /// coroutines, animation, LateUpdate, end-of-frame coroutines, Destroy, a pending scene load.</summary>
         public static void RunFrame()
         {
             if (QuitRequested) return;
@@ -84,6 +84,7 @@ namespace UnityEngine
             inFlight.Clear();
             try
             {
+                EndOfFrame(); // a command between frames acts at the end of the frame before, as input in Update does
                 Time.BeginFrame(FrameLength);
                 Input.BeginFrame();
                 var msgs = posted.ToArray();
@@ -107,9 +108,7 @@ namespace UnityEngine
                 Animation.UpdateAll();
                 foreach (var mb in Ready()) Messages.Call(mb, "LateUpdate");
                 Coroutines.Run(true);
-                FlushDestroyQueue();
-                if (pendingScene != null && (pendingOp == null || pendingOp.allowSceneActivation)) DoLoad();
-                else if (pendingOp != null) pendingOp.progress = 0.9f;
+                EndOfFrame();
             }
             finally
             {
@@ -284,6 +283,13 @@ namespace UnityEngine
             destroyQueue.Add((obj, Time.time + Math.Max(0, t)));
         }
 
+        /// <summary>Destroy, then a pending scene load (no FixedUpdate runs between).</summary>
+        static void EndOfFrame()
+        {
+            FlushDestroyQueue();
+            if (pendingScene != null && (pendingOp == null || pendingOp.allowSceneActivation)) DoLoad();
+        }
+
         static void FlushDestroyQueue()
         {
             while (true)
@@ -354,7 +360,7 @@ namespace UnityEngine
         internal static AsyncOperation RequestLoad(string name, bool async)
         {
             pendingScene = name;
-            pendingOp = async ? new AsyncOperation() : null;
+            pendingOp = async ? new AsyncOperation { progress = 0.9f } : null; // the table's scene is ready at once
             return pendingOp;
         }
 

@@ -78,4 +78,25 @@ public class CoreTests
         lzma.CopyTo(unpacked);
         Assert.Equal(data, unpacked.ToArray());
     }
+
+    [Fact]
+    public void ChoosingTheRoleAgainMidStageAndTheRestartLeaveNoObjectOfTheOldScenePrintingExceptions()
+    {
+        Play.Enter("teardown1");
+        Play.Wait(13);
+        var thrown = new List<System.Exception>();
+        System.Action<System.Exception> seen = e => thrown.Add(e);
+        PlayerLoop.ExceptionThrown += seen;
+        Play.Click("UIMainBar/sp_setting");
+        Play.Click("UISystemSetting/panel/btn_selectRole");
+        Play.Wait(2);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)[0]");
+        Play.Wait(8);
+        Player.Scenes.Restart("teardown2");
+        Play.Wait(3);
+        PlayerLoop.ExceptionThrown -= seen;
+
+        Assert.Empty(thrown);
+        Assert.True(Play.IsOpen("UILogin/select/btn_enterGame"));
+    }
 }
