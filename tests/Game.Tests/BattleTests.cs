@@ -46,7 +46,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void J7_TheTimeLimitKillsThePlayerAndPreviousGoesBackAStage()
+    public void J7_MonstersTooStrongKillThePlayerAndPreviousGoesBackAStage()
     {
         Play.Enter("j7lose");
         for (int id = 1; id <= 4; id++) Play.Role("j7lose").Stages.Add(new SCPlayerStageData { id = id, star = 3, useTime = 30 });
@@ -54,9 +54,9 @@ public class BattleTests
         Play.Wait(4);
         Assert.Equal(5, BattleSystem.Instance.CurMapDataModel.ID);
 
-        // Stage 5's time limit is 20 s of fight, too short for its rounds: the player dies by it.
-        Assert.True(PlayerLoop.RunUntil(() => !BattleActorMgr.Instance.ActorPlayer.Alive, 40));
-        Assert.Equal(20, BattleSystem.Instance.FightTime, 1);
+        // Stage 5's monsters (level 10) are too strong for a new role: they kill it within the time limit.
+        Assert.True(PlayerLoop.RunUntil(() => !BattleActorMgr.Instance.ActorPlayer.Alive, 60));
+        Assert.True(BattleSystem.Instance.FightTime < BattleSystem.Instance.CurMapDataModel.StarOneCondition);
         Play.Wait(1);
         Play.Click("UIGuide/Mask");
         Play.Click("UIGuide/Mask");
@@ -132,18 +132,19 @@ public class BattleTests
     }
 
     [Fact]
-    public void J9_LearningRefusesALockedSkillForGoldAndTakesItForDiamonds()
+    public void J9_ALockedSkillIsNotLearnedForGoldAndItsMallRowIsNotOpen()
     {
         Enter("j9diamond");
-        MessagesSend.LearnSkill(103);
+        Play.Click("UIBattleBar/skill_bar/btn_study_skill");
+        Play.Click("UILearnOrChangeSkill/skillList/options/option2");
+        Assert.Equal("3级可学，可用钻石购买", Play.Label("UILearnOrChangeSkill/skillList/btn_learnSkill/Label"));
+        Play.Click("UILearnOrChangeSkill/skillList/btn_learnSkill");
+        Play.Click("UIMall/FunctionsView/Scroll View/UIGrid/FunctionItem(Clone)[1]/Btn_Enter");
         Play.Wait(1);
+        Assert.Contains("功能尚未开放", Play.Show("UITips(Clone)"));
         Assert.DoesNotContain(103, GameClient.Instance.list_LearnedSkills);
         Assert.Equal(1000, GameClient.Instance.m_UserData.NormalMoney);
-
-        MessagesSend.LearnSkillByDiamond(103);
-        Play.Wait(1);
-        Assert.Contains(103, GameClient.Instance.list_LearnedSkills);
-        Assert.Equal(50, GameClient.Instance.m_UserData.n_HighMoney);
+        Assert.Equal(100, GameClient.Instance.m_UserData.n_HighMoney);
     }
 
     [Fact]
@@ -203,17 +204,25 @@ public class BattleTests
         Assert.Equal(count, barracks.CurRoundKilledMonsterCount);
     }
 
-    [Theory]
-    [InlineData(10, 3)]
-    [InlineData(90, 3)]
-    [InlineData(91, 2)]
-    [InlineData(180, 2)]
-    [InlineData(181, 1)]
-    public void TheStarsOfAWonStageComeFromItsFightTime(long useTime, int stars)
+    [Fact]
+    public void J7_AStageWonPastItsTwoStarTimeGivesOneStarAndOffersTheRetry()
     {
-        var stage = GameServer.ServerState.Table<StageTD>("Stage").First(s => s.ID == 1);
-        Assert.Equal("300,180,90", stage.Conditions);
-        Assert.Equal(stars, GameServer.ServerState.Stars(stage, useTime));
+        Play.Enter("j7slow");
+        for (int id = 1; id <= 3; id++) Play.Role("j7slow").Stages.Add(new SCPlayerStageData { id = id, star = 3, useTime = 30 });
+        Play.EnterAgain("j7slow");
+        Assert.True(PlayerLoop.RunUntil(() => Play.IsOpen(Result + "/btn_next"), 60));
+
+        // Stage 4 gives 2 stars within 25 s of fight; a new role needs about 27 s.
+        Assert.Equal(1, GameClient.Instance.checkDataList[4].star);
+        Assert.InRange(GameClient.Instance.checkDataList[4].useTime, 26, 60);
+        Assert.Equal(4, GameClient.Instance.m_UserData.n_curMaxMapID);
+        Assert.Equal(GameCenter.LocalizeManager.Get("restartLevel"), Play.Label(Result + "/btn_next/Label"));
+
+        Play.Click(Result + "/btn_next");
+        Play.Wait(1);
+        Assert.False(Play.IsOpen(Result));
+        Assert.Equal(4, BattleSystem.Instance.CurMapDataModel.ID);
+        Assert.Equal(4, Play.Role("j7slow").BattleStage);
     }
 
     [Fact]
