@@ -10,12 +10,8 @@ public class EventDelegate
     public delegate void Callback();
 
     Callback callback;
-    /// <summary>Removed from its list after it ran once.</summary>
-    public bool oneShot;
 
     public EventDelegate(Callback call) { callback = call; }
-
-    public bool isValid => callback != null;
 
     public bool Execute()
     {
@@ -24,27 +20,15 @@ public class EventDelegate
         return true;
     }
 
-    /// <summary>Runs every entry of the list in order; one-shot entries are removed.</summary>
+    /// <summary>Runs every entry of the list in order.</summary>
     public static void Execute(List<EventDelegate> list)
     {
         if (list == null) return;
         foreach (var del in list.ToArray())
         {
             if (del == null) continue;
-            if (del.oneShot) list.Remove(del);
             del.Execute();
         }
-    }
-
-    /// <summary>Adds the callback unless the list has it already.</summary>
-    public static EventDelegate Add(List<EventDelegate> list, Callback callback, bool oneShot = false)
-    {
-        if (list == null) return null;
-        foreach (var del in list)
-            if (del != null && del.callback == callback) return del;
-        var added = new EventDelegate(callback) { oneShot = oneShot };
-        list.Add(added);
-        return added;
     }
 
     /// <summary>Makes the callback the list's only entry.</summary>
@@ -53,12 +37,6 @@ public class EventDelegate
         if (list == null) return;
         list.Clear();
         list.Add(new EventDelegate(callback));
-    }
-
-    public static bool Remove(List<EventDelegate> list, Callback callback)
-    {
-        if (list == null) return false;
-        return list.RemoveAll(del => del != null && del.callback == callback) > 0;
     }
 }
 

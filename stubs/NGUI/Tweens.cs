@@ -71,7 +71,6 @@ public abstract class UITweener : MonoBehaviour
     protected abstract void OnUpdate(float factor);
 
     public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
 
     public void Play(bool forward)
     {
@@ -89,7 +88,6 @@ public abstract class UITweener : MonoBehaviour
 
     /// <summary>Replaces the finish callbacks with this one.</summary>
     public void SetOnFinished(EventDelegate.Callback del) { EventDelegate.Set(onFinished, del); }
-    public void AddOnFinished(EventDelegate.Callback del) { EventDelegate.Add(onFinished, del); }
 
     /// <summary>The tween of type T on the object (added when missing), restarted forward over duration.</summary>
     public static T Begin<T>(GameObject go, float duration) where T : UITweener

@@ -79,7 +79,6 @@ namespace UnityEngine
         internal float time;
         public bool IsName(string name) => name == state || name == "Base Layer." + state;
         public float length => ClipEvents.Length;
-        public float normalizedTime => time / ClipEvents.Length;
     }
 
     public class Animator : Behaviour
@@ -99,7 +98,6 @@ namespace UnityEngine
         public bool applyRootMotion { get; set; }
 
         public void Play(string stateName, int layer = -1, float normalizedTime = float.NegativeInfinity) => Enter(stateName, false);
-        public void CrossFade(string stateName, float transitionDuration, int layer = -1, float normalizedTime = float.NegativeInfinity) => Enter(stateName, false);
         public void SetTrigger(string name) { if (!triggers.Contains(name)) triggers.Add(name); }
         public void ResetTrigger(string name) => triggers.Remove(name);
         public void SetBool(string name, bool value)
@@ -111,8 +109,6 @@ namespace UnityEngine
         public bool GetBool(string name) => parameters.TryGetValue(name, out var v) && v is bool b && b;
         public void SetFloat(string name, float value) => parameters[name] = value;
         public float GetFloat(string name) => parameters.TryGetValue(name, out var v) && v is float f ? f : 0f;
-        public void SetInteger(string name, int value) => parameters[name] = value;
-        public int GetInteger(string name) => parameters.TryGetValue(name, out var v) && v is int i ? i : 0;
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { state = state, time = stateTime };
 
         void Enter(string name, bool fromTrigger)
@@ -202,7 +198,6 @@ namespace UnityEngine
             Start(animation);
             return true;
         }
-        public void CrossFade(string animation, float fadeLength = 0.3f) => Play(animation);
         /// <summary>Plays after the current clip (and the ones queued before) ends.</summary>
         public AnimationState PlayQueued(string animation)
         {

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine): Application, Screen, SystemInfo, Input (keys the
+// Stand-in for the Unity engine (UnityEngine): Application, Screen, Input (keys the
 // player injects), PlayerPrefs (a file in persistentDataPath), Debug (standard output), AsyncOperation.
 using System;
 using System.Collections.Generic;
@@ -8,17 +8,11 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
-
     public static class Application
     {
         public static string dataPath => Path.Combine(PlayerLoop.ProjectRoot, "004_SolriRix", "Assets").Replace('\\', '/');
-        public static string streamingAssetsPath => dataPath + "/StreamingAssets";
         public static string persistentDataPath => PlayerLoop.PersistentDataPath.Replace('\\', '/');
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static bool isEditor => false;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool runInBackground { get; set; }
         public static string version => "1.0";
         public static string loadedLevelName { get; internal set; } = "";
 
@@ -28,7 +22,7 @@ namespace UnityEngine
         public static AsyncOperation LoadLevelAsync(string name) => PlayerLoop.RequestLoad(name, true);
         public static void Quit() => PlayerLoop.RequestQuit();
 
-        internal static void ResetAll() { targetFrameRate = -1; runInBackground = false; loadedLevelName = ""; }
+        internal static void ResetAll() { targetFrameRate = -1; loadedLevelName = ""; }
     }
 
     public class AsyncOperation : YieldInstruction
@@ -48,12 +42,6 @@ namespace UnityEngine
         public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
     }
 
-    public static class SystemInfo
-    {
-        public static string deviceUniqueIdentifier => "standin-device-0001";
-        public static string deviceModel => "StandIn Phone";
-    }
-
     public enum FullScreenMovieControlMode { Full = 0, Minimal = 1, CancelOnInput = 2, Hidden = 3 }
     public static class Handheld
     {
@@ -70,28 +58,24 @@ namespace UnityEngine
         Menu = 319, Mouse0 = 323, Mouse1, Mouse2
     }
 
-    /// <summary>No device input: the player injects key presses and mouse clicks for the next frame.</summary>
+    /// <summary>No device input: the player injects key presses for the next frame; no mouse button is pressed.</summary>
     public static class Input
     {
         static readonly HashSet<KeyCode> pending = new HashSet<KeyCode>(), down = new HashSet<KeyCode>();
-        static readonly HashSet<int> pendingMouse = new HashSet<int>(), mouseDown = new HashSet<int>();
 
         /// <summary>The key reads as pressed (GetKeyDown, GetKey, GetKeyUp) during the next frame.</summary>
         public static void SimulateKeyDown(KeyCode key) => pending.Add(key);
-        /// <summary>The mouse button reads as pressed at <paramref name="position"/> (screen pixels) during the next frame.</summary>
-        public static void SimulateMouseButtonDown(int button, Vector3 position) { pendingMouse.Add(button); mousePosition = position; }
 
-        public static Vector3 mousePosition { get; private set; }
+        public static Vector3 mousePosition => Vector3.zero;
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetMouseButtonDown(int button) => mouseDown.Contains(button);
+        public static bool GetMouseButtonDown(int button) => false;
 
         internal static void BeginFrame()
         {
             down.Clear(); down.UnionWith(pending); pending.Clear();
-            mouseDown.Clear(); mouseDown.UnionWith(pendingMouse); pendingMouse.Clear();
         }
-        internal static void EndFrame() { down.Clear(); mouseDown.Clear(); }
-        internal static void ResetAll() { pending.Clear(); down.Clear(); pendingMouse.Clear(); mouseDown.Clear(); mousePosition = Vector3.zero; }
+        internal static void EndFrame() { down.Clear(); }
+        internal static void ResetAll() { pending.Clear(); down.Clear(); }
     }
 
     /// <summary>Kept in the file PlayerPrefs.txt in persistentDataPath, written on every change.</summary>
@@ -144,7 +128,6 @@ namespace UnityEngine
         public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static bool HasKey(string key) => Values.ContainsKey(key);
-        public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
         public static void Save()
         {
             var sb = new StringBuilder();
@@ -165,7 +148,6 @@ namespace UnityEngine
         static string Str(object o) => o == null ? "Null" : o.ToString();
         public static void Log(object message) => Write("", Str(message));
         public static void Log(object message, Object context) => Write("", Str(message));
-        public static void LogFormat(string format, params object[] args) => Write("", string.Format(format, args));
         public static void LogWarning(object message) => Write("Warning: ", Str(message));
         public static void LogWarning(object message, Object context) => Write("Warning: ", Str(message));
         public static void LogError(object message) => Write("Error: ", Str(message));

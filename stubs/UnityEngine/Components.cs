@@ -143,7 +143,6 @@ namespace UnityEngine
     {
         public AudioClip clip { get; set; }
         public float volume { get; set; } = 1f;
-        public float pitch { get; set; } = 1f;
         public bool loop { get; set; }
         public bool playOnAwake { get; set; } = true;
         public bool isPlaying { get; private set; }
@@ -165,8 +164,6 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float duration { get; set; } = 1f;
         public float time { get; set; }
-        public float startDelay { get; set; }
-        public float startLifetime { get; set; } = 1f;
 
         public void Play() => Play(true);
         public void Play(bool withChildren) { isPlaying = true; foreach (var c in Children(withChildren)) c.Play(false); }

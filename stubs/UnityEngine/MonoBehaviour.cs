@@ -28,14 +28,11 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) => Coroutines.Stop(this, c => c.Root == routine);
         public void StopCoroutine(Coroutine routine) => Coroutines.Stop(this, c => c == routine);
         public void StopCoroutine(string methodName) => Coroutines.Stop(this, c => c.MethodName == methodName);
-        public void StopAllCoroutines() => Coroutines.Stop(this, c => true);
 
         public void Invoke(string methodName, float time) => Invokes.Add(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Invokes.Add(this, methodName, time, repeatRate);
         public void CancelInvoke() => Invokes.Cancel(this, null);
         public void CancelInvoke(string methodName) => Invokes.Cancel(this, methodName);
-        public bool IsInvoking() => Invokes.IsInvoking(this, null);
-        public bool IsInvoking(string methodName) => Invokes.IsInvoking(this, methodName);
     }
 
     /// <summary>Finds and calls message methods by name; exceptions are logged as Unity does.</summary>
@@ -226,8 +223,6 @@ namespace UnityEngine
             all.Add(new Entry { owner = owner, name = name, at = Time.time + Math.Max(0, delay), repeat = repeat });
         internal static void Cancel(MonoBehaviour owner, string name) =>
             all.RemoveAll(e => e.owner == (object)owner && (name == null || e.name == name));
-        internal static bool IsInvoking(MonoBehaviour owner, string name) =>
-            all.Exists(e => e.owner == (object)owner && (name == null || e.name == name));
 
         internal static void Run()
         {

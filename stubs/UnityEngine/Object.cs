@@ -15,7 +15,6 @@ namespace UnityEngine
 
         public virtual string name { get { return objName ?? ""; } set { objName = value; } }
         public HideFlags hideFlags { get; set; }
-        public int GetInstanceID() => instanceId;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
         public override int GetHashCode() => instanceId;
@@ -43,11 +42,6 @@ namespace UnityEngine
         {
             if (IsNull(obj)) return;
             PlayerLoop.QueueDestroy(obj, t);
-        }
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false)
-        {
-            if (IsNull(obj)) return;
-            PlayerLoop.DestroyNow(obj);
         }
         public static void DestroyObject(Object obj, float t = 0f) => Destroy(obj, t);
 
@@ -240,21 +234,6 @@ namespace UnityEngine
             if (!Messages.Send(this, methodName, value, false) && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver! (" + name + ")");
         }
-        public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, object parameter) => BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            bool any = Broadcast(this, methodName, parameter);
-            if (!any && options == SendMessageOptions.RequireReceiver) Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
-        }
-        static bool Broadcast(GameObject go, string method, object arg)
-        {
-            if (!go.activeInHierarchy) return false;
-            bool any = Messages.Send(go, method, arg, false);
-            foreach (var ch in go.tr.children.ToArray()) any |= Broadcast(ch.gameObject, method, arg);
-            return any;
-        }
 
         /// <summary>An active scene object by name, or by path "a/b" from a root.</summary>
         public static GameObject Find(string name)
@@ -303,10 +282,6 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value) => go.SendMessage(methodName, value);
         public void SendMessage(string methodName, SendMessageOptions options) => go.SendMessage(methodName, options);
         public void SendMessage(string methodName, object value, SendMessageOptions options) => go.SendMessage(methodName, value, options);
-        public void BroadcastMessage(string methodName) => go.BroadcastMessage(methodName);
-        public void BroadcastMessage(string methodName, object parameter) => go.BroadcastMessage(methodName, parameter);
-        public void BroadcastMessage(string methodName, SendMessageOptions options) => go.BroadcastMessage(methodName, options);
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => go.BroadcastMessage(methodName, parameter, options);
     }
 
     public class Behaviour : Component

@@ -46,10 +46,7 @@ namespace UnityEngine
 
         /// <summary>Set once Application.Quit ran; frames no longer run.</summary>
         public static bool QuitRequested { get; private set; }
-        /// <summary>Raised by Application.Quit after OnApplicationQuit reached the behaviours.</summary>
-        public static event Action Quitting;
-        /// <summary>Exceptions thrown by the game's messages, coroutines and invokes (logged and swallowed as Unity does).</summary>
-        public static readonly List<Exception> Exceptions = new List<Exception>();
+        /// <summary>Raised for each exception the game's messages, coroutines and invokes throw (logged and swallowed as Unity does).</summary>
         public static event Action<Exception> ExceptionThrown;
         /// <summary>Game time of one frame: 1 / Application.targetFrameRate (30 frames a second when unset).</summary>
         public static float FrameLength => 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 30);
@@ -164,37 +161,19 @@ namespace UnityEngine
             Application.ResetAll();
             pendingScene = null; pendingOp = null;
             QuitRequested = false;
-            Exceptions.Clear();
             Random.InitState(seed);
-        }
-
-        /// <summary>Destroys the scene (all but DontDestroyOnLoad) and builds scene <paramref name="name"/> from the table now.</summary>
-        public static void LoadSceneNow(string name)
-        {
-            pendingScene = name;
-            DoLoad();
         }
 
         /// <summary>Queues work for the start of the next frame (as the phone's callbacks arrive).</summary>
         public static void Post(Action action) { if (action != null) posted.Add(action); }
 
-        /// <summary>Sends OnApplicationFocus(focus) to every live behaviour.</summary>
-        public static void SetFocus(bool focus)
-        {
-            foreach (var mb in behaviours.ToArray())
-                if (!mb.destroyed && mb.gameObject.Live) Messages.Call(mb, "OnApplicationFocus", focus, true, out _);
-        }
-
         /// <summary>The scene's root objects (live, in creation order).</summary>
         public static GameObject[] RootObjects() => objects.Where(o => !o.destroyed && o.transform.parent == null).ToArray();
-        /// <summary>Whether the object is a placeholder for missing art.</summary>
-        public static bool IsPlaceholder(GameObject go) => go != null && go.isPlaceholder;
 
         // ---- internals used by the stand-in ----
 
         internal static void ReportException(Exception e)
         {
-            Exceptions.Add(e);
             Debug.LogException(e);
             ExceptionThrown?.Invoke(e);
         }
@@ -384,7 +363,6 @@ namespace UnityEngine
             foreach (var mb in behaviours.ToArray())
                 if (!mb.destroyed && mb.gameObject.Live) Messages.Call(mb, "OnApplicationQuit");
             QuitRequested = true;
-            Quitting?.Invoke();
         }
 
         static string FindRoot()
@@ -405,7 +383,6 @@ namespace UnityEngine
         public static float deltaTime => inFixed ? fixedDeltaTime : dt;
         public static float unscaledDeltaTime => udt;
         public static float time => (float)timeD;
-        public static float unscaledTime => (float)unscaledTimeD;
         /// <summary>Unscaled game time since start (not the wall clock), so runs repeat.</summary>
         public static float realtimeSinceStartup => (float)unscaledTimeD;
         public static int frameCount { get; private set; }
