@@ -72,5 +72,31 @@ public class CoreTests
         ZipTool.DecompressFileLZMA(Path.Combine(dir, "packed"), Path.Combine(dir, "out"));
 
         Assert.Equal(data, File.ReadAllBytes(Path.Combine(dir, "out")));
+        byte[] packed = File.ReadAllBytes(Path.Combine(dir, "packed"));
+        var lzma = new SharpCompress.Compressors.LZMA.LzmaStream(packed[..5], new MemoryStream(packed, 13, packed.Length - 13), packed.Length - 13, System.BitConverter.ToInt64(packed, 5));
+        var unpacked = new MemoryStream();
+        lzma.CopyTo(unpacked);
+        Assert.Equal(data, unpacked.ToArray());
+    }
+
+    [Fact]
+    public void ChoosingTheRoleAgainMidStageAndTheRestartLeaveNoObjectOfTheOldScenePrintingExceptions()
+    {
+        Play.Enter("teardown1");
+        Play.Wait(13);
+        var thrown = new List<System.Exception>();
+        System.Action<System.Exception> seen = e => thrown.Add(e);
+        PlayerLoop.ExceptionThrown += seen;
+        Play.Click("UIMainBar/sp_setting");
+        Play.Click("UISystemSetting/panel/btn_selectRole");
+        Play.Wait(2);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)[0]");
+        Play.Wait(8);
+        Player.Scenes.Restart("teardown2");
+        Play.Wait(3);
+        PlayerLoop.ExceptionThrown -= seen;
+
+        Assert.Empty(thrown);
+        Assert.True(Play.IsOpen("UILogin/select/btn_enterGame"));
     }
 }
