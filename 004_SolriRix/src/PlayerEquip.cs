@@ -286,7 +286,7 @@ public class PlayerEquip
         //是否装备有等级不足自己的身体强化等级
         bool _flag = false;
         int _minLevelIndex = 0;
-        for (int i = 1; i < mIntensifyLevel.Length; i++)
+        for (int i = 0; i < mIntensifyLevel.Length; i++)
         {
             if(mIntensifyLevel[i] < mIntensifyLevel[_minLevelIndex])
             {

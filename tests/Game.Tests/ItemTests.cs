@@ -161,4 +161,16 @@ public class ItemTests
         equip.InstensifyAllPosition();
         Assert.Contains("强化等级已达角色等级", Play.Show("UITips(Clone)"));
     }
+
+    [Fact]
+    public void J12_EnhanceAllTakesTheWeaponAloneBelowTheRoleLevel()
+    {
+        Play.Enter("allweapon");
+        Play.Role("allweapon").Body.intensify.AddRange(Enumerable.Range(2, 9).Select(p => new KIVIStruct { key = p, value = 1 }));
+        Play.EnterAgain("allweapon");
+        Play.Click("UIMainBar/buttons/btn_role/button");
+        Play.Click("UIRole/btn_allStrengthen");
+        Play.Wait(1);
+        Assert.Equal(1, GameClient.Instance.Equip.GetEquipInstensify(eEquipPosition.MainWeapon));
+    }
 }
