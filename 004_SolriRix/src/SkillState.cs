@@ -48,8 +48,9 @@ public class SkillState : FSMState {
     public override void DoBeforeLeaving(ActorController controller) {
         base.DoBeforeLeaving(controller);
 
-        // Reset so the next entry casts again.
+        // Reset so the next entry casts again, and its Reason waits for that cast.
         isActed = false;
+        controller.battleActor.b_isFirstCastSkill = true;
     }
     public override void DoBeforeEntering(ActorController controller)
     {

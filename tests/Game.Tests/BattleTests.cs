@@ -111,6 +111,22 @@ public class BattleTests
     }
 
     [Fact]
+    public void J9_EachAcceptedClickCastsItsSkill()
+    {
+        Enter("j9again");
+        var player = BattleActorMgr.Instance.ActorPlayer as BattleActor;
+        for (int cast = 0; cast < 2; cast++)
+        {
+            Assert.True(PlayerLoop.RunUntil(() => player.PlayerAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.idle"), 20));
+            player.Mana = 100;
+            Play.Click("UIBattleBar/skill_bar/skills/skill_2");
+            Play.Wait(1);
+            Assert.Equal(60, player.Mana);
+            Play.Wait(5);
+        }
+    }
+
+    [Fact]
     public void J9_ASkillLearnedForGoldIsEquippedAndSaved()
     {
         Enter("j9learn");
