@@ -70,7 +70,12 @@ public class Chat_YunvaSDK : IChatManagerCore
     public void Connect()
     {
         if (isLogin == false)
+        {
+            // After CloseConnect, or on a start with messages off, the cache and the listener are made again.
+            if (m_ChatMessageDict == null)
+                ListenMessage();
             Login(GameClient.Instance.m_NowPlayerId, GameClient.Instance.m_UserData.s_Name, GameClient.Instance.serverLastIndex.id);
+        }
     }
 
     public void CloseConnect()
@@ -189,7 +194,7 @@ public class Chat_YunvaSDK : IChatManagerCore
 
     public List<IChatMessageData> GetChannelMessages(eChatChannel channel)
     {
-        if (m_ChatMessageDict.ContainsKey(channel))
+        if (m_ChatMessageDict != null && m_ChatMessageDict.ContainsKey(channel))
             return m_ChatMessageDict[channel];
 
         return null;

@@ -220,6 +220,30 @@ public class SocialTests
         Assert.Contains("again", lines[1]);
     }
 
+    [Fact]
+    public void J11_ChatWorksOnceMessagesAreSwitchedOnAfterAStartWithThemOffAndAfterOffAndOn()
+    {
+        Play.Start("chat2");
+        PlayerPrefs.SetInt(RegeditKeys.USER_SETTING_OPENMESSAGE, 1);
+        Play.Click("UILogin/select/btn_enterGame");
+        Play.Wait(1);
+        Play.Click("UISelectRole/panel/grid/roleItem(Clone)");
+        Play.Type("UICreateRole/panel/inp_name", "chat2");
+        Play.Click("UICreateRole/btn_enterGame");
+        Play.Wait(2);
+        Play.Click("UIBattleBar/btn_chat");
+        foreach (var text in new[] { "on", "again" })
+        {
+            if (text == "again") Player.Screen.Set("UIChat/Panel/tle_openMsg", "false");
+            Player.Screen.Set("UIChat/Panel/tle_openMsg", "true");
+            Play.Wait(1);
+            Play.Type("UIChat/chat_input_bar/inp_input", text);
+            Play.Click("UIChat/chat_input_bar/btn_send");
+            Assert.Contains(text, Play.Show("UIChat/Panel/ChatScrollView/UIGrid"));
+        }
+        Assert.Empty(PlayerLoop.Exceptions);
+    }
+
     /// <summary>The program's start again, into the account's role, on to the activities.</summary>
     static void Reenter(string account)
     {
