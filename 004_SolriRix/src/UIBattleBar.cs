@@ -506,7 +506,10 @@ public class UIBattleBar : UIWindow
 
     private void CloseBattleResult(object obj)
     {
-        // Both models are removed, because the panel does not record which one was added.
+        // A fight started elsewhere (BattleSystem.Restart) leaves the result screen: its countdown ends here.
+        CancelInvoke("SetPassTips");
+        // Both models are taken out of the 3D view and kept under the panel (isDel false), because
+        // the panel does not record which one was added.
         GameUIProxy.Instance.RemoveModelFrom3D("Win", battleResultPanel.transform, false);
         GameUIProxy.Instance.RemoveModelFrom3D("Lose", battleResultPanel.transform, false);
 
@@ -578,8 +581,8 @@ public class UIBattleBar : UIWindow
 
         NotifySystem.Send(eNotifyMessage.C2C_Current_Check_Trans);
 
-        // Both result models are removed, because only one of Win or Lose was added, but LoadLevel
-        // does not track which.
+        // Both result models are taken out of the 3D view and kept under the panel (isDel false),
+        // because only one of Win or Lose was added, but LoadLevel does not track which.
         GameUIProxy.Instance.RemoveModelFrom3D("Win", battleResultPanel.transform, false);
         GameUIProxy.Instance.RemoveModelFrom3D("Lose", battleResultPanel.transform, false);
 

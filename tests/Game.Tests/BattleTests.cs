@@ -71,6 +71,22 @@ public class BattleTests
     }
 
     [Fact]
+    public void J23_ATitanFightStartedWhileAStageResultCountsDownIsFought()
+    {
+        Enter("j23count");
+        Assert.True(PlayerLoop.RunUntil(() => Play.IsOpen("UIGuide/Mask"), 30));
+        Play.Click("UIGuide/Mask");
+        Play.Click("UIGuide/Mask");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_mijing");
+        Play.Click("UIExpedition/SelectView/UIGrid/item1");
+        Play.Click("UIExpedition/TitanView/Btn_ChallengeEnter");
+        Assert.True(PlayerLoop.RunUntil(() => Play.IsOpen(Result + "/btn_next"), 60));
+        Assert.Equal(StageType.Titan, BattleSystem.Instance.StageType);
+        Assert.True(Play.Role("j23count").Titan.win);
+    }
+
+    [Fact]
     public void J8_TheMapEntersAChosenStageAndClaimsThe3StarRewardOnce()
     {
         Enter("j8");
