@@ -1,5 +1,6 @@
 // Stand-in for the Unity player: the asset table for the home city (J15-J20). It names the scripts of prefabs not
-// named like them, and of the children of window prefabs that art would hold ("Window/child/path"
+// named like them, with inspector values of the script after its name ("Script,field=value"), and
+// of the children of window prefabs that art would hold ("Window/child/path"
 // -> comma-separated scripts); a placeholder prefab holds those children from the start.
 using System.Collections.Generic;
 
@@ -9,6 +10,8 @@ namespace Player
     {
         static readonly Dictionary<string, string> CityAssets = new Dictionary<string, string>
         {
+            // The window closes on a tap on its root, whose collider the prefab holds on (UIWindow.Init).
+            ["UIBlacksmithPopup"] = "UIBlacksmithPopup,m_WindowCollider=true",
             ["UIBlacksmith/functions/rightPanel/commonLayout/option/btn_equip"] = "GameButton",
             ["UIBlacksmith/functions/rightPanel/commonLayout/option/btn_bag"] = "GameButton",
             ["UIBlacksmith/functions/rightPanel/commonLayout/option"] = "RadioButton",

@@ -2,10 +2,13 @@
 // 004_SolriRix/Assets/Resources is a TextAsset (or a blank texture / clip by its extension); any
 // other path is missing art and gives a blank placeholder of the asked type. A placeholder prefab
 // is a GameObject named after the last path segment carrying the game's script of that name
-// (PlayerLoop.Assets may name another script).
+// (PlayerLoop.Assets may name another script, and inspector values of it).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 
 namespace UnityEngine
@@ -104,8 +107,16 @@ namespace UnityEngine
             placeholders[path] = go;
             string script;
             if (!PlayerLoop.Assets.TryGetValue(path, out script) && !PlayerLoop.Assets.TryGetValue(name, out script)) script = name;
-            var t = ScriptType(script);
-            if (t != null) go.AddComponent(t);
+            string[] parts = script.Split(',');
+            var t = ScriptType(parts[0]);
+            var c = t != null ? go.AddComponent(t) : null;
+            // After the script's name come its inspector values that the prefab would hold: "field=value".
+            foreach (var pair in parts.Skip(1).Select(p => p.Split('=')))
+                for (Type bt = t; bt != null; bt = bt.BaseType)
+                {
+                    var f = bt.GetField(pair[0].Trim(), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+                    if (f != null) { f.SetValue(c, Convert.ChangeType(pair[1].Trim(), f.FieldType, CultureInfo.InvariantCulture)); break; }
+                }
             foreach (var key in PlayerLoop.Assets.Keys)
                 if (key.StartsWith(name + "/")) go.transform.Find(key.Substring(name.Length + 1));
             return go;
