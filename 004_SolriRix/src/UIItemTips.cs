@@ -75,16 +75,15 @@ public class UIItemTips : UIWindow
 		{
 			return;
 		}
-		// Type values 18 and below are treated as equipment and everything above as plain items.
-		// If data is not of the matching class, the as cast yields null and the chosen method will
-		// fail on it.
+		// Type values 18 and below are treated as equipment and everything above as plain items; a
+		// gem (GemData) holds no stack limit or description, so it shows without them.
 		if ((int)data.Type <= 18)
 		{
 			this.ShowEquipTips(data as EquipData, level);
 		}
 		else
 		{
-			this.ShowItemTips(data as ItemData, level, number);
+			this.ShowItemTips(data, level, number);
 		}
 	}
 
@@ -94,8 +93,9 @@ public class UIItemTips : UIWindow
 		this.lab_name.text = GameString.SetQualityColor(itemdata.ItemName, itemdata.Quality);
 	}
 
-	private void ShowItemTips(ItemData itemdata, int level, int number)
+	private void ShowItemTips(ItemDataBase itemdata, int level, int number)
 	{
+		ItemData item = itemdata as ItemData;
 		this.equipLayout.SetActive(false);
 		this.itemLayout.SetActive(true);
 		this.SetItem(itemdata);
@@ -103,10 +103,14 @@ public class UIItemTips : UIWindow
 		{
 			number.ToString()
 		});
-		GameUIExtend.TextLocalize(this.lab_overlay, "itemtips_overlay@1", new object[]
+		this.lab_overlay.text = string.Empty;
+		if (item != null)
 		{
-			itemdata.overlayCount.ToString()
-		});
+			GameUIExtend.TextLocalize(this.lab_overlay, "itemtips_overlay@1", new object[]
+			{
+				item.overlayCount.ToString()
+			});
+		}
 		// Bag count is read live from the item container, separate from the number passed in by
 		// the caller.
 		int countByItemId = GameClient.Instance.ItemMap.GetCountByItemId(ContainerType.Bag, itemdata.Id);
@@ -114,7 +118,7 @@ public class UIItemTips : UIWindow
 		{
 			countByItemId.ToString()
 		});
-		this.lab_desc.text = itemdata.describe;
+		this.lab_desc.text = (item != null) ? item.describe : string.Empty;
 	}
 
 	private void ShowEquipTips(EquipData database, int level)

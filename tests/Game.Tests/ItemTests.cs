@@ -173,4 +173,21 @@ public class ItemTests
         Play.Wait(1);
         Assert.Equal(1, GameClient.Instance.Equip.GetEquipInstensify(eEquipPosition.MainWeapon));
     }
+
+    [Fact]
+    public void J25_AGemRewardsTipsShowItsNameCountAndBagCount()
+    {
+        Play.Enter("gemtips");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_signin");
+        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
+        Play.Click("UISignin/bg/Grid/day1");
+        Play.Click("UISignin/bg/Grid/day6");
+
+        Assert.Contains(Singleton<ItemMgr>.Instance.GetBaseData(20001).ItemName, Play.Label("UIItemTips/panel/title/lab_name"));
+        Assert.Equal("数量 1", Play.Label("UIItemTips/panel/itemLayout/lab_count"));
+        Assert.Equal("背包数量 3", Play.Label("UIItemTips/panel/itemLayout/lab_bagCount"));
+        Play.Click("UIItemTips");
+        Assert.False(Play.IsOpen("UIItemTips"));
+    }
 }
