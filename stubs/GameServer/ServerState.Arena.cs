@@ -1,6 +1,7 @@
 // Stand-in for the game's servers: arena, rankings and expedition rewards (J21-J23). The arena
-// ranking and the ranking lists are built from the roles the server holds; rewards and costs come
-// from the client's tables (ArenaReward, Vip, GameDesign, TitanCheck, CorpsCheck).
+// ranking and the ranking lists are built from the roles the server holds, and robots made from the
+// tables (RoleTable, RandomName) fill the arena's challengers on a server with few roles; rewards
+// and costs come from the client's tables (ArenaReward, Vip, GameDesign, TitanCheck, CorpsCheck).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,6 +25,7 @@ namespace GameServer
         public const int ArenaFreeTimes = 5;
         readonly Random arenaRandom = new Random(1);
         int arenaNoticeId;
+        readonly List<Role> arenaRobots = new List<Role>();
 
         partial void RegisterArena()
         {
@@ -109,15 +111,37 @@ namespace GameServer
         /// <summary>The arena skill slots (slot, skill id): those set for the arena, else the role's skill slots.</summary>
         static List<KIVIStruct> ArenaSlots(Role role) => role.ArenaSkills.Count > 0 ? role.ArenaSkills : role.SkillSlots.positions;
 
-        /// <summary>Up to three other roles: those ranked nearest to the role, or any three at random for a new set.</summary>
+        /// <summary>Three other roles: those ranked nearest to the role, or any three at random for a new set; robots
+        /// fill up a server with fewer.</summary>
         SCArenaData Challengers(Role role, bool random)
         {
             var others = ArenaRoles().Where(x => x != role);
             others = random ? others.OrderBy(x => arenaRandom.Next()) : others.OrderBy(x => Math.Abs(x.ArenaRanking - role.ArenaRanking));
             var data = new SCArenaData();
-            foreach (var x in others.Take(3))
-                data.detail.Add(new SCArenaDataDetail { isPlayer = true, id = x.Data.id, ranking = x.ArenaRanking, career = x.Data.career, power = x.Attribute.fightingCapacity, name = x.Data.name, level = x.Exp.level, medal = x.Medal });
+            var robots = ArenaRobots();
+            foreach (var x in others.Take(3).Concat(robots).Take(3))
+                data.detail.Add(new SCArenaDataDetail { isPlayer = !robots.Contains(x), id = x.Data.id, ranking = x.ArenaRanking, career = x.Data.career, power = x.Attribute.fightingCapacity, name = x.Data.name, level = x.Exp.level, medal = x.Medal });
             return data;
+        }
+
+        /// <summary>The three arena robots, made from the tables as a real server fills a new one: level 1 roles of the
+        /// open RoleTable career with its attributes and skills, named from RandomName's first rows (TableTranslator);
+        /// ranked below every role. They are fought as a role's copy is.</summary>
+        public List<Role> ArenaRobots()
+        {
+            var career = Rows("RoleTable").Values.First(c => c[18] == "TRUE");
+            for (int i = arenaRobots.Count; i < 3; i++)
+            {
+                var name = Rows("RandomName")[(i + 1).ToString()];
+                var robot = new Role { Data = new SCPlayerData { id = "R" + (i + 1), name = Rows("TableTranslator")[name[1]][1] + Rows("TableTranslator")[name[2]][1], career = int.Parse(career[0]), level = 1 } };
+                robot.Attribute.attributes.AddRange(career[7].Split(',').Select(p => p.Split(':')).Select(p => new KIVIStruct { key = int.Parse(p[0]), value = int.Parse(p[1]) }));
+                robot.SkillSlots.positions.AddRange(career[17].Split(',').Select((id, slot) => new KIVIStruct { key = slot + 1, value = int.Parse(id) }));
+                Attributes(robot, new Reply());
+                arenaRobots.Add(robot);
+            }
+            int roles = ArenaRoles().Count;
+            for (int i = 0; i < 3; i++) arenaRobots[i].ArenaRanking = roles + i + 1;
+            return arenaRobots;
         }
 
         Reply BuyArenaTimes(Request r)
@@ -142,7 +166,7 @@ namespace GameServer
         {
             var role = r.Role;
             var m = r.Body<CSArenaChallenge>();
-            var opponent = AllRoles().FirstOrDefault(x => x.Data.id == m.id);
+            var opponent = AllRoles().Concat(ArenaRobots()).FirstOrDefault(x => x.Data.id == m.id);
             if (opponent == null || opponent == role) return new Reply().Error(3);
             if (ArenaFreeTimes - role.ArenaBattles + role.ArenaBuys <= 0) return new Reply().Error(1051);
             role.ArenaBattles++;
@@ -156,7 +180,8 @@ namespace GameServer
             return new Reply().Add(Opcode.SCArenaBattleData, data);
         }
 
-        /// <summary>A won challenge against a better-ranked role swaps the two rankings; both sides get a notice.
+        /// <summary>A won challenge against a better-ranked role swaps the two rankings; both sides get a notice. A win
+        /// over a lower-ranked role changes no rank and gets none (each would say that a rank rose or fell).
         /// A rise pays the diamonds of the new ranking's ArenaReward band, shown again when the arena next opens.</summary>
         Reply ArenaResult(Request r)
         {
@@ -172,6 +197,7 @@ namespace GameServer
                 opponent.ArenaRanking = old;
                 role.ArenaMaxRanking = Math.Min(role.ArenaMaxRanking, role.ArenaRanking);
             }
+            if (win && role.ArenaRanking == old) return ArenaReply(role);
             var notice = ArenaNotice(role, opponent, win ? ArenaNoticeType.ChallengeSuccess : ArenaNoticeType.ChallengeFailed);
             ArenaNotice(opponent, role, win ? ArenaNoticeType.DefenceFailed : ArenaNoticeType.DefensiveSuccess);
             var reply = ArenaReply(role).Add(Opcode.SCPlayerArenaNotice, notice);

@@ -104,6 +104,24 @@ public class ArenaTests
         Assert.EndsWith("N1挑战你失败，排名不变", Notices().Single());
     }
 
+    /// <summary>On a server with one role robots fill the three cards; a win over one, ranked lower, moves no rank and tells of none.</summary>
+    [Fact]
+    public void J21_RobotsFillTheArenaOfAFewRolesServerAndAreFoughtAsCopies()
+    {
+        Player.Scenes.Server?.State.Accounts.Clear();
+        Play.Enter("solo1", "Solo1");
+        Home("btn_jingjichang");
+        var robots = Player.Scenes.Server.State.ArenaRobots();
+        Assert.Equal(robots.Select(x => x.Data.name), Cards());
+
+        robots[0].Attribute.attributes.Single(a => a.key == 104).value = 1;
+        Play.Click("UIArena/Player_1/btn_Button");
+        Back();
+        Assert.Equal(1, Role("Solo1").ArenaRanking);
+        Play.Click("UIArena/btn_battleInfo");
+        Assert.Empty(Notices());
+    }
+
     [Fact]
     public void J22_RankingsShowEveryRoleOnFourTabsWithTheOwnRowMarked()
     {
