@@ -232,7 +232,7 @@ public class SocialTests
         Play.Click("UICreateRole/btn_enterGame");
         Play.Wait(2);
         Play.Click("UIBattleBar/btn_chat");
-        foreach (var text in new[] { "on", "again" })
+        foreach (var text in new[] { "hello", "again" })
         {
             if (text == "again") Player.Screen.Set("UIChat/Panel/tle_openMsg", "false");
             Player.Screen.Set("UIChat/Panel/tle_openMsg", "true");
