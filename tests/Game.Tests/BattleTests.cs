@@ -71,6 +71,22 @@ public class BattleTests
     }
 
     [Fact]
+    public void J23_ATitanFightStartedWhileAStageResultCountsDownIsFought()
+    {
+        Enter("j23count");
+        Assert.True(PlayerLoop.RunUntil(() => Play.IsOpen("UIGuide/Mask"), 30));
+        Play.Click("UIGuide/Mask");
+        Play.Click("UIGuide/Mask");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_mijing");
+        Play.Click("UIExpedition/SelectView/UIGrid/item1");
+        Play.Click("UIExpedition/TitanView/Btn_ChallengeEnter");
+        Assert.True(PlayerLoop.RunUntil(() => Play.IsOpen(Result + "/btn_next"), 60));
+        Assert.Equal(StageType.Titan, BattleSystem.Instance.StageType);
+        Assert.True(Play.Role("j23count").Titan.win);
+    }
+
+    [Fact]
     public void J8_TheMapEntersAChosenStageAndClaimsThe3StarRewardOnce()
     {
         Enter("j8");
@@ -108,6 +124,22 @@ public class BattleTests
         Play.Wait(1);
         Assert.Equal(60, player.Mana);
         Assert.Throws<System.ArgumentException>(() => Play.Click("UIBattleBar/skill_bar/skills/skill_2"));
+    }
+
+    [Fact]
+    public void J9_EachAcceptedClickCastsItsSkill()
+    {
+        Enter("j9again");
+        var player = BattleActorMgr.Instance.ActorPlayer as BattleActor;
+        for (int cast = 0; cast < 2; cast++)
+        {
+            Assert.True(PlayerLoop.RunUntil(() => player.PlayerAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.idle"), 20));
+            player.Mana = 100;
+            Play.Click("UIBattleBar/skill_bar/skills/skill_2");
+            Play.Wait(1);
+            Assert.Equal(60, player.Mana);
+            Play.Wait(5);
+        }
     }
 
     [Fact]
