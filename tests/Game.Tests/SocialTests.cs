@@ -224,6 +224,8 @@ public class SocialTests
     public void J11_ChatWorksOnceMessagesAreSwitchedOnAfterAStartWithThemOffAndAfterOffAndOn()
     {
         Play.Start("chat2");
+        var thrown = new System.Collections.Generic.List<Exception>();
+        PlayerLoop.ExceptionThrown += thrown.Add;
         PlayerPrefs.SetInt(RegeditKeys.USER_SETTING_OPENMESSAGE, 1);
         Play.Click("UILogin/select/btn_enterGame");
         Play.Wait(1);
@@ -241,7 +243,8 @@ public class SocialTests
             Play.Click("UIChat/chat_input_bar/btn_send");
             Assert.Contains(text, Play.Show("UIChat/Panel/ChatScrollView/UIGrid"));
         }
-        Assert.Empty(PlayerLoop.Exceptions);
+        PlayerLoop.ExceptionThrown -= thrown.Add;
+        Assert.Empty(thrown);
     }
 
     /// <summary>The program's start again, into the account's role, on to the activities.</summary>
