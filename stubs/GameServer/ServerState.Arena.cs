@@ -42,6 +42,20 @@ namespace GameServer
             handlers[10028] = ReceiveTitan;
             var roundEnd = handlers[10004];
             handlers[10004] = r => ExpeditionEnd(r, roundEnd);
+            var start = handlers[10003];
+            handlers[10003] = r => r.Body<CSBattleStart>().type == S1.StageType.Titan && r.Role?.Titan.win == true && ServerDay(r.Role.Titan.lastResetTime) == ServerDay(Now) ? new Reply().Error(1051) : start(r);
+        }
+
+        /// <summary>The server's next day: the arena's fights and buys start again, and a ranked role gets the day's reward
+        /// of its ranking (ArenaReward band) by mail.</summary>
+        void ArenaNewDay(Role role, Reply reply)
+        {
+            role.ArenaBattles = role.ArenaBuys = 0;
+            if (role.ArenaRanking == 0) return;
+            var band = Rows("ArenaReward").Values.First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]));
+            var mail = new SCPlayerMail { type = MailType.ArenaDailyRewards, title = MailText(1, 2), content = role.ArenaRanking.ToString(), gold = int.Parse(band[3]), diamond = int.Parse(band[4]) };
+            mail.items.AddRange(band[5].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')).Select(p => new KIVIStruct { key = int.Parse(p[0]), value = int.Parse(p[1]) }));
+            NewMail(role, mail, reply);
         }
 
         /// <summary>The round end of the battle area; a won Titan stage marks the day's Titan win (its rewards
@@ -156,7 +170,7 @@ namespace GameServer
             return new Reply().Add(Opcode.SCArenaBattleData, data);
         }
 
-        /// <summary>A won challenge against a better-ranked role swaps the two rankings; both sides get a notice.
+        /// <summary>A won challenge against a better-ranked role swaps the two rankings; both sides get a notice, and a better best ranking a mail.
         /// A rise pays the diamonds of the new ranking's ArenaReward band, shown again when the arena next opens.</summary>
         Reply ArenaResult(Request r)
         {
@@ -165,7 +179,7 @@ namespace GameServer
             if (opponent == null) return new Reply().Error(3);
             role.ArenaOpponent = null;
             bool win = r.Body<CSArenaChallengeResult>().result;
-            long old = role.ArenaRanking;
+            long old = role.ArenaRanking, best = role.ArenaMaxRanking;
             if (win && opponent.ArenaRanking < role.ArenaRanking)
             {
                 role.ArenaRanking = opponent.ArenaRanking;
@@ -175,6 +189,7 @@ namespace GameServer
             var notice = ArenaNotice(role, opponent, win ? ArenaNoticeType.ChallengeSuccess : ArenaNoticeType.ChallengeFailed);
             ArenaNotice(opponent, role, win ? ArenaNoticeType.DefenceFailed : ArenaNoticeType.DefensiveSuccess);
             var reply = ArenaReply(role).Add(Opcode.SCPlayerArenaNotice, notice);
+            if (role.ArenaMaxRanking < best) NewMail(role, new SCPlayerMail { type = MailType.ArenaPromotion, title = MailText(2, 2), content = string.Format(MailText(2, 3), role.ArenaMaxRanking) }, reply);
             if (role.ArenaRanking == old) return reply;
             int diamond = int.Parse(Rows("ArenaReward").Values.First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]))[4]);
             role.Diamond += diamond;

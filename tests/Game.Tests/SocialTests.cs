@@ -13,45 +13,67 @@ public class SocialTests
     static string Tips => Play.Show("UITips(Clone)");
 
     [Fact]
-    public void J24_MailIsReadItsAttachmentsTakenOneAndAllThenDeletedOneAndAll()
+    public void J24_J14_OnTheServersNextDayTheArenaRewardComesByMailAndTheDailyCountsStartAgain()
     {
         Play.Enter("mail1");
+        var role = Play.Role("mail1");
+        Play.Click("UIMainBar/gold_bar/btn_add");
+        Play.Click("UIExchangeGold/Container/btn_Exchange");
+        Play.Click("UIExchangeGold/Container/btn_close");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_jingjichang");
+        Play.Click("UIArena/btn_close");
+        role.Day--;
+        Play.Wait(16);
+        Assert.Equal(0, GameClient.Instance.n_PlayerGoldExchangeNumber);
+        Assert.Equal(S1.TaskStatus.Unfinished, GameClient.Instance.roleTaskPool.taskList[3].status);
+
         Play.Click("UIMainBar/buttons/btn_home/button");
         Play.Click("UIHomeCity/btn_youxiang");
-        Assert.Equal("开服礼包", Play.Label(Mails + "EmailItem0/ExplainLabel"));
-
+        Assert.Equal("竞技场奖励", Play.Label(Mails + "EmailItem0/ExplainLabel"));
         Play.Click(Mails + "EmailItem0");
-        Assert.True(Play.Role("mail1").Mails.Single(m => m.id == "M1").isRead);
+        Assert.Equal("你在竞技场的排名奖励：" + role.ArenaRanking, Play.Label("UIEmail/RewardView/ExplainLabel"));
+        int reward = role.Mails.Single().gold;
         Play.Click("UIEmail/RewardView/Btn_Receive");
-        Assert.Equal(1500, Gold);
-        Play.Click("UIEmail/Btn_ReceiveAll");
-        Assert.Equal(7, GameClient.Instance.ItemMap.GetCountByItemId(S1.ContainerType.Bag, 10001));
-
-        Play.Click(Mails + "EmailItem0");
-        Play.Click("UIEmail/NormalView/Btn_Delete");
-        Assert.Equal(2, GameClient.Instance.roleEmailPool.GetShowEmail().Count);
+        Assert.Equal(2000 + reward, Gold);
         Play.Click("UIEmail/Btn_DeleteAll");
         Assert.Empty(GameClient.Instance.roleEmailPool.GetShowEmail());
-        Assert.True(Play.IsOpen("UIEmail/NoneInfo"));
     }
 
     [Fact]
-    public void J14_TaskAndAchievementAreClaimedAndGoOpensTheTasksWindow()
+    public void ABetterBestArenaRankingArrivesByMail()
+    {
+        Play.Enter("prom1", "Prom1");
+        Play.Enter("prom2", "Prom2");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_jingjichang");
+        Play.Role("prom1").Attribute.attributes.Single(a => a.key == 104).value = 1;
+        Play.Click($"UIArena/Player_{Enumerable.Range(1, 3).First(i => Play.Label($"UIArena/Player_{i}/Labs/lab_name") == "Prom1")}/btn_Button");
+        Assert.True(PlayerLoop.RunUntil(() => Play.IsOpen("UIBattleBar/battleResult/btn_next"), 60));
+        Play.Click("UIBattleBar/battleResult/btn_next");
+        Play.Wait(1);
+        var mail = GameClient.Instance.roleEmailPool.EmailList.Values.Single();
+        Assert.Equal("你在竞技场的历史最高排名升至" + Play.Role("prom2").ArenaMaxRanking, mail.content);
+    }
+
+    [Fact]
+    public void J14_ADailyTaskDoneIsClaimedAndAClaimNotEarnedIsRefused()
     {
         Play.Enter("task1");
+        MessagesSend.CompleteTask(3);
+        MessagesSend.CompleteAchievement(1);
+        Play.Wait(1);
+        Assert.Contains("没有可领取的奖励", Tips);
+        Assert.Empty(Play.Role("task1").AchievementsClaimed);
         Play.Click("UIMainBar/buttons/btn_task/button");
-        Play.Click(Tasks + "item2/Btn_Enter");
-        Assert.True(GameClient.Instance.roleTaskPool.achievementList[1].finished);
-        Assert.Equal(2000, Gold);
-
         Play.Click("UITask/ToggleGroup/Toggle2");
-        Play.Click(Tasks + "item2/Btn_Enter");
-        Assert.Equal(S1.TaskStatus.Closed, GameClient.Instance.roleTaskPool.taskList[1].status);
-        Assert.True(Play.IsOpen(Tasks + "item2/IsReceivedTask"));
-        Assert.Equal(2500, Gold);
-
         Play.Click(Tasks + "item4/Btn_Enter");
-        Assert.True(Play.IsOpen("UIExchangeGold"));
+        Play.Click("UIExchangeGold/Container/btn_Exchange");
+        Assert.Contains("(1/1)", Play.Label(Tasks + "item4/ExplainLabel"));
+        Play.Click(Tasks + "item4/Btn_Enter");
+        Assert.Equal(S1.TaskStatus.Closed, GameClient.Instance.roleTaskPool.taskList[3].status);
+        Assert.True(Play.IsOpen(Tasks + "item4/IsReceivedTask"));
+        Assert.Equal(100 - 10 + 5, GameClient.Instance.m_UserData.n_HighMoney);
     }
 
     [Fact]
@@ -83,8 +105,9 @@ public class SocialTests
         role.Data.registerTime = GameServer.ServerState.Now - 2 * day;
         role.Activity.receviedSevenDaysReward.Add(1);
         Reenter("sign2");
-        Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
-        Assert.Throws<ArgumentException>(() => Play.Click("UISignin/bg/Grid/day2"));
+        MessagesSend.RequestSignin();
+        Play.Wait(1);
+        Assert.Contains("没有可领取的奖励", Tips);
         Assert.Equal(1, role.SignIn.day);
 
         role.SignIn.receivedTime -= day;
@@ -98,6 +121,9 @@ public class SocialTests
         Assert.True(Play.IsOpen(Days + "[0]/rewardFlag"));
         Assert.True(Play.IsOpen(Days + "[1]/expireFlag"));
         Assert.True(Play.IsOpen(Days + "[2]/btn_reward"));
+        MessagesSend.CSReceiveSevenDaysReward(4);
+        Play.Wait(1);
+        Assert.Equal(new[] { 1 }, role.Activity.receviedSevenDaysReward);
         Assert.False(Play.IsOpen(Days + "[3]/btn_reward") || Play.IsOpen(Days + "[3]/rewardFlag") || Play.IsOpen(Days + "[3]/expireFlag"));
     }
 
@@ -177,16 +203,29 @@ public class SocialTests
     }
 
     [Fact]
-    public void J29_ARoleBackFromOfflineGetsTheOfflinePanel()
+    public void J29_TheOfflineEarningsFollowTheTimeAwayUpToTheVipLimit()
     {
         Play.Enter("off1");
         Assert.False(Play.IsOpen("UIOfflinePanel"));
+        var role = Play.Role("off1");
+        role.LastSeen = GameServer.ServerState.Now - 2 * 3600 * 1000L;
         Play.EnterAgain("off1");
-
-        Assert.Contains("离线时间：00小时00分钟", Play.Label("UIOfflinePanel/panel/lab_info1"));
-        Assert.Contains("离线时间上限：28800", Play.Label("UIOfflinePanel/panel/lab_info1"));
+        Assert.Contains("02小时00分钟", Play.Label("UIOfflinePanel/panel/lab_info1"));
+        string earned = Play.Label("UIOfflinePanel/panel/lab_info2");
+        Assert.Contains("战斗[00E500]24[-]次", earned);
+        Assert.Contains("普通装备：获得4，保留4，出售0", earned);
+        Assert.Contains("获得宝石：01", earned);
+        Assert.Equal(1000 + 2400, role.Gold);
+        Assert.Equal(3, role.Exp.level);
+        Assert.Equal(2 + 4 + 1, role.Equips.Count(e => e.containerType == S1.ContainerType.Bag));
         Play.Click("UIOfflinePanel/panel/btn_ok");
         Assert.False(Play.IsOpen("UIOfflinePanel"));
+
+        role.LastSeen = GameServer.ServerState.Now - 10 * 3600 * 1000L;
+        role.AutoBattle.sellItems.Add(new S1.KIVBStruct { key = 1, value = true });
+        Play.EnterAgain("off1");
+        Assert.Contains("普通装备：获得19，保留0，出售19", Play.Label("UIOfflinePanel/panel/lab_info2"));
+        Assert.Equal(1000 + 2400 + 9600 + 19 * 20, role.Gold);
     }
 
     [Fact]
