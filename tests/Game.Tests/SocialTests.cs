@@ -23,8 +23,10 @@ public class SocialTests
         Play.Click("UIMainBar/buttons/btn_home/button");
         Play.Click("UIHomeCity/btn_jingjichang");
         Play.Click("UIArena/btn_close");
+        role.ArenaBuys = 2;
         role.Day--;
         Play.Wait(16);
+        Assert.Equal(0, role.ArenaBuys);
         Assert.Equal(0, GameClient.Instance.n_PlayerGoldExchangeNumber);
         Assert.Equal(S1.TaskStatus.Unfinished, GameClient.Instance.roleTaskPool.taskList[3].status);
 
@@ -41,6 +43,24 @@ public class SocialTests
     }
 
     [Fact]
+    public void TheSystemMailSettingReachesARoleOnceAndIsTakenThenDeleted()
+    {
+        Play.Enter("sys1");
+        var state = Player.Scenes.Server.State;
+        state.SystemMail = new S1.SCPlayerMail { type = S1.MailType.GM, title = "开服礼包", content = "欢迎", gold = 500 };
+        try { Play.EnterAgain("sys1"); Play.EnterAgain("sys1"); } finally { state.SystemMail = null; }
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_youxiang");
+        Assert.Equal("开服礼包", Play.Label(Mails + "EmailItem0/ExplainLabel"));
+        Assert.Single(GameClient.Instance.roleEmailPool.GetShowEmail());
+        Play.Click("UIEmail/Btn_ReceiveAll");
+        Assert.Equal(1500, Gold);
+        Play.Click(Mails + "EmailItem0");
+        Play.Click("UIEmail/NormalView/Btn_Delete");
+        Assert.Empty(Play.Role("sys1").Mails);
+    }
+
+    [Fact]
     public void ABetterBestArenaRankingArrivesByMail()
     {
         Play.Enter("prom1", "Prom1");
@@ -54,6 +74,21 @@ public class SocialTests
         Play.Wait(1);
         var mail = GameClient.Instance.roleEmailPool.EmailList.Values.Single();
         Assert.Equal("你在竞技场的历史最高排名升至" + Play.Role("prom2").ArenaMaxRanking, mail.content);
+    }
+
+    [Fact]
+    public void TheTitanIsFoughtOnceAServerDay()
+    {
+        Play.Enter("titan1");
+        var role = Play.Role("titan1");
+        role.Titan = new S1.SCPlayerTitan { win = true, lastResetTime = GameServer.ServerState.Now };
+        MessagesSend.EnterMap(1, StageType.Titan);
+        Play.Wait(1);
+        Assert.Contains("没有剩余挑战次数", Tips);
+        role.Titan.lastResetTime -= 24 * 3600 * 1000L;
+        MessagesSend.EnterMap(1, StageType.Titan);
+        Play.Wait(1);
+        Assert.Equal(S1.StageType.Titan, role.BattleType);
     }
 
     [Fact]
