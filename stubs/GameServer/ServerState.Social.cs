@@ -131,13 +131,15 @@ namespace GameServer
             }
         }
 
-        /// <summary>On the server's next day the role's daily counters start again (gold exchanges, daily tasks, the arena's).</summary>
+        /// <summary>On the server's next day the role's daily counters start again (gold exchanges, daily tasks, the arena's);
+        /// the server's time goes with them, for the client's own daily views (sign-in, seven-day reward).</summary>
         void NewDay(Role role, Reply reply)
         {
             if (role.Day == ServerDay(Now)) return;
             role.Day = ServerDay(Now);
             role.GoldExchanges = 0;
-            reply.Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange());
+            reply.Add(Opcode.SCServerTime, new SCServerTime { time = Now, offset = (int)DateTimeOffset.Now.Offset.TotalMilliseconds })
+                 .Add(Opcode.SCPlayerGoldExchange, new SCPlayerGoldExchange());
             foreach (var t in role.Tasks) { t.value = 0; t.status = TaskStatus.Unfinished; reply.Add(Opcode.SCPlayerTask, t); }
             ArenaNewDay(role, reply);
         }

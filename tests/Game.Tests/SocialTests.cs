@@ -13,7 +13,7 @@ public class SocialTests
     static string Tips => Play.Show("UITips(Clone)");
 
     [Fact]
-    public void J24_J14_OnTheServersNextDayTheArenaRewardComesByMailAndTheDailyCountsStartAgain()
+    public void J24_OnTheServersNextDayTheArenaRewardComesByMailAndTheDailyCountsStartAgain()
     {
         Play.Enter("mail1");
         var role = Play.Role("mail1");
@@ -25,7 +25,9 @@ public class SocialTests
         Play.Click("UIArena/btn_close");
         role.ArenaBuys = 2;
         role.Day--;
+        long time = GameClient.Instance.ServerTime;
         Play.Wait(16);
+        Assert.True(GameClient.Instance.ServerTime > time);
         Assert.Equal(0, role.ArenaBuys);
         Assert.Equal(0, GameClient.Instance.n_PlayerGoldExchangeNumber);
         Assert.Equal(S1.TaskStatus.Unfinished, GameClient.Instance.roleTaskPool.taskList[3].status);
