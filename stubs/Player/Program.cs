@@ -1,5 +1,6 @@
 // Stand-in for the Unity player: the program's start. Options --account NAME, --seed N,
-// --data DIR (persistentDataPath); then one command a line: wait <seconds>, click <path>,
+// --data DIR (persistentDataPath), --resources DIR and --resource-version N (the game-server
+// stand-in's resource update); then one command a line: wait <seconds>, click <path>,
 // type <path> <text>, set <path> <value>, show [path], key <KeyCode>, restart <account> (the
 // program's start again with another account; the game-server stand-in keeps its accounts), quit.
 using System;
