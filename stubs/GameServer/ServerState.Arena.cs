@@ -56,7 +56,7 @@ namespace GameServer
             if (role.ArenaRanking == 0) return;
             var band = Rows("ArenaReward").Values.First(x => int.Parse(x[1]) <= role.ArenaRanking && role.ArenaRanking <= int.Parse(x[2]));
             var mail = new SCPlayerMail { type = MailType.ArenaDailyRewards, title = MailText(1, 2), content = role.ArenaRanking.ToString(), gold = int.Parse(band[3]), diamond = int.Parse(band[4]) };
-            mail.items.AddRange(band[5].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')).Select(p => new KIVIStruct { key = int.Parse(p[0]), value = int.Parse(p[1]) }));
+            mail.items.AddRange(Pairs(band[5]));
             NewMail(role, mail, reply);
         }
 
@@ -148,7 +148,7 @@ namespace GameServer
             {
                 var name = Rows("RandomName")[(i + 1).ToString()];
                 var robot = new Role { Data = new SCPlayerData { id = "R" + (i + 1), name = Rows("TableTranslator")[name[1]][1] + Rows("TableTranslator")[name[2]][1], career = int.Parse(career[0]), level = 1 } };
-                robot.Attribute.attributes.AddRange(career[7].Split(',').Select(p => p.Split(':')).Select(p => new KIVIStruct { key = int.Parse(p[0]), value = int.Parse(p[1]) }));
+                robot.Attribute.attributes.AddRange(Pairs(career[7]));
                 robot.SkillSlots.positions.AddRange(career[17].Split(',').Select((id, slot) => new KIVIStruct { key = slot + 1, value = int.Parse(id) }));
                 Attributes(robot, new Reply());
                 arenaRobots.Add(robot);

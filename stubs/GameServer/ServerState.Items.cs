@@ -94,7 +94,7 @@ namespace GameServer
         static int Power(IEnumerable<KIVIStruct> attributes) => (int)attributes.Sum(k =>
         {
             var row = Rows("FightingPower")[Rows("AttributeIDTable")[k.key.ToString()][2]];
-            return k.value * int.Parse(row[1]) * float.Parse(row[4]);
+            return k.value * int.Parse(row[1]) * float.Parse(row[4], System.Globalization.CultureInfo.InvariantCulture);
         });
 
         Reply Wear(Request r)

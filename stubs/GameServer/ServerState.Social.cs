@@ -120,7 +120,7 @@ namespace GameServer
         static void Achievements(Role role, Reply reply)
         {
             var types = Rows("Achievement").Values.Select(c => int.Parse(c[4]))
-                .Concat(Rows("Medal").Values.SelectMany(c => c[2].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => int.Parse(p.Split(':')[0]))));
+                .Concat(Rows("Medal").Values.SelectMany(c => Pairs(c[2]).Select(k => k.key)));
             foreach (int type in types.Distinct())
             {
                 var a = role.Achievements.FirstOrDefault(x => x.type == type);
@@ -197,7 +197,7 @@ namespace GameServer
             int times = (int)(seconds / (last.useTime > 0 ? last.useTime : CityInts(stage[6])[0]));
             var data = new SCOffLineBattleData { offLineTime = away, stageId = int.Parse(stage[0]), times = times, oldLevel = role.Exp.level, gold = times * int.Parse(stage[13]),
                 exp = (int)(times * int.Parse(stage[12]) * float.Parse(vip[8], CultureInfo.InvariantCulture)), gemNumber = (int)(times * float.Parse(stage[20], CultureInfo.InvariantCulture)) };
-            foreach (var p in stage[19].Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':').Select(int.Parse).ToArray()))
+            foreach (var p in Pairs(stage[19]).Select(k => new[] { k.key, k.value }))
             {
                 var pieces = Rows("Equip").Values.Where(c => c[8] == p[0].ToString()).ToList();
                 var found = new KIVIStruct { key = p[0], value = times * p[1] / 100 };
