@@ -214,12 +214,16 @@ namespace GameServer
             }
         }
 
-        /// <summary>Adds exp and raises the level while the exp reaches the level's cap (LevelExp).</summary>
+        /// <summary>Adds exp and raises the level while the exp reaches the level's cap (LevelExp); at the
+        /// table's last level the exp stops short of its cap, as the client's UserData.CurExp takes none
+        /// at the cap.</summary>
         static void AddExp(Role role, int exp, Reply reply)
         {
+            var levels = Rows("LevelExp");
             role.Exp.exp += exp;
-            for (int cap; Rows("LevelExp").TryGetValue(role.Exp.level.ToString(), out var row) && role.Exp.exp >= (cap = int.Parse(row[1]));)
+            for (int cap; levels.TryGetValue(role.Exp.level.ToString(), out var row) && role.Exp.exp >= (cap = int.Parse(row[1]));)
             {
+                if (!levels.ContainsKey((role.Exp.level + 1).ToString())) { role.Exp.exp = cap - 1; break; }
                 role.Exp.exp -= cap;
                 role.Data.level = ++role.Exp.level;
             }

@@ -170,7 +170,7 @@ namespace GameServer
             var reply = new Reply();
             if (!CityTakeItem(r.Role, m.gemId, 1, reply)) return new Reply().Error(CityItemShort);
             e.gems.Add(new KIVIStruct { key = m.position, value = m.gemId });
-            return reply.Add(Opcode.SCPlayerEquip, e);
+            return Attributes(r.Role, reply.Add(Opcode.SCPlayerEquip, e));
         }
 
         /// <summary>The gem goes back to the bag for the removal gold of its Gem row.</summary>
@@ -185,7 +185,7 @@ namespace GameServer
             if (role.Gold < gold) return new Reply().Error(CityGoldShort);
             role.Gold -= gold;
             e.gems.Remove(gem);
-            return CityMoney(role, Give(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e)));
+            return Attributes(role, CityMoney(role, Give(role, gem.value, 1, new Reply().Add(Opcode.SCPlayerEquip, e))));
         }
 
         /// <summary>Each time, the Gem row's number of gems and gold make one of its next gem.</summary>

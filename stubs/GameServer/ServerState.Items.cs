@@ -81,12 +81,23 @@ namespace GameServer
         static IEnumerable<KIVIStruct> Pairs(string cell) => cell.Split(',', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split(':')).Select(p => new KIVIStruct { key = int.Parse(p[0]), value = int.Parse(p[1]) });
 
         /// <summary>An equipment's attributes: its base attribute at its level (BasePropLibrary), raised
-        /// by an effect percent, and its bonus attributes.</summary>
+        /// by an effect percent, its bonus attributes and its gems' parts.</summary>
         static IEnumerable<KIVIStruct> EquipAttributes(SCPlayerEquip e, int effect)
         {
             var prop = Rows("BasePropLibrary")[EquipRow(e.itemId)[15]];
             var values = prop[4].Split(',');
-            return e.attrs.Prepend(new KIVIStruct { key = int.Parse(prop[1]), value = int.Parse(values[Math.Min(e.level / 10, values.Length - 1)]) * (100 + effect) / 100 });
+            return e.attrs.Prepend(new KIVIStruct { key = int.Parse(prop[1]), value = int.Parse(values[Math.Min(e.level / 10, values.Length - 1)]) * (100 + effect) / 100 })
+                .Concat(e.gems.Select(g => GemAttribute(e, g.value)));
+        }
+
+        /// <summary>The part of a gem's row (Gem) that the piece's type takes, as the client's tips show
+        /// it: helmet, clothes and shoes the defence part, belt and trousers the life part, the others
+        /// the attack part.</summary>
+        static KIVIStruct GemAttribute(SCPlayerEquip e, int gemId)
+        {
+            var gem = Rows("Gem")[gemId.ToString()];
+            int type = int.Parse(EquipRow(e.itemId)[5]), column = type is 13 or 14 or 16 ? 16 : type is 11 or 15 ? 18 : 14;
+            return new KIVIStruct { key = int.Parse(gem[column]), value = int.Parse(gem[column + 1]) };
         }
 
         /// <summary>The fighting capacity of attributes: each value times the coefficient (Value) and the

@@ -9,6 +9,7 @@ public class CityTests
 
     static PlayerItemMap Items => GameClient.Instance.ItemMap;
     static UserData User => GameClient.Instance.m_UserData;
+    static float Attack => ((BattleActor)BattleActorMgr.Instance.ActorPlayer).Attributes.GetAttr(BattleAttribute.AttrType.Damage).val;
 
     /// <summary>A new role enters the game; with a setup, the server's role is changed and the game is
     /// entered again, as after a restart.</summary>
@@ -96,10 +97,12 @@ public class CityTests
         Play.Click("UISelectGemPanel/btn_inlayGem");
         Play.Wait(1);
         Assert.Equal("红宝石1级", Play.Label(Gem + "inlayLayout/slots/item_1/name"));
+        Assert.Equal(40 + 5, Attack);
         Play.Click(Gem + "inlayLayout/slots/item_1");
         Play.Click("UIPopup/buttons/btn_ok");
         Play.Wait(1);
         Assert.Equal("未镶嵌", Play.Label(Gem + "inlayLayout/slots/item_1/name"));
+        Assert.Equal(40, Attack);
 
         Play.Click("UIGem/functions/btn_close");
         Play.Click("UIGem/panel/composite");

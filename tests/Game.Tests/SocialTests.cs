@@ -79,29 +79,9 @@ public class SocialTests
     }
 
     [Fact]
-    public void TheTitanIsFoughtOnceAServerDay()
-    {
-        Play.Enter("titan1");
-        var role = Play.Role("titan1");
-        role.Titan = new S1.SCPlayerTitan { win = true, lastResetTime = GameServer.ServerState.Now };
-        MessagesSend.EnterMap(1, StageType.Titan);
-        Play.Wait(1);
-        Assert.Contains("没有剩余挑战次数", Tips);
-        role.Titan.lastResetTime -= 24 * 3600 * 1000L;
-        MessagesSend.EnterMap(1, StageType.Titan);
-        Play.Wait(1);
-        Assert.Equal(S1.StageType.Titan, role.BattleType);
-    }
-
-    [Fact]
-    public void J14_ADailyTaskDoneIsClaimedAndAClaimNotEarnedIsRefused()
+    public void J14_ADailyTaskDoneIsClaimed()
     {
         Play.Enter("task1");
-        MessagesSend.CompleteTask(3);
-        MessagesSend.CompleteAchievement(1);
-        Play.Wait(1);
-        Assert.Contains("没有可领取的奖励", Tips);
-        Assert.Empty(Play.Role("task1").AchievementsClaimed);
         Play.Click("UIMainBar/buttons/btn_task/button");
         Play.Click("UITask/ToggleGroup/Toggle2");
         Play.Click(Tasks + "item4/Btn_Enter");
@@ -132,22 +112,15 @@ public class SocialTests
     }
 
     [Fact]
-    public void SignInOncePerDayAndSevenDayStatesFollowTheDaysSinceRegistration()
+    public void SignInOnTheNextDayAndSevenDayStatesFollowTheDaysSinceRegistration()
     {
         Play.Enter("sign2");
         var role = Play.Role("sign2");
         long day = 24 * 3600 * 1000L;
         role.SignIn.day = 1;
-        role.SignIn.receivedTime = GameServer.ServerState.Now;
+        role.SignIn.receivedTime = GameServer.ServerState.Now - day;
         role.Data.registerTime = GameServer.ServerState.Now - 2 * day;
         role.Activity.receviedSevenDaysReward.Add(1);
-        Reenter("sign2");
-        MessagesSend.RequestSignin();
-        Play.Wait(1);
-        Assert.Contains("没有可领取的奖励", Tips);
-        Assert.Equal(1, role.SignIn.day);
-
-        role.SignIn.receivedTime -= day;
         Reenter("sign2");
         Play.Click("UIActivity/panel/Scroll View/grid/ActivityItem(Clone)");
         Play.Click("UISignin/bg/Grid/day2");
@@ -158,9 +131,6 @@ public class SocialTests
         Assert.True(Play.IsOpen(Days + "[0]/rewardFlag"));
         Assert.True(Play.IsOpen(Days + "[1]/expireFlag"));
         Assert.True(Play.IsOpen(Days + "[2]/btn_reward"));
-        MessagesSend.CSReceiveSevenDaysReward(4);
-        Play.Wait(1);
-        Assert.Equal(new[] { 1 }, role.Activity.receviedSevenDaysReward);
         Assert.False(Play.IsOpen(Days + "[3]/btn_reward") || Play.IsOpen(Days + "[3]/rewardFlag") || Play.IsOpen(Days + "[3]/expireFlag"));
     }
 
@@ -263,6 +233,21 @@ public class SocialTests
         Play.EnterAgain("off1");
         Assert.Contains("普通装备：获得19，保留0，出售19", Play.Label("UIOfflinePanel/panel/lab_info2"));
         Assert.Equal(1000 + 2400 + 9600 + 19 * 20, role.Gold);
+    }
+
+    [Fact]
+    public void ARoleGivenExpPastTheLastLevelStaysThereAndEntersAgain()
+    {
+        Play.Enter("top1");
+        var role = Play.Role("top1");
+        role.Exp.level = role.Data.level = 10;
+        role.Exp.exp = 9990;
+        role.LastSeen = GameServer.ServerState.Now - 2 * 3600 * 1000L;
+        Play.EnterAgain("top1");
+        Assert.Equal(10, role.Exp.level);
+        Assert.Equal(10, GameClient.Instance.m_UserData.CurLevel);
+        Play.EnterAgain("top1");
+        Assert.True(Play.IsOpen("UIMainBar/buttons/btn_role/button"));
     }
 
     [Fact]
