@@ -144,6 +144,12 @@ public class Actor : MonoBehaviour
                 LocalResManager.Instance.InstRes(loadDesc.weaponPath, loadInfo.weaponResName, ResourceReadyCallback, "weapon");
             }
 
+            if (!string.IsNullOrEmpty(loadDesc.weaponEffectPath))
+            {
+                loadInfo.weaponEffectResName = MethodTools.ParseResNameFromPath(loadDesc.weaponEffectPath);
+                LocalResManager.Instance.InstRes(loadDesc.weaponEffectPath, loadInfo.weaponEffectResName, ResourceReadyCallback, "weaponEffect");
+            }
+
         }
         else
         {
