@@ -42,7 +42,7 @@ public class ArenaManager : MonoBehaviour
             if (_instance == null)
             {
                 Debugger.Log("重新实例一个ArenaManager,有这种可能的只能是重选角色之后，不是的话肯定有问题！赶紧查！！！");
-                _instance = new ArenaManager();
+                _instance = new GameObject("ArenaManager").AddComponent<ArenaManager>();
             }
             return _instance;
         }
