@@ -155,9 +155,9 @@ public class BattleActor : Actor
     public bool Invincible
     {
         get { return (b_invincible); }
-        // Turning invincibility on also turns CollideEnable on, and turning it off turns it off.
+        // Turning invincibility on turns CollideEnable off, and turning it off turns it on.
         // GetEnemyInRange with includeInvincible false uses CollideEnable as its filter.
-        set { CollideEnable = value; b_invincible = value; }
+        set { CollideEnable = !value; b_invincible = value; }
     }
 
     public bool AutoControl
@@ -479,9 +479,9 @@ public class BattleActor : Actor
         int actualHPLost = HPBeforeHit - n_HP;
 
         int dice = BattleAttrContainer.Dice(100);
-        // HPSteal is scaled by 0.01 and then compared with a roll from Dice(100). The heal is a
-        // fixed 30% of the HP lost, for example 30 from a 100 loss.
-        if (dice < caster.Attributes.GetAttr(BattleAttribute.AttrType.HPSteal).val * 0.01f)
+        // HPSteal is a fraction after percent scaling, so it is scaled by 100 and then compared with
+        // a roll from Dice(100). The heal is a fixed 30% of the HP lost, for example 30 from a 100 loss.
+        if (dice < caster.Attributes.GetAttr(BattleAttribute.AttrType.HPSteal).val * 100f)
         {
             int actorHPStealValue = (int)((float)actualHPLost * 0.3f);
             // The heal goes through the HP setter, so it is clamped to the caster's MaxHP.
@@ -991,7 +991,7 @@ public class BattleActorArenaPlayer : BattleActor
 
     /// <summary>
     /// This sets CollideEnable directly and then the Invincible setter overwrites it with the same
-    /// value, so collision ends up matching invincibility.
+    /// value, so collision ends up the opposite of invincibility.
     /// </summary>
     private void SetInvincible(bool b)
     {
