@@ -550,8 +550,8 @@ public class BattleActorMgr
 		{
 			battle.HP = (int)battle.Attributes.GetAttr(BattleAttribute.AttrType.MaxHP).val;
 			BoxCollider skillCollider = go.AddComponent<BoxCollider>();
-			skillCollider.size = battle.SkinMesh.GetComponent<Renderer>().bounds.extents;
-			skillCollider.center = battle.SkinMesh.GetComponent<Renderer>().bounds.center;
+			skillCollider.size = battle.SkinMesh.GetComponent<Renderer>().bounds.size;
+			skillCollider.center = go.transform.InverseTransformPoint(battle.SkinMesh.GetComponent<Renderer>().bounds.center);
 		}
 		else
 		{
