@@ -48,9 +48,7 @@ public class BattleActorMonster :BattleActor
 
 	protected override void OnRevive()
 	{
-		// Starting the coroutine only through SetInvincibleForSeconds(4f) creates the iterator
-		// without running it; nothing in it runs until a StartCoroutine call.
-		SetInvincibleForSeconds(4f);
+		StartCoroutine(SetInvincibleForSeconds(4f));
 		base.OnRevive();
 
 	}
