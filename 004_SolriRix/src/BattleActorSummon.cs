@@ -12,21 +12,23 @@ public class BattleActorSummon : BattleActor
 	//普通技能ID
 	public int NormalSkill;
 	Vector3 v3_DisWithOwner;
+	bool b_DisCaptured;
 
 	/// <summary>
 	/// The offset is taken at the end of the first frame, after the spawn position has been set;
-	/// until then it is zero, so the summon snaps onto the owner.
+	/// until then the summon is not moved towards the owner.
 	/// </summary>
 	IEnumerator Start()
 	{
 		yield return new WaitForEndOfFrame();
 		v3_DisWithOwner = m_Owner.transform.position - transform.position;
+		b_DisCaptured = true;
 	}
 
 	protected override void FixedUpdate()
 	{
 		base.FixedUpdate();
-		if (m_Owner.Alive)
+		if (b_DisCaptured && m_Owner.Alive)
 		{
 			transform.position = m_Owner.transform.position - v3_DisWithOwner;
 		}
