@@ -360,8 +360,9 @@ public class BattleAttrContainer
     {
 
         // Hit chance is hit / (hit + dodge), capped at 100. For example, 300 against 100 gives 75.
-        // If both values are 0 the division gives NaN.
-        int Persent = Mathf.Min(100, (int)(GetChanceToHit(attacker) / (GetChanceToHit(attacker) + GetChanceToDodge(target)) * 100f));
+        // If both values are 0 the chance is 100, as when dodge alone is 0.
+        float hitAndDodge = GetChanceToHit(attacker) + GetChanceToDodge(target);
+        int Persent = hitAndDodge == 0f ? 100 : Mathf.Min(100, (int)(GetChanceToHit(attacker) / hitAndDodge * 100f));
 
         int num = Dice(100);
         if (num <= Persent)
