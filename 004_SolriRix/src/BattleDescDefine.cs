@@ -45,7 +45,7 @@ public class PlayerDesc : RoleTableTD
             var strAttrId = attributes[i].Split(':')[0];
             var strAttrVal = attributes[i].Split(':')[1];
             int attrId = int.Parse(strAttrId);
-            float attrVal = float.Parse(strAttrVal);
+            float attrVal = float.Parse(strAttrVal, System.Globalization.CultureInfo.InvariantCulture);
             // Values from the table are stored as they are. Percent attributes are scaled later in
             // UpdateModifierAttr.
             this.Container.GetAttr((BattleAttribute.AttrType)attrId).val = attrVal;
