@@ -28,9 +28,9 @@ public class BattleSkill {
     }
 
     /// <summary>
-    /// A fresh skill starts in CastBegin, so BeginCast works without Start or a channel first.
+    /// A fresh skill starts in Wait, so BeginCast or StartChannel runs Start and OnBegin first.
     /// </summary>
-    private SkillState _state = SkillState.CastBegin;
+    private SkillState _state = SkillState.Wait;
     public SkillState State
     {
         get { return _state; }
@@ -548,7 +548,7 @@ public class BattleSkill {
 		}
 		// go is destroyed only when a delay was passed; the default of -1 leaves it alone.
 		if(delayDel != -1f)
-		Object.Destroy(go);
+		Object.Destroy(go, delayDel);
 	}
 
     private static void AddStunToEnemy(BattleActor caster, BattleActor target,BattleSkill skill)
