@@ -414,8 +414,8 @@ public class BattleSkillManager
                     int odd = BattleAttrContainer.Dice(10000);
                     if (odd <= skillAttrTD.TouchRate)
                     {
-                        // In this branch the equipment's own skill id is cast, not TouchSkill.
-                        BattleSkillFactory factory = GetFactoryById(skillid);
+                        // In this branch the attribute's TouchSkill is cast as well.
+                        BattleSkillFactory factory = GetFactoryById(skillAttrTD.TouchSkill);
                         if (factory != null && factory.m_Desc.Type != 4)
                         {
                             BattleSkill skill = factory.CreateSkillInst(caster, Vector3.zero);
