@@ -647,6 +647,10 @@ public class BattleSystem : MonoBehaviour
         {
             TimerManager.Instance.RecycleTimer(TimerManager.Instance.GetTimer("Move To Next Round"));
         }
+        if (TimerManager.Instance.GetTimer("Boss Warning End") != null)
+        {
+            TimerManager.Instance.RecycleTimer(TimerManager.Instance.GetTimer("Boss Warning End"));
+        }
         NotifySystem.Send(eNotifyMessage.C2C_StopBossWarning, null);
         if (type != StageType.Arena)
         {
