@@ -251,12 +251,12 @@ public class BuffImprovedProp : BattleSkillBuff
                 buffTarget.AddSkillAttrModifier(attr);
                 break;
             case (int)E_SkillEffectTarget.Monster_Hit_and_Hurt_RangeRate:
-                // The key is the description id, so applying the same buff twice throws on
-                // Dictionary.Add.
-                buffTarget.dic_buffUp.Add(m_Desc.Id, new BattleActor.BuffUp(range, totleValue, 0));
+                // The key is the description id, so applying the same buff twice replaces the
+                // earlier entry.
+                buffTarget.dic_buffUp[m_Desc.Id] = new BattleActor.BuffUp(range, totleValue, 0);
                 break;
             case (int)E_SkillEffectTarget.Monster_Hit_Hurt_AtkSpeed_RangeRate:
-                buffTarget.dic_buffUp.Add(m_Desc.Id, new BattleActor.BuffUp(range, 0, totleValue));
+                buffTarget.dic_buffUp[m_Desc.Id] = new BattleActor.BuffUp(range, 0, totleValue);
                 break;
         }
     }
@@ -370,7 +370,10 @@ public class BuffSlow : BattleSkillBuff
                 r.material.color = new Color32(150, 150, 150, 255);
             }
 
-            buffTarget.Attributes.GetAttr(BattleAttribute.AttrType.MoveSpeed).val += slowSpeed;
+            if (buffTarget.Attributes.GetAttr(BattleAttribute.AttrType.MoveSpeed).val == 0)
+                buffTarget.MoveSpeed += slowSpeed;
+            else
+                buffTarget.Attributes.GetAttr(BattleAttribute.AttrType.MoveSpeed).val += slowSpeed;
 
             buffTarget.list_Buffs.Remove(TabelID);
         }
