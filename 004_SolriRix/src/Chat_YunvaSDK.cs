@@ -26,6 +26,7 @@ public class Chat_YunvaSDK : IChatManagerCore
     private const uint YunvaAppId = 0u;
 
     private bool isLogin;
+    private bool m_LoginRetried;
     private Dictionary<eChatChannel, List<IChatMessageData>> m_ChatMessageDict;
     private int m_NewMessageCount;
     private string[] m_UserWildcards;
@@ -145,6 +146,7 @@ public class Chat_YunvaSDK : IChatManagerCore
         {
             Debugger.Log("Login Yunva success.");
             isLogin = true;
+            m_LoginRetried = false;
         }
         else
         {
@@ -153,7 +155,15 @@ public class Chat_YunvaSDK : IChatManagerCore
 
             GameCenter.TipsPool.ShowTips(GameCenter.LocalizeManager.Get("errorCode_1005"), true);
 
-            Connect();
+            if (!m_LoginRetried)
+            {
+                m_LoginRetried = true;
+                Connect();
+            }
+            else
+            {
+                m_LoginRetried = false;
+            }
         }
     }
 
