@@ -18,7 +18,7 @@ public class DungeonManager : MonoBehaviour
             if (_instance == null)
             {
                 Debugger.Log("重新实例一个DungeonManager,有这种可能的只能是重选角色之后，不是的话肯定有问题！赶紧查！！！");
-                _instance = new DungeonManager();
+                _instance = new GameObject("DungeonManager").AddComponent<DungeonManager>();
             }
             return _instance;
         }
