@@ -42,8 +42,9 @@ public class EffectAddState : BattleSkillExtraEffect
 
         // Duration grows with level. Example: 5 + 1*(3-1) = 7 at level 3. A duration of 0 or less
         // means the buff is never removed by a timer.
+        BattleSkillBuff appliedBuff = m_buff;
         if (m_buff.m_Desc.Duration > 0)
-            TimerManager.Instance.SetTimer(m_buff.m_Desc.Duration + m_buff.m_Desc.Durationgrowup * (m_skill.Level - 1), RemoveExtraEffect, target, "Remove Extra Effect");
+            TimerManager.Instance.SetTimer(m_buff.m_Desc.Duration + m_buff.m_Desc.Durationgrowup * (m_skill.Level - 1), (t) => appliedBuff.RemoveBuffEffect(t), target, "Remove Extra Effect");
 
     }
 
