@@ -15,6 +15,7 @@ public class EffectElementAddState : BattleSkillExtraEffect
         BattleActor owner = target as BattleActor;
         int id = int.Parse(dic_ExtraEffectData["Param1"]);
         int buffCount = BattleSkillManager.Instance.buffDesc[id].list_EffectData.Count;
+        bool hadBuff = owner.list_Buffs.Contains(id);
         // Unlike EffectAddState, every effect slot of the buff is instantiated and applied.
         for (int i = 0; i < buffCount; i++)
         {
@@ -26,11 +27,12 @@ public class EffectElementAddState : BattleSkillExtraEffect
             {
                 buff.ImpBuffEeffect(owner);
             }
-            else if (false == owner.list_Buffs.Contains(id))
+            else if (false == hadBuff)
             {
-                // The id is recorded on its first slot, so later slots of a non-stackable buff see
-                // it and are skipped.
-                owner.list_Buffs.Add(id);
+                // The id is recorded on its first slot; later slots of the same non-stackable buff
+                // still apply in this call.
+                if (false == owner.list_Buffs.Contains(id))
+                    owner.list_Buffs.Add(id);
                 buff.ImpBuffEeffect(owner);
             }
         }
