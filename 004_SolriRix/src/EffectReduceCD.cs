@@ -11,6 +11,8 @@ public class EffectReduceCD : BattleSkillExtraEffect
     public float value;
     public float valueUpFactor;
 
+    private int appliedLevel;
+
     public override void Init(BattleSkill skill)
     {
         base.Init(skill);
@@ -21,6 +23,7 @@ public class EffectReduceCD : BattleSkillExtraEffect
 
     public override void ImpExtraEffect(object target)
     {
+        appliedLevel = m_skill.Level;
         // Type 2 adjusts the caster's CD-reduction attribute in ten-thousandths; any other type
         // subtracts seconds from FinalCDTime on every skill desc.
         if (valType == 2)
@@ -42,15 +45,14 @@ public class EffectReduceCD : BattleSkillExtraEffect
     {
         if (valType == 2)
         {
-            // Uses m_skill.Level when removing; if the level changed since Imp, the amounts no
-            // longer cancel.
-            m_skill.m_Caster.Attributes.GetAttr(BattleAttribute.AttrType.SkillCDLowered).val -= (value * 0.0001f) + (m_skill.Level - 1) * (valueUpFactor * 0.0001f);
+            // Uses the level recorded at Imp so the removed amount matches the applied amount.
+            m_skill.m_Caster.Attributes.GetAttr(BattleAttribute.AttrType.SkillCDLowered).val -= (value * 0.0001f) + (appliedLevel - 1) * (valueUpFactor * 0.0001f);
         }
         else
         {
             foreach (KeyValuePair<int, BattleSkillFactory> item in BattleSkillManager.Instance.SkillFactorys)
             {
-                item.Value.m_Desc.FinalCDTime += this.value + (m_skill.Level - 1) * valueUpFactor;
+                item.Value.m_Desc.FinalCDTime += this.value + (appliedLevel - 1) * valueUpFactor;
             }
         }
     }
