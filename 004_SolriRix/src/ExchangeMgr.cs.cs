@@ -81,8 +81,8 @@ public class ExchangeMgr : Singleton<ExchangeMgr>
         }
         if (num == -1)
         {
-            // A number below every threshold uses the last price tier.
-            num = list_ExpendNumber.Count - 1;
+            // A number below every threshold uses the first price tier.
+            num = 0;
         }
         if (num < list_ExpendDiamonds.Count)
         {
