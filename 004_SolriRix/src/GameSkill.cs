@@ -96,8 +96,8 @@ public class GameSkill : GameIcon
 	    if (cooling && currentCoolTime > 0)
 	    {
 	        currentCoolTime -= Time.deltaTime;
-	        // Only a negative remainder ends the cooldown; a value of exactly 0, as CleanCD sets,
-	        // stops the timer but keeps cooling true and the collider disabled.
+	        // Only a negative remainder ends the cooldown here; CleanCD ends it directly by
+	        // clearing cooling and enabling the collider.
 	        if (currentCoolTime < 0)
 	        {
 	            currentCoolTime = 0;
@@ -120,5 +120,11 @@ public class GameSkill : GameIcon
     private void CleanCD(object obj)
     {
         this.currentCoolTime = 0;
+        this.cooling = false;
+        if (boxCollider)
+        {
+            this.boxCollider.enabled = true;
+        }
+        coolMask.fillAmount = 0f;
     }
 }
