@@ -213,9 +213,9 @@ public class ItemInfoComponent : UIComponent
                     trans.gameObject.SetActive(false);
                 }
             }
-            // Widget 4 is forced on after the loop, overriding the loop's choice for it when the
-            // slot index is past punchNumber.
-            nwa_EquipAttrList.SetWidgetActive(4, true);
+            // Widget 4 is set after the loop so it shows only when a third socket exists and is
+            // punched.
+            nwa_EquipAttrList.SetWidgetActive(4, equip.punchNumber > 2 && equipData.slotCeiling > 2);
         }
         else
         {
