@@ -37,7 +37,8 @@ public class ModelItem : MonoBehaviour {
     //add a component in the roles state machine
     public void AddEventItem()
     {
-        if (roleAnimator.gameObject.GetComponent<AnimatorEventController> () == null) {
+        eventItem = roleAnimator.gameObject.GetComponent<AnimatorEventController> ();
+        if (eventItem == null) {
             eventItem = roleAnimator.gameObject.AddComponent<AnimatorEventController> ();
         }
     }
