@@ -43,6 +43,7 @@ public class MonsterActorController : ActorController {
         // StunnedState
         StunnedState _stunnedState = new StunnedState(battleActor);
         _stunnedState.AddTransition(Transition.ThinkEnd,StateID.Idle); 
+        _stunnedState.AddTransition(Transition.Death,StateID.Dead);
 
         // DeadState
         DeadState _deadState = new DeadState();
