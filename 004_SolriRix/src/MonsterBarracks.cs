@@ -145,7 +145,7 @@ public class MonsterBarracks : MonoBehaviour
         else if (curWaveData.ReplaceType == 2)
         {
             // Type 2 moves on once every monster of this wave is killed.
-            if (n_curWaveKilledMonsterCount == curWaveData.MonsterCount)
+            if (n_curWaveKilledMonsterCount >= curWaveData.MonsterCount)
             {
                 GoToNextWave(null);
             }
