@@ -39,12 +39,16 @@ public class NGUIWidgetAlign : MonoBehaviour {
     public void AddWidget(UIWidget widget)
     {
         widget.transform.SetParent(transform,true);
-        // Nothing is added while the list is empty; the widget is only reparented.
-        if (m_Widgets != null && m_Widgets.Count > 0)
+        // The first widget is stored as is; later ones are placed below the last stored one.
+        if (m_Widgets == null)
+        {
+            m_Widgets = new List<UIWidget>();
+        }
+        if (m_Widgets.Count > 0)
         {
             AlignY(m_Widgets[m_Widgets.Count-1],widget);
-            m_Widgets.Add(widget);
         }
+        m_Widgets.Add(widget);
     }
 
     [ContextMenu("Excute")]
