@@ -278,11 +278,12 @@ public class PlayerItemMap
       }
       else
       {
+        var removed = mItemMaps[pip.id];
         mItemMaps.Remove(pip.id);
-        // Removal uses the container type from the message, not the type stored on the item.
-        mItemPosition[pip.type].Remove(pip.id);
+        // Removal uses the container type stored on the item, not the type from the message.
+        mItemPosition[removed.containerType].Remove(pip.id);
 
-        if (pip.type == S1.ContainerType.Body)
+        if (removed.containerType == S1.ContainerType.Body)
         {
           GameClient.Instance.Equip.UnloadEquip(pip.id);
         }
