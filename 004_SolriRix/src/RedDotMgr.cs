@@ -36,7 +36,7 @@ public class RedDotMgr : Singleton<RedDotMgr>
     //移除运营数据
     public void RemoveReddotAgent(RedDotAgent agent)
     {
-        if (mReddotAgents.ContainsKey(agent.logic))
+        if (mReddotAgents.ContainsKey(agent.logic) && mReddotAgents[agent.logic] == agent)
         {
             mReddotAgents.Remove(agent.logic);
         }
