@@ -18,8 +18,8 @@ public class SaveData : MonoBehaviour
     /// <param name="l_Save">要保存的数据[数组]</param>
     public static void SaveStringArray(string s_Index, List<string> l_Save)
     {
-        // An empty list writes nothing, so any earlier saved value under the same key stays in
-        // place.
+        // An empty list is saved as an empty string, replacing any earlier saved value under the
+        // same key.
         if (l_Save.Count != 0)
         {
             string s_SaveValue = string.Empty;
@@ -30,6 +30,10 @@ public class SaveData : MonoBehaviour
                 s_SaveValue += l_Save[i] + "%_,_%CutFlag";
             }
             PlayerPrefs.SetString(s_Index, s_SaveValue);
+        }
+        else
+        {
+            PlayerPrefs.SetString(s_Index, string.Empty);
         }
     }
     /// <summary>
@@ -46,9 +50,9 @@ public class SaveData : MonoBehaviour
             string s_SaveValue = string.Empty;
             s_SaveValue = PlayerPrefs.GetString(s_Index);
             // With StringSplitOptions.None, the trailing separator produces a final empty entry,
-            // so saved ["a","b"] comes back as ["a","b",""]. Empty elements are kept too.
+            // which is skipped, so saved ["a","b"] comes back as ["a","b"]. Empty elements are kept too.
             string[] s_Value = s_SaveValue.Split(new string[] { "%_,_%CutFlag" }, System.StringSplitOptions.None);
-            for (int i = 0; i < s_Value.Length; i++)
+            for (int i = 0; i < s_Value.Length - 1; i++)
             {
                 l_List.Add(s_Value[i]);
             }
@@ -77,6 +81,10 @@ public class SaveData : MonoBehaviour
                 s_SaveValue += l_Save[i] + "%_,_%CutFlag";
             }
             PlayerPrefs.SetString(s_Index, s_SaveValue);
+        }
+        else
+        {
+            PlayerPrefs.SetString(s_Index, string.Empty);
         }
     }
     /// <summary>
