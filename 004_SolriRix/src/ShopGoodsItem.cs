@@ -79,8 +79,8 @@ public class ShopGoodsItem : MonoBehaviour, IItem<int>, IBindComponent
     #endregion
 
     /// <summary>
-    /// A closed slot also disables its BoxCollider so it cannot be clicked; the open branch does
-    /// not turn it back on.
+    /// A closed slot also disables its BoxCollider so it cannot be clicked; the open branch turns
+    /// it back on.
     /// </summary>
     public void InitItem(bool b_IsOpen = false)
     {
@@ -88,6 +88,7 @@ public class ShopGoodsItem : MonoBehaviour, IItem<int>, IBindComponent
         {
             isOpen.gameObject.SetActive(true);
             isClose.gameObject.SetActive(false);
+            gameObject.GetComponent<BoxCollider>().enabled = true;
         }
         else
         {
