@@ -42,18 +42,22 @@ public class SkillArenaCastAICondition
                     return false;
                 }
 
-            // The pool scan only sets the flag, and the enemy check below always overwrites it.
-            // The result therefore depends only on whether any enemy is within the action
+            // The cast is blocked while an instance of the same skill is in the skill pool.
+            // Otherwise the result depends on whether any enemy is within the action
             // distance.
             case ArenaAICondition.SameSkillInScene:
                 bool sameSkill = false;
                 for (int i = 0; i < BattleSkillManager.Instance.SkillPool.transform.childCount; i++)
                 {
-                    if (!BattleSkillManager.Instance.SkillPool.transform.GetChild(i).name.Contains(f.m_Desc.Name))
+                    if (BattleSkillManager.Instance.SkillPool.transform.GetChild(i).name.Contains(f.m_Desc.Name))
                     {
                         sameSkill = true;
                         break;
                     }
+                }
+                if (sameSkill)
+                {
+                    return false;
                 }
                 Collider[] cols1 = Physics.OverlapSphere(actor.transform.position, f.m_Desc.Skillactiondistance, actor.layer_Enemy);
                 if (cols1.Length >= 1)
