@@ -38,10 +38,12 @@ public class SkillState : FSMState {
     public override void Act(ActorController controller) {
         if (!isActed) {
             isActed = true;
-            // Cleared before UseSkill so the idle-animation exit in Reason applies from then on.
-            controller.battleActor.b_isFirstCastSkill = false;
             controller.AttackTimer = 0f;
             controller.battleActor.UseSkill(controller.NextSkill);
+        } else if (controller.battleActor.b_isFirstCastSkill
+            && !controller.battleActor.PlayerAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.idle")) {
+            // Cleared once the cast animation has left idle so the idle-animation exit in Reason applies from then on.
+            controller.battleActor.b_isFirstCastSkill = false;
         }
     }
 
