@@ -64,9 +64,13 @@ namespace SolriRix.StateControl
         {
             if (m_states.ContainsKey(stateName))
             {
-                // Removing the current or default state does not reset them, so later use still
-                // refers to that name.
+                // Removing the current state clears it; removing the default does not reset it, so
+                // later use still refers to that name.
                 m_states.Remove(stateName);
+                if (stateName.Equals(m_current))
+                {
+                    m_current = null;
+                }
             }
         }
 
