@@ -135,6 +135,7 @@ namespace SolriRix.Timer
             // Clearing the remaining time makes Ticking false even before the timer is removed
             // from the runtime list.
             residualCallbackTime = 0;
+            isPause = false;
 
             UnityTimerRuntime.Instance.RemoveTimer(this);
         }
