@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// One row of the stage round table. Cells 0 and 1 hold the id and the wave count, then six wave
 /// slots follow, nine cells each. All six slots are always read, whatever WaveNum says.
@@ -534,66 +536,66 @@ public class StageRoundTD : TabledataRow
 		this._waveNum = int.Parse(MethodTools.ParseReadEmpty(cells[1]));
 		// Wave k starts at cell 2 + 9 * (k - 1). For example, wave 3 starts at 2 + 18 = 20 and its
 		// refresh position is at 20 + 3 = 23. Inserting a column shifts every later slot.
-		this._waveInterval1 = float.Parse(MethodTools.ParseReadEmpty(cells[2]));
+		this._waveInterval1 = float.Parse(MethodTools.ParseReadEmpty(cells[2]), CultureInfo.InvariantCulture);
 		this._monsterId1 = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
 		this._monsterNum1 = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
 		// The string cell is stored as is. A null or empty cell passes straight through to
 		// RefreshPosition1.
 		this._refreshPosition1 = cells[5];
-		// float.Parse without a culture argument uses the current thread culture. The same cell
-		// text can therefore read differently where the decimal separator is a comma.
-		this._monsterIntervalMin1 = float.Parse(MethodTools.ParseReadEmpty(cells[6]));
-		this._monsterIntervalMax1 = float.Parse(MethodTools.ParseReadEmpty(cells[7]));
+		// float.Parse is given the invariant culture, so the same cell text reads the same
+		// whatever the device's decimal separator is.
+		this._monsterIntervalMin1 = float.Parse(MethodTools.ParseReadEmpty(cells[6]), CultureInfo.InvariantCulture);
+		this._monsterIntervalMax1 = float.Parse(MethodTools.ParseReadEmpty(cells[7]), CultureInfo.InvariantCulture);
 		this._coinModel1 = int.Parse(MethodTools.ParseReadEmpty(cells[8]));
 		this._replace1 = int.Parse(MethodTools.ParseReadEmpty(cells[9]));
-		this._waveReplaceTime1 = float.Parse(MethodTools.ParseReadEmpty(cells[10]));
+		this._waveReplaceTime1 = float.Parse(MethodTools.ParseReadEmpty(cells[10]), CultureInfo.InvariantCulture);
 		// Wave 2 is the same nine-cell layout as wave 1, starting at cell 11.
-		this._waveInterval2 = float.Parse(MethodTools.ParseReadEmpty(cells[11]));
+		this._waveInterval2 = float.Parse(MethodTools.ParseReadEmpty(cells[11]), CultureInfo.InvariantCulture);
 		this._monsterId2 = int.Parse(MethodTools.ParseReadEmpty(cells[12]));
 		this._monsterNum2 = int.Parse(MethodTools.ParseReadEmpty(cells[13]));
 		this._refreshPosition2 = cells[14];
-		this._monsterIntervalMin2 = float.Parse(MethodTools.ParseReadEmpty(cells[15]));
-		this._monsterIntervalMax2 = float.Parse(MethodTools.ParseReadEmpty(cells[16]));
+		this._monsterIntervalMin2 = float.Parse(MethodTools.ParseReadEmpty(cells[15]), CultureInfo.InvariantCulture);
+		this._monsterIntervalMax2 = float.Parse(MethodTools.ParseReadEmpty(cells[16]), CultureInfo.InvariantCulture);
 		this._coinModel2 = int.Parse(MethodTools.ParseReadEmpty(cells[17]));
 		this._replace2 = int.Parse(MethodTools.ParseReadEmpty(cells[18]));
-		this._waveReplaceTime2 = float.Parse(MethodTools.ParseReadEmpty(cells[19]));
-		this._waveInterval3 = float.Parse(MethodTools.ParseReadEmpty(cells[20]));
+		this._waveReplaceTime2 = float.Parse(MethodTools.ParseReadEmpty(cells[19]), CultureInfo.InvariantCulture);
+		this._waveInterval3 = float.Parse(MethodTools.ParseReadEmpty(cells[20]), CultureInfo.InvariantCulture);
 		this._monsterId3 = int.Parse(MethodTools.ParseReadEmpty(cells[21]));
 		this._monsterNum3 = int.Parse(MethodTools.ParseReadEmpty(cells[22]));
 		this._refreshPosition3 = cells[23];
-		this._monsterIntervalMin3 = float.Parse(MethodTools.ParseReadEmpty(cells[24]));
-		this._monsterIntervalMax3 = float.Parse(MethodTools.ParseReadEmpty(cells[25]));
+		this._monsterIntervalMin3 = float.Parse(MethodTools.ParseReadEmpty(cells[24]), CultureInfo.InvariantCulture);
+		this._monsterIntervalMax3 = float.Parse(MethodTools.ParseReadEmpty(cells[25]), CultureInfo.InvariantCulture);
 		this._coinModel3 = int.Parse(MethodTools.ParseReadEmpty(cells[26]));
 		this._replace3 = int.Parse(MethodTools.ParseReadEmpty(cells[27]));
-		this._waveReplaceTime3 = float.Parse(MethodTools.ParseReadEmpty(cells[28]));
-		this._waveInterval4 = float.Parse(MethodTools.ParseReadEmpty(cells[29]));
+		this._waveReplaceTime3 = float.Parse(MethodTools.ParseReadEmpty(cells[28]), CultureInfo.InvariantCulture);
+		this._waveInterval4 = float.Parse(MethodTools.ParseReadEmpty(cells[29]), CultureInfo.InvariantCulture);
 		this._monsterId4 = int.Parse(MethodTools.ParseReadEmpty(cells[30]));
 		this._monsterNum4 = int.Parse(MethodTools.ParseReadEmpty(cells[31]));
 		this._refreshPosition4 = cells[32];
-		this._monsterIntervalMin4 = float.Parse(MethodTools.ParseReadEmpty(cells[33]));
-		this._monsterIntervalMax4 = float.Parse(MethodTools.ParseReadEmpty(cells[34]));
+		this._monsterIntervalMin4 = float.Parse(MethodTools.ParseReadEmpty(cells[33]), CultureInfo.InvariantCulture);
+		this._monsterIntervalMax4 = float.Parse(MethodTools.ParseReadEmpty(cells[34]), CultureInfo.InvariantCulture);
 		this._coinModel4 = int.Parse(MethodTools.ParseReadEmpty(cells[35]));
 		this._replace4 = int.Parse(MethodTools.ParseReadEmpty(cells[36]));
-		this._waveReplaceTime4 = float.Parse(MethodTools.ParseReadEmpty(cells[37]));
-		this._waveInterval5 = float.Parse(MethodTools.ParseReadEmpty(cells[38]));
+		this._waveReplaceTime4 = float.Parse(MethodTools.ParseReadEmpty(cells[37]), CultureInfo.InvariantCulture);
+		this._waveInterval5 = float.Parse(MethodTools.ParseReadEmpty(cells[38]), CultureInfo.InvariantCulture);
 		this._monsterId5 = int.Parse(MethodTools.ParseReadEmpty(cells[39]));
 		this._monsterNum5 = int.Parse(MethodTools.ParseReadEmpty(cells[40]));
 		this._refreshPosition5 = cells[41];
-		this._monsterIntervalMin5 = float.Parse(MethodTools.ParseReadEmpty(cells[42]));
-		this._monsterIntervalMax5 = float.Parse(MethodTools.ParseReadEmpty(cells[43]));
+		this._monsterIntervalMin5 = float.Parse(MethodTools.ParseReadEmpty(cells[42]), CultureInfo.InvariantCulture);
+		this._monsterIntervalMax5 = float.Parse(MethodTools.ParseReadEmpty(cells[43]), CultureInfo.InvariantCulture);
 		this._coinModel5 = int.Parse(MethodTools.ParseReadEmpty(cells[44]));
 		this._replace5 = int.Parse(MethodTools.ParseReadEmpty(cells[45]));
-		this._waveReplaceTime5 = float.Parse(MethodTools.ParseReadEmpty(cells[46]));
+		this._waveReplaceTime5 = float.Parse(MethodTools.ParseReadEmpty(cells[46]), CultureInfo.InvariantCulture);
 		// Wave 6 ends at cell 55, so the table needs at least 56 columns.
-		this._waveInterval6 = float.Parse(MethodTools.ParseReadEmpty(cells[47]));
+		this._waveInterval6 = float.Parse(MethodTools.ParseReadEmpty(cells[47]), CultureInfo.InvariantCulture);
 		this._monsterId6 = int.Parse(MethodTools.ParseReadEmpty(cells[48]));
 		this._monsterNum6 = int.Parse(MethodTools.ParseReadEmpty(cells[49]));
 		this._refreshPosition6 = cells[50];
-		this._monsterIntervalMin6 = float.Parse(MethodTools.ParseReadEmpty(cells[51]));
-		this._monsterIntervalMax6 = float.Parse(MethodTools.ParseReadEmpty(cells[52]));
+		this._monsterIntervalMin6 = float.Parse(MethodTools.ParseReadEmpty(cells[51]), CultureInfo.InvariantCulture);
+		this._monsterIntervalMax6 = float.Parse(MethodTools.ParseReadEmpty(cells[52]), CultureInfo.InvariantCulture);
 		this._coinModel6 = int.Parse(MethodTools.ParseReadEmpty(cells[53]));
 		this._replace6 = int.Parse(MethodTools.ParseReadEmpty(cells[54]));
-		this._waveReplaceTime6 = float.Parse(MethodTools.ParseReadEmpty(cells[55]));
+		this._waveReplaceTime6 = float.Parse(MethodTools.ParseReadEmpty(cells[55]), CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
