@@ -24,13 +24,13 @@ public class TableFile
     public List<string[]> AnalyzeString(string txt)
     {
         //换行
-        string[] InfoArr = txt.Replace("\r", string.Empty).Replace(" ", string.Empty).Split('\n');
+        string[] InfoArr = txt.Replace("\r", string.Empty).Split('\n');
         //解析数据
         foreach (string info in InfoArr)
         {
             // Blank lines, including the one after a trailing newline, are skipped rather than
             // stored as one-cell rows.
-            if (info.Length <= 0)
+            if (info.Trim(' ').Length <= 0)
                 continue;
 
             // Split always returns at least one element, so the error branch below never runs for
