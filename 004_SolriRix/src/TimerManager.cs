@@ -62,7 +62,7 @@ public class TimerManager : MonoBehaviour
                 }
                 else
                 {
-                    list_Timers[i].Update(Time.deltaTime);
+                    list_Timers[i].Update(list_Timers[i].IgnoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime);
                 }
             }
         }
