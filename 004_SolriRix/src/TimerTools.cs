@@ -21,7 +21,7 @@ public class TimerTools : MonoBehaviour
 
     private static void InitTimerUtile()
     {
-        if (_timers == null)
+        if (_timers == null || TimerContainer == null)
         {
             _timers = new Dictionary<System.Action, TimerTools>();
             TimerContainer = new GameObject("TimerContainer");
@@ -103,7 +103,7 @@ public class TimerTools : MonoBehaviour
         }
         repeatCounter++;
 
-        if (repeatTime > 0 && repeatCounter >= repeatTime)
+        if (func != null && repeatTime > 0 && repeatCounter >= repeatTime)
         {
             DestroySelf(); ;
         }
