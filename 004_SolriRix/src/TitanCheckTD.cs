@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -175,7 +176,7 @@ public class TitanCheckTD : TabledataRow
         _levelMin = int.Parse(MethodTools.ParseReadEmpty(cells[2]));
         _levelMax = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
         _meshName = cells[4];
-        _timeLimit = float.Parse(MethodTools.ParseReadEmpty(cells[5]));
+        _timeLimit = float.Parse(MethodTools.ParseReadEmpty(cells[5]), CultureInfo.InvariantCulture);
         _itemId = cells[6];
         _rewardIcon = cells[7];
         _rewardExplain = cells[8];
@@ -193,8 +194,8 @@ public class TitanCheckTD : TabledataRow
         _hpHitBackScale = int.Parse(MethodTools.ParseReadEmpty(cells[20]));
         _hpWeight = int.Parse(MethodTools.ParseReadEmpty(cells[21]));
         _mpWeight = int.Parse(MethodTools.ParseReadEmpty(cells[22]));
-        _hpBackScale = float.Parse(MethodTools.ParseReadEmpty(cells[23]));
-        _mpBackScale = float.Parse(MethodTools.ParseReadEmpty(cells[24]));
+        _hpBackScale = float.Parse(MethodTools.ParseReadEmpty(cells[23]), CultureInfo.InvariantCulture);
+        _mpBackScale = float.Parse(MethodTools.ParseReadEmpty(cells[24]), CultureInfo.InvariantCulture);
     }
 
     /// <summary>
