@@ -186,11 +186,11 @@ public class TitanView : MonoBehaviour,IInitUI,IBindComponent,IChildWindow
 
         //计算Vip等级
         int realMulti = 0;
-        // The player's VIP must be strictly above a tier's level, and the loop stops at the first
-        // tier not exceeded. With levels 0, 3, 5, 8 and VIP 5 this gives 2.
+        // The player's VIP must be at least a tier's level, and the loop stops at the first
+        // tier not reached. With levels 0, 3, 5, 8 and VIP 5 this gives 4.
         for (int i = 0; i < mVipLv.Length; i++)
         {
-            if (GameClient.Instance.m_UserData.n_vip > mVipLv[i])
+            if (GameClient.Instance.m_UserData.n_vip >= mVipLv[i])
                 realMulti = mTimes[i];
             else
                 break;

@@ -178,7 +178,7 @@ public class ArenaTests
     }
 
     /// <summary>TitanView offers each tier from the tier's VIP level, and the best tier is the highest whose
-    /// VIP level the player's exceeds: claiming a lower one asks first.</summary>
+    /// VIP level the player's reaches: claiming a lower one asks first.</summary>
     [Fact]
     public void TitanRewardTiersFollowTheVipLevel()
     {
@@ -193,7 +193,7 @@ public class ArenaTests
         Assert.DoesNotContain("UnCanGet", rows);
 
         Play.Click("UIExpedition/TitanView/RewardGrid/TitanRewardItem(Clone)[1]/Btn_GetReward");
-        Assert.Equal("2倍奖励（最高4倍）", Play.Label("UIExpedition/TitanView/Submenu/Text"));
+        Assert.Equal("2倍奖励（最高6倍）", Play.Label("UIExpedition/TitanView/Submenu/Text"));
         Play.Click("UIExpedition/TitanView/Submenu/buttons/btn_ok");
         Play.Wait(1);
 
