@@ -80,6 +80,7 @@ public class UIActivity_GrowthFund : UIWindow
                     GameUIExtend.SetButtonBackground(bg, eButtonBackground.Normal_Green);
                     label.text = kv.Value.ToString();
                     GameButton.Get(btn_invest).onClick = Receive_Click;
+                    GameButton.Get(btn_invest).Active = true;
                     lab_desc.text = string.Format(grownFundData.td.StateDescribe3, GameClient.Instance.m_UserData.CurLevel.ToString());
                 }
                 else
