@@ -599,7 +599,7 @@ public class UIBattleBar : UIWindow
         // After a level-up, HP is refilled to the new MaxHP. The Notice calls then push the values
         // to the HP and MP bars through the HP and MP change notifies.
         BattleActorMgr.Instance.ActorPlayer.HP = (int)BattleActorMgr.Instance.ActorPlayer.Attributes.GetAttr(BattleAttribute.AttrType.MaxHP).val;
-        BattleActorMgr.Instance.ActorPlayer.Mana = (int)(BattleActorMgr.Instance.ActorPlayer.Attributes.GetAttr(BattleAttribute.AttrType.MaxHP).val
+        BattleActorMgr.Instance.ActorPlayer.Mana = (int)(BattleActorMgr.Instance.ActorPlayer.Attributes.GetAttr(BattleAttribute.AttrType.MaxMP).val
             + BattleActorMgr.Instance.ActorPlayer.Attributes.GetAttr(BattleAttribute.AttrType.IncreaseMaximumMP).val);
         BattleActorMgr.Instance.ActorPlayer.NoticeHPChange();
         BattleActorMgr.Instance.ActorPlayer.NoticeMPChange();
