@@ -1172,6 +1172,10 @@ public class UIBlacksmith : UIWindow
     /// </summary>
     eClickResult StartRecastAttr_Click(GameButton gb)
     {
+        if (mActionEquip == null)
+        {
+            return eClickResult.None;
+        }
         if (!GameClient.Instance.b_NotPopupMark[0])
         {
             // The diamond cost shown for the recast confirmation depends on the item's quality.
@@ -1221,6 +1225,10 @@ public class UIBlacksmith : UIWindow
     /// </summary>
     eClickResult StartCleanAttr_Click(GameButton gb)
     {
+        if (mActionEquip == null)
+        {
+            return eClickResult.None;
+        }
         if (!GameClient.Instance.b_NotPopupMark[1])
         {
             EquipClearData eqd = ItemMgr.Instance.GetClearDataByQuality(mActionEquip.quality);//获得数据模板
@@ -1265,6 +1273,10 @@ public class UIBlacksmith : UIWindow
     /// </summary>
     eClickResult StartAdvancedClean_Click(GameButton gb)
     {
+        if (mActionEquip == null)
+        {
+            return eClickResult.None;
+        }
         if (!GameClient.Instance.b_NotPopupMark[2])
         {
             EquipClearData eqd = ItemMgr.Instance.GetClearDataByQuality(mActionEquip.quality);//获得数据模板
