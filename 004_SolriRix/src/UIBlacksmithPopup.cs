@@ -36,7 +36,7 @@ public class UIBlacksmithPopup : UIWindow
         QUtil.FindTo(transform, "upgradePopup/save_2", ref save_2);
         QUtil.FindTo<UILabel>(transform, "upgradePopup/Label", ref lab_saveAttr);
         QUtil.FindTo<UILabel>(transform, "upgradePopup/save_2/Label", ref lab_consumeDiamond);
-        // The toggle sits on save_2 itself, so its value is read even when save_2 is hidden.
+        // The toggle sits on save_2 itself.
         saveToggle = save_2.GetComponent<UIToggle>();
     }
 
@@ -101,7 +101,7 @@ public class UIBlacksmithPopup : UIWindow
         {
             // The callback fires before closing, passing whether the player chose to keep
             // attributes.
-            upgradeEvent(saveToggle.value);
+            upgradeEvent(save_2.activeSelf && saveToggle.value);
         }
         Close(true);
         return eClickResult.None;
