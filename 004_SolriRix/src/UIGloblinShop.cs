@@ -436,19 +436,19 @@ public class UIGloblinShop : UIWindow
         leftExplainScrollView.ResetPosition();
         rightExplainScrollView.ResetPosition();
         // Countdown = two hours minus the time since the last manual reset, plus 3 seconds of
-        // slack. For example, 1h30m00s elapsed becomes 5403 s, leaving 7200 - 5403 = 1797 s. Only
-        // hours, minutes and seconds of the difference are used, so whole days are dropped.
+        // slack. For example, 1h30m00s elapsed becomes 5403 s, leaving 7200 - 5403 = 1797 s. The
+        // whole difference is used, and the result never goes below zero.
         DateTime originTime = QUtils.TimeConvert.ConvertTimestamp(marketInfo.manuallyResetShopTime);
         TimeSpan timeDiff = System.DateTime.Now.Subtract(originTime);
         timeDiff = timeDiff.Add(new TimeSpan(0, 0, 3));
-        long totalS = timeDiff.Hours * 3600 + timeDiff.Minutes * 60 + timeDiff.Seconds;
-        LeftRefreshTimm(2 * 3600 - totalS);
+        long totalS = (long)timeDiff.TotalSeconds;
+        LeftRefreshTimm(Math.Max(0L, 2 * 3600 - totalS));
 
         originTime = QUtils.TimeConvert.ConvertTimestamp(marketInfo.manuallyResetBlackMarketTime);
         timeDiff = System.DateTime.Now.Subtract(originTime);
         timeDiff = timeDiff.Add(new TimeSpan(0, 0, 3));
-        totalS = timeDiff.Hours * 3600 + timeDiff.Minutes * 60 + timeDiff.Seconds;
-        RightRefreshTimm(2 * 3600 - totalS);
+        totalS = (long)timeDiff.TotalSeconds;
+        RightRefreshTimm(Math.Max(0L, 2 * 3600 - totalS));
 
         // Both config strings are comma-separated and matched by index. The price chosen is the
         // one for the highest step whose threshold is at most the number of the next refresh. For
@@ -502,13 +502,13 @@ public class UIGloblinShop : UIWindow
     }
 
     /// <summary>
-    /// Each tick decrements and schedules the next tick in 1 s, but only while the value minus one
-    /// is nonzero. The stored leftTimer is the latest scheduled tick, so stopping it stops the
+    /// Each tick decrements and schedules the next tick in 1 s, but only while the value is above
+    /// zero. The stored leftTimer is the latest scheduled tick, so stopping it stops the
     /// chain.
     /// </summary>
     public void CountDownLeftTime(object obj)
     {
-        if (l_LeftRefreshTime - 1 != 0)
+        if (l_LeftRefreshTime > 0)
         {
             l_LeftRefreshTime--;
             leftTimer =
@@ -526,7 +526,7 @@ public class UIGloblinShop : UIWindow
 
     public void CountDownRightTime(object obj)
     {
-        if (l_RightRefreshTime - 1 != 0)
+        if (l_RightRefreshTime > 0)
         {
             l_RightRefreshTime--;
             rightTimer =
@@ -693,8 +693,10 @@ public class UIGloblinShop : UIWindow
 	{
         // Timers are stopped so their callbacks no longer write to this window's labels after it
         // closes.
-        leftTimer.Stop();
-        rightTimer.Stop();
+        if (leftTimer != null)
+            leftTimer.Stop();
+        if (rightTimer != null)
+            rightTimer.Stop();
         Close();
 		return eClickResult.None;
 	}
