@@ -51,14 +51,14 @@ public class UIMap : UIWindow
         currentPlayerMapId = GameClient.Instance.m_UserData.n_curMaxMapID;
 
         // This is a ceiling of the id divided by 50, e.g. 120 -> 2.4 -> page 3, and 100 -> page 2.
-        // An id of 0 gives page 0, which falls to the branch that shows both arrows.
+        // An id of 0 is shown as page 1.
         float l = currentPlayerMapId*1.0f/50;
         int r = currentPlayerMapId / 50;
         if (l > r)
         {
             r += 1;
         }
-        mapStep = r;
+        mapStep = Mathf.Max(r, 1);
 
         // Three pages are assumed here: page 1 hides left and page 3 hides right.
         if (mapStep == 1) 
