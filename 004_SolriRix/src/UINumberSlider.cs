@@ -91,8 +91,8 @@ public class UINumberSlider : UIWindow
 
     void SliderDrag_Finished()
     {
-        // With a maximum of 0 this is 0/0, which gives NaN in the slider.
-        m_slider.value = m_currentNumber * 1f / m_maxNumber;
+        // With a maximum of 0 the slider stays at 0.
+        m_slider.value = m_maxNumber > 0 ? m_currentNumber * 1f / m_maxNumber : 0f;
         m_numberInput.value = m_currentNumber.ToString();
     }
 
