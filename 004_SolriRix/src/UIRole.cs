@@ -193,8 +193,8 @@ public class UIRole : UIWindow
 			// The label shows the current level and the next one, e.g. level 3 gives "3" and "4".
 			int num = equipInstensify + 1;
 			IntensifyData data = Singleton<ItemMgr>.Instance.GetIntensifyDataByLevel(equipInstensify);
-			// The next level's data is read without a null check. At the highest level, data2 may
-			// be null, and the percent line would then throw.
+			// The next level's data may be null at the highest level, and the percent line is then
+			// skipped.
 			IntensifyData data2 = Singleton<ItemMgr>.Instance.GetIntensifyDataByLevel(equipInstensify + 1);
 			if (data != null)
 			{
@@ -206,7 +206,7 @@ public class UIRole : UIWindow
 				});
 				// The effect percentages appear only when the slot holds an item. The cost and
 				// level are shown either way.
-				if (this.com_RoleEquip.CurrentEquip != null)
+				if (this.com_RoleEquip.CurrentEquip != null && data2 != null)
 				{
 					GameUIExtend.TextLocalize(this.lab_strengthenPercent, "strengthenPercent", new object[]
 					{
