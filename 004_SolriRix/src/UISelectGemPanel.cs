@@ -65,7 +65,7 @@ public class UISelectGemPanel : UIWindow
     {
         // appendInfo was set to the ItemBase when the grid was filled, so the cast recovers that
         // gem.
-        com_ItemInfo.SetData(gb.appendInfo as ItemBase);
+        com_ItemInfo.SetData(gb != null ? gb.appendInfo as ItemBase : null);
     }
 
     /// <summary>
@@ -75,7 +75,7 @@ public class UISelectGemPanel : UIWindow
     /// <returns></returns>
     private eClickResult Inlay_Click(GameButton gb)
     {
-        if(enterAction != null)
+        if(enterAction != null && grid.GetComponent<RadioButton>().Current != null)
         {
             // Passes the gem held by the current radio button; the window closes whether or not an
             // action was given.
