@@ -80,7 +80,7 @@ public class UISelectServer : UIWindow
     {
         clickTableIndex = index;
         //如果是读取的是上次登录的那一组则刷新右列
-        if (clickTableIndex == GameClient.Instance.serverLastIndex.id / 10)
+        if (clickTableIndex == (GameClient.Instance.serverLastIndex.id - 1) / 10)
         {
             // On the last server's tab the right list keeps its selection on that server; on any
             // other tab it starts at the first entry.
@@ -120,8 +120,8 @@ public class UISelectServer : UIWindow
         int selectIndex = clickTableIndex * 10 + index + 1;
 
         //点击的时候缓存资源
-        GameClient.Instance.GameServer = GameClient.Instance.serverList[GameClient.Instance.serverLastIndex.id].id.ToString();
-        GameClient.Instance.ServerPath = GameClient.Instance.serverList[GameClient.Instance.serverLastIndex.id].url;
+        GameClient.Instance.GameServer = GameClient.Instance.serverList[selectIndex].id.ToString();
+        GameClient.Instance.ServerPath = GameClient.Instance.serverList[selectIndex].url;
 
         GameClient.Instance.serverLastIndex.id = selectIndex;
         
@@ -216,9 +216,9 @@ public class UISelectServer : UIWindow
         int lable_index = 0;
         if (GameClient.Instance.serverLastIndex.id != 0)
         {
-            // The id's last digit picks the row, and Resets below subtracts one to make it
-            // 0-based. An id of 0 falls back to the first row.
-            lable_index = GameClient.Instance.serverLastIndex.id % 10;
+            // The id's place in its tab (1 to 10) picks the row, and Resets below subtracts one to
+            // make it 0-based. An id of 0 falls back to the first row.
+            lable_index = (GameClient.Instance.serverLastIndex.id - 1) % 10 + 1;
             
         }
         else
@@ -257,7 +257,7 @@ public class UISelectServer : UIWindow
 
         // With no server chosen yet the first tab is opened.
         if (GameClient.Instance.GameServer != string.Empty)
-            clickTableIndex = GameClient.Instance.serverLastIndex.id / 10;
+            clickTableIndex = (GameClient.Instance.serverLastIndex.id - 1) / 10;
         else
             clickTableIndex = 0;
         rb_LeftList.Resets(clickTableIndex);
