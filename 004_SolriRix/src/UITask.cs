@@ -564,7 +564,7 @@ public class UITask : UIWindow
                 }
                 else
                 {
-                    dic_AchievementArrayById[pTaskItem.GetId()].SetIsReceiveReward(false,2);
+                    dic_AchievementArrayById[pTaskItem.GetId()].SetNormalButton();
                     finishCounter = "(" + count + "/" + equipCount.ToString() + ")";
                     pTaskItem.name = "m" + i_MidLayout.ToString("0000") + "MidItem";
                 }
