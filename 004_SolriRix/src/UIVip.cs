@@ -103,7 +103,7 @@ public class UIVip : UIWindow
         {
             // Next level is capped at the last key; progress is total recharged over the next
             // level's threshold, e.g. 300/1000 gives a slider at 0.3.
-            int i_NextLevel = i_PlayerLevel + 1 >= vipArray.Count ? i_PlayerLevel : i_PlayerLevel + 1;
+            int i_NextLevel = i_PlayerLevel + 1 > vipArray.Count ? i_PlayerLevel : i_PlayerLevel + 1;
             int i_NowRechargeDiamonds = GameClient.Instance.m_UserData.n_totalRechargeDiamond;
             int i_NexgRechargeDiamonds = vipArray[i_NextLevel].rechargeDiamonds;
             vipToLevel.text = "Vip" +vipArray[i_NextLevel].vipLevel.ToString();
