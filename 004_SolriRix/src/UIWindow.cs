@@ -188,10 +188,9 @@ public abstract class UIWindow : BaseUI, IUpdateUI, IUIDepth
         if (m_NotifyList == null)
             m_NotifyList = new List<NotifyObject>();
 
-        // Only the first entry with this message is checked, so a second distinct callback is
-        // added and heard alongside the first; repeating the callback of that first entry is a
-        // no-op.
-        NotifyObject notifyObject = m_NotifyList.Find((NotifyObject n) => { return n.message == message; });
+        // Every entry with this message is checked, so a second distinct callback is added and
+        // heard alongside the first; repeating the callback of any existing entry is a no-op.
+        NotifyObject notifyObject = m_NotifyList.Find((NotifyObject n) => { return n.message == message && n.callback.Equals(callback); });
         if (notifyObject == null || !notifyObject.callback.Equals(callback))
         {
             NotifyObject newNotifyObject = new NotifyObject(message, callback, ignoreWindowHide);
