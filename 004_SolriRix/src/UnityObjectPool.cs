@@ -37,11 +37,11 @@ public class UnityObjectPool : MonoBehaviour
         {
             _ObjectPools_ = new Dictionary<string, UnityObjectPool>();
         }
-        // The first pool with a name keeps it; a later duplicate logs an error and is left without
-        // a pool.
-        if (!_ObjectPools_.ContainsKey(objectPoolName))
+        // The first live pool with a name keeps it; a later duplicate logs an error and is left
+        // without a pool.
+        if (!_ObjectPools_.ContainsKey(objectPoolName) || _ObjectPools_[objectPoolName] == null)
         {
-            _ObjectPools_.Add(objectPoolName, this);
+            _ObjectPools_[objectPoolName] = this;
         }
         else
         {
