@@ -275,6 +275,10 @@ public class VersionCheck : MonoBehaviour
                 {
                     Debugger.LogError("Invalid resource name: " + resName);
                 }
+                else if (!Md5Matches(data, md5))
+                {
+                    Debugger.LogError("Checksum mismatch: " + resName);
+                }
                 else
                 {
                     CreateFile(filePath, data, data.Length);
@@ -292,7 +296,17 @@ public class VersionCheck : MonoBehaviour
             {
                 Debugger.LogError(www.error);
             }
+            dic_loadingFile.Remove(resName);
             www.Dispose();
+        }
+    }
+
+    private static bool Md5Matches(byte[] data, string md5)
+    {
+        using (System.Security.Cryptography.MD5 hasher = System.Security.Cryptography.MD5.Create())
+        {
+            string hash = System.BitConverter.ToString(hasher.ComputeHash(data)).Replace("-", "");
+            return string.Equals(hash, md5, System.StringComparison.OrdinalIgnoreCase);
         }
     }
 
