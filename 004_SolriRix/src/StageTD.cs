@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// One row of the stage table, read from 21 fixed cells. Name and Explain store translation keys,
 /// and the translated text is looked up on every read.
@@ -226,11 +228,10 @@ public class StageTD : TabledataRow
 		this._f_dropRestoreBallRate = int.Parse(MethodTools.ParseReadEmpty(cells[14]));
 		this._f_HPBallRate = int.Parse(MethodTools.ParseReadEmpty(cells[15]));
 		this._f_MPBallRate = int.Parse(MethodTools.ParseReadEmpty(cells[16]));
-		// float.Parse here depends on the current culture for its decimal separator.
-		this._f_HPBallPercent = float.Parse(MethodTools.ParseReadEmpty(cells[17]));
-		this._f_MPBallPercent = float.Parse(MethodTools.ParseReadEmpty(cells[18]));
+		this._f_HPBallPercent = float.Parse(MethodTools.ParseReadEmpty(cells[17]), CultureInfo.InvariantCulture);
+		this._f_MPBallPercent = float.Parse(MethodTools.ParseReadEmpty(cells[18]), CultureInfo.InvariantCulture);
 		this._qualityProb = cells[19];
-		this._gemProb = float.Parse(MethodTools.ParseReadEmpty(cells[20]));
+		this._gemProb = float.Parse(MethodTools.ParseReadEmpty(cells[20]), CultureInfo.InvariantCulture);
 	}
 
 	/// <summary>
