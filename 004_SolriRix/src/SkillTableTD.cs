@@ -1,3 +1,5 @@
+using System.Globalization;
+
 /// <summary>
 /// One skill row built from a text table row; ParseRead fills every field by fixed cell position
 /// and CloneTD copies them all from another row, so both must list the same fields.
@@ -173,17 +175,15 @@ public class SkillTableTD : TabledataRow
 		_skillhitsfx = int.Parse(MethodTools.ParseReadEmpty(cells[23]));
 		_skilleffecttype = int.Parse(MethodTools.ParseReadEmpty(cells[24]));
 		_skillcount = int.Parse(MethodTools.ParseReadEmpty(cells[25]));
-		// float.Parse uses the current culture, so a decimal separator in the table that differs
-		// from the running culture's fails or reads wrongly.
-		_skillspeed = float.Parse(MethodTools.ParseReadEmpty(cells[26]));
+		_skillspeed = float.Parse(MethodTools.ParseReadEmpty(cells[26]), CultureInfo.InvariantCulture);
 		_skillflytype = int.Parse(MethodTools.ParseReadEmpty(cells[27]));
-		_skillundestroyrate = float.Parse(MethodTools.ParseReadEmpty(cells[28]));
-		_skillhitcountdown = float.Parse(MethodTools.ParseReadEmpty(cells[29]));
-		_skilllifetime = float.Parse(MethodTools.ParseReadEmpty(cells[30]));
-		_skillactiondistance = float.Parse(MethodTools.ParseReadEmpty(cells[31]));
-		_skillrange = float.Parse(MethodTools.ParseReadEmpty(cells[32]));
+		_skillundestroyrate = float.Parse(MethodTools.ParseReadEmpty(cells[28]), CultureInfo.InvariantCulture);
+		_skillhitcountdown = float.Parse(MethodTools.ParseReadEmpty(cells[29]), CultureInfo.InvariantCulture);
+		_skilllifetime = float.Parse(MethodTools.ParseReadEmpty(cells[30]), CultureInfo.InvariantCulture);
+		_skillactiondistance = float.Parse(MethodTools.ParseReadEmpty(cells[31]), CultureInfo.InvariantCulture);
+		_skillrange = float.Parse(MethodTools.ParseReadEmpty(cells[32]), CultureInfo.InvariantCulture);
 		_skillcdtype = int.Parse(MethodTools.ParseReadEmpty(cells[33]));
-		_skillcdtime = float.Parse(MethodTools.ParseReadEmpty(cells[34]));
+		_skillcdtime = float.Parse(MethodTools.ParseReadEmpty(cells[34]), CultureInfo.InvariantCulture);
 		_needLevel = int.Parse(MethodTools.ParseReadEmpty(cells[35]));
 		_diamond = int.Parse(MethodTools.ParseReadEmpty(cells[36]));
 		_skillwantpower = int.Parse(MethodTools.ParseReadEmpty(cells[37]));
@@ -193,27 +193,27 @@ public class SkillTableTD : TabledataRow
 		_skillactiontarget = int.Parse(MethodTools.ParseReadEmpty(cells[41]));
 		_skillactiontargetcount = int.Parse(MethodTools.ParseReadEmpty(cells[42]));
 		_skillactionthenumof = int.Parse(MethodTools.ParseReadEmpty(cells[43]));
-		_skillcritrate = float.Parse(MethodTools.ParseReadEmpty(cells[44]));
+		_skillcritrate = float.Parse(MethodTools.ParseReadEmpty(cells[44]), CultureInfo.InvariantCulture);
 		_skillpeopertyrate = int.Parse(MethodTools.ParseReadEmpty(cells[45]));
 		_skilllevelpeopertyrate = int.Parse(MethodTools.ParseReadEmpty(cells[46]));
 		_skillattackeffectcount = int.Parse(MethodTools.ParseReadEmpty(cells[47]));
 		// Effect columns come in groups of five: an int for the effect followed by four float
 		// parameters, at 48 to 52, 53 to 57 and 58 to 62.
 		_effect1 = int.Parse(MethodTools.ParseReadEmpty(cells[48]));
-		_effect11 = float.Parse(MethodTools.ParseReadEmpty(cells[49]));
-		_effect12 = float.Parse(MethodTools.ParseReadEmpty(cells[50]));
-		_effect13 = float.Parse(MethodTools.ParseReadEmpty(cells[51]));
-		_effect14 = float.Parse(MethodTools.ParseReadEmpty(cells[52]));
+		_effect11 = float.Parse(MethodTools.ParseReadEmpty(cells[49]), CultureInfo.InvariantCulture);
+		_effect12 = float.Parse(MethodTools.ParseReadEmpty(cells[50]), CultureInfo.InvariantCulture);
+		_effect13 = float.Parse(MethodTools.ParseReadEmpty(cells[51]), CultureInfo.InvariantCulture);
+		_effect14 = float.Parse(MethodTools.ParseReadEmpty(cells[52]), CultureInfo.InvariantCulture);
 		_effect2 = int.Parse(MethodTools.ParseReadEmpty(cells[53]));
-		_effect21 = float.Parse(MethodTools.ParseReadEmpty(cells[54]));
-		_effect22 = float.Parse(MethodTools.ParseReadEmpty(cells[55]));
-		_effect23 = float.Parse(MethodTools.ParseReadEmpty(cells[56]));
-		_effect24 = float.Parse(MethodTools.ParseReadEmpty(cells[57]));
+		_effect21 = float.Parse(MethodTools.ParseReadEmpty(cells[54]), CultureInfo.InvariantCulture);
+		_effect22 = float.Parse(MethodTools.ParseReadEmpty(cells[55]), CultureInfo.InvariantCulture);
+		_effect23 = float.Parse(MethodTools.ParseReadEmpty(cells[56]), CultureInfo.InvariantCulture);
+		_effect24 = float.Parse(MethodTools.ParseReadEmpty(cells[57]), CultureInfo.InvariantCulture);
 		_effect3 = int.Parse(MethodTools.ParseReadEmpty(cells[58]));
-		_effect31 = float.Parse(MethodTools.ParseReadEmpty(cells[59]));
-		_effect32 = float.Parse(MethodTools.ParseReadEmpty(cells[60]));
-		_effect33 = float.Parse(MethodTools.ParseReadEmpty(cells[61]));
-		_effect34 = float.Parse(MethodTools.ParseReadEmpty(cells[62]));
+		_effect31 = float.Parse(MethodTools.ParseReadEmpty(cells[59]), CultureInfo.InvariantCulture);
+		_effect32 = float.Parse(MethodTools.ParseReadEmpty(cells[60]), CultureInfo.InvariantCulture);
+		_effect33 = float.Parse(MethodTools.ParseReadEmpty(cells[61]), CultureInfo.InvariantCulture);
+		_effect34 = float.Parse(MethodTools.ParseReadEmpty(cells[62]), CultureInfo.InvariantCulture);
 		
 	}
 	
