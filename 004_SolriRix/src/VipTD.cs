@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -91,7 +92,7 @@ public class VipTD : TabledataRow
         _arena = int.Parse(MethodTools.ParseReadEmpty(cells[5]));
         _titan = int.Parse(MethodTools.ParseReadEmpty(cells[6]));
         _storeSpace = int.Parse(MethodTools.ParseReadEmpty(cells[7]));
-        _expRate = float.Parse(MethodTools.ParseReadEmpty(cells[8]));
+        _expRate = float.Parse(MethodTools.ParseReadEmpty(cells[8]), CultureInfo.InvariantCulture);
         _offLineTime = int.Parse(MethodTools.ParseReadEmpty(cells[9]));
         _description = cells[10];
     }
