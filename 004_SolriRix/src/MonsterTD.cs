@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -92,7 +93,7 @@ public class MonsterTD : TabledataRow
 		_level = int.Parse(MethodTools.ParseReadEmpty(cells[2]));
 		_modelID = cells[3];
 		_shape = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
-		_modelScale = float.Parse(MethodTools.ParseReadEmpty(cells[5]));
+		_modelScale = float.Parse(MethodTools.ParseReadEmpty(cells[5]), CultureInfo.InvariantCulture);
 		// Only the exact, case-sensitive text "TRUE" gives true. "true", "1" or an empty cell all
 		// give false.
 		_effectScale = cells[6].Equals("TRUE")?true:false;
