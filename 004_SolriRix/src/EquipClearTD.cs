@@ -62,9 +62,9 @@ public class EquipClearTD : TabledataRow
         this._quality = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
         this._gold = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[1])));
         this._value = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[2])));
-        this._useGoldUpRate = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[3])));
+        this._useGoldUpRate = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[3]), System.Globalization.CultureInfo.InvariantCulture));
         this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._useDiamondUpRate = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[5])));
+        this._useDiamondUpRate = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[5]), System.Globalization.CultureInfo.InvariantCulture));
     }
 
     public virtual void CloneTD(EquipClearTD target)
