@@ -117,6 +117,33 @@ public class CityTests
     }
 
     [Fact]
+    public void J16_InlayWithNoGemInTheBagClosesThePanelWithoutAnError()
+    {
+        Enter("city16none");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_baoshigongfang");
+        Play.Click("UIGem/panel/inlay");
+        Play.Click(Gem + "inlayLayout/slots/item_1");
+        Play.Click("UIPopup/buttons/btn_ok");
+        Play.Wait(1);
+        Play.Role("city16none").Items.RemoveAll(i => i.itemId >= 20000 && i.itemId < 30000);
+        Play.EnterAgain("city16none");
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_baoshigongfang");
+        Play.Click("UIGem/panel/inlay");
+
+        var thrown = new System.Collections.Generic.List<Exception>();
+        UnityEngine.PlayerLoop.ExceptionThrown += thrown.Add;
+        Play.Click(Gem + "inlayLayout/slots/item_1");
+        Play.Click("UISelectGemPanel/btn_inlayGem");
+        Play.Wait(1);
+        UnityEngine.PlayerLoop.ExceptionThrown -= thrown.Add;
+        Assert.Empty(thrown);
+        Assert.False(Play.IsOpen("UISelectGemPanel"));
+        Assert.Equal("未镶嵌", Play.Label(Gem + "inlayLayout/slots/item_1/name"));
+    }
+
+    [Fact]
     public void J17_GoblinMarketRefreshesAndSellsAndRefusesTooLittleGold()
     {
         Enter("city17");
