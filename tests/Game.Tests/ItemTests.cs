@@ -47,6 +47,24 @@ public class ItemTests
     }
 
     [Fact]
+    public void J12_AWeaponAtTheTopEnhanceLevelShowsItsSlotWithoutAnError()
+    {
+        Play.Enter("topweapon");
+        Play.Role("topweapon").Body.intensify.Add(new KIVIStruct { key = 1, value = 10 });
+        Play.EnterAgain("topweapon");
+        var thrown = new System.Collections.Generic.List<System.Exception>();
+        UnityEngine.PlayerLoop.ExceptionThrown += thrown.Add;
+        Play.Click("UIMainBar/buttons/btn_role/button");
+        Play.Click(Equips + "/Wrist");
+        Play.Click(Equips + "/MainWeapon");
+        UnityEngine.PlayerLoop.ExceptionThrown -= thrown.Add;
+
+        Assert.Empty(thrown);
+        Assert.Equal("强化 10/11", Play.Label("UIRole/rightPanel/roleEquip/upgradeInfo/lab_lvl"));
+        Assert.Equal("[00E500]+10[-]", Play.Label(Equips + "/MainWeapon/name"));
+    }
+
+    [Fact]
     public void J12_AGameIconWithTipsDataOpensTheItemTips()
     {
         Play.Enter("tips");
