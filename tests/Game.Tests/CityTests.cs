@@ -171,6 +171,16 @@ public class CityTests
     }
 
     [Fact]
+    public void GoblinMarketCountdownsReadZeroADayAndAHalfHourAfterTheLastRefresh()
+    {
+        Enter("city17t", role => role.Market.manuallyResetShopTime = role.Market.manuallyResetBlackMarketTime = GameServer.ServerState.Now - (24 * 3600 + 1800) * 1000L);
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_dijingshangren");
+        Assert.Equal("00:00:00", Play.Label(Shop + "Left/Time/TimeLabel"));
+        Assert.Equal("00:00:00", Play.Label(Shop + "Right/Time/TimeLabel"));
+    }
+
+    [Fact]
     public void J18_MallSellsAFunctionOnceAndPropsForDiamond()
     {
         Enter("city18");
