@@ -80,6 +80,22 @@ public class CityTests
     }
 
     [Fact]
+    public void BlacksmithRecastWithTheEmptyWristSelectedDoesNothing()
+    {
+        Enter("city15w");
+        var thrown = new System.Collections.Generic.List<Exception>();
+        UnityEngine.PlayerLoop.ExceptionThrown += thrown.Add;
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_tiejiangpu");
+        Play.Click("UIBlacksmith/panel/btn_change");
+        Play.Click(Smith + "commonLayout/roleEquip/RoleEquipComponent(Clone)/Wrist");
+        Play.Click(Smith + "recastAttrLayout/btn_change");
+        UnityEngine.PlayerLoop.ExceptionThrown -= thrown.Add;
+        Assert.Empty(thrown);
+        Assert.False(Play.IsOpen("UIPopup2"));
+    }
+
+    [Fact]
     public void J16_GemsPunchInlayRemoveAndCompose()
     {
         Enter("city16", role => role.Items.First(i => i.itemId == 20001).number = 6);
