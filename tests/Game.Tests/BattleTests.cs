@@ -261,6 +261,24 @@ public class BattleTests
     }
 
     [Fact]
+    public void J7_AStageRestartedFromTheMapDuringTheBossWarningWaitsForItsStart()
+    {
+        Play.Enter("j7boss");
+        Play.Role("j7boss").Stages.Add(new SCPlayerStageData { id = 1, star = 3, useTime = 30, received = 1 });
+        Play.EnterAgain("j7boss");
+        Assert.True(PlayerLoop.RunUntil(() => BattleSystem.Instance.CurRoundCount + 1 == BattleSystem.Instance.MaxRoundCount
+            && BattleSystem.Instance.GameState == GameState.Ready, 60));
+
+        Play.Click("UIMainBar/buttons/btn_home/button");
+        Play.Click("UIHomeCity/btn_feiting");
+        Play.Click("UIMap/points/point1");
+        Play.Click("UISelectBattles/Grid/item1/btn_click");
+        Play.Wait(3.5f);
+        Assert.Equal(1, BattleSystem.Instance.CurMapDataModel.ID);
+        Assert.Equal(GameState.Ready, BattleSystem.Instance.GameState);
+    }
+
+    [Fact]
     public void DamageThroughImplSingleDamageTakesTheCriticalAndBlockBranches()
     {
         Enter("damage");
