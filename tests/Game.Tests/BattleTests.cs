@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using S1;
 using UnityEngine;
@@ -276,6 +277,23 @@ public class BattleTests
         Play.Wait(3.5f);
         Assert.Equal(1, BattleSystem.Instance.CurMapDataModel.ID);
         Assert.Equal(GameState.Ready, BattleSystem.Instance.GameState);
+    }
+
+    [Fact]
+    public void J7_StageTablesReadTheSameOnADeviceWithACommaDecimalSeparator()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        try
+        {
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            Play.Enter("j7comma");
+            Assert.Equal(0.5f, BattlefiledData.Instance.RoundData[1001].list_WaveData[0].CreateIntervalMin);
+            Assert.Equal(0.05f, BattlefiledData.Instance.MapData[1].GemProb);
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]
