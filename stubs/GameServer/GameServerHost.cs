@@ -36,11 +36,11 @@ namespace GameServer
             thread.Start();
         }
 
-        /// <summary>The address in 004_SolriRix/Assets/StreamingAssets/config.xml.</summary>
+        /// <summary>The address in SolriRix/Assets/StreamingAssets/config.xml.</summary>
         public static string ConfiguredUrl(string projectRoot)
         {
             var doc = new XmlDocument();
-            doc.Load(Path.Combine(projectRoot, "004_SolriRix", "Assets", "StreamingAssets", "config.xml"));
+            doc.Load(Path.Combine(projectRoot, "SolriRix", "Assets", "StreamingAssets", "config.xml"));
             return doc.SelectSingleNode("/config/NetPath").InnerText.Trim();
         }
 

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Application
     {
-        public static string dataPath => Path.Combine(PlayerLoop.ProjectRoot, "004_SolriRix", "Assets").Replace('\\', '/');
+        public static string dataPath => Path.Combine(PlayerLoop.ProjectRoot, "SolriRix", "Assets").Replace('\\', '/');
         public static string persistentDataPath => PlayerLoop.PersistentDataPath.Replace('\\', '/');
         public static int targetFrameRate { get; set; } = -1;
         public static string version => "1.0";

@@ -20,7 +20,7 @@ namespace UnityEngine
         public static readonly Dictionary<string, string> Assets = new Dictionary<string, string>();
 
         static string projectRoot, persistentPath;
-        /// <summary>The folder that holds 004_SolriRix (found by walking up from the current and the program folder).</summary>
+        /// <summary>The folder that holds SolriRix (found by walking up from the current and the program folder).</summary>
         public static string ProjectRoot
         {
             get { return projectRoot ??= FindRoot(); }
@@ -369,7 +369,7 @@ namespace UnityEngine
         {
             foreach (var start in new[] { Directory.GetCurrentDirectory(), AppContext.BaseDirectory })
                 for (var d = new DirectoryInfo(start); d != null; d = d.Parent)
-                    if (Directory.Exists(Path.Combine(d.FullName, "004_SolriRix"))) return d.FullName;
+                    if (Directory.Exists(Path.Combine(d.FullName, "SolriRix", "Assets"))) return d.FullName;
             return Directory.GetCurrentDirectory();
         }
     }

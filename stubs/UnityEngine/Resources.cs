@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine (UnityEngine): Resources and TextAsset. A file under
-// 004_SolriRix/Assets/Resources is a TextAsset (or a blank texture / clip by its extension); any
+// SolriRix/Assets/Resources is a TextAsset (or a blank texture / clip by its extension); any
 // other path is missing art and gives a blank placeholder of the asked type. A placeholder prefab
 // is a GameObject named after the last path segment carrying the game's script of that name
 // (PlayerLoop.Assets may name another script, and inspector values of it).

@@ -6,7 +6,7 @@
 // echoed to the sender, and this local service has no other users. Replies wait in YunVaImInterface.eventQueue and
 // reach the callbacks and listeners on the next frame, through a hidden DontDestroyOnLoad runner.
 //
-// The reply classes derive from the game's own YunvaMsgBase (004_SolriRix/src/YunvaMsgBase.cs),
+// The reply classes derive from the game's own YunvaMsgBase (SolriRix/src/YunvaMsgBase.cs),
 // so this folder is compiled together with the game (Game.csproj includes it; Stubs.csproj,
 // which cannot see the game, leaves it out).
 using System;
