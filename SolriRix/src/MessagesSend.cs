@@ -33,7 +33,7 @@ public class MessagesSend : MonoBehaviour
             message.equModel = equModel;
         }
 		// Message id 10000 is the account verification request.
-		HttpSendMsg.MessageToServer(10000, new SCAccountSession(), message); 
+		HttpSendMsg.MessageToServer(Opcode.CSAccountLogin, new SCAccountSession(), message); 
 	}
 
 	/// <summary>
@@ -48,7 +48,7 @@ public class MessagesSend : MonoBehaviour
 		message.name = name;
 		// Creating a player uses m_gameSession, so it must run after account login has produced
 		// that session.
-		HttpSendMsg.MessageToServer(10001, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSCreatePlayer, GameClient.Instance.m_gameSession, message);
 	}
 
 	
@@ -61,7 +61,7 @@ public class MessagesSend : MonoBehaviour
 		CSPlayerLogin message = new CSPlayerLogin();
 		message.playerId = playerId;
 		// Player login also relies on m_gameSession being set by the earlier account login.
-		HttpSendMsg.MessageToServer(10002, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSPlayerLogin, GameClient.Instance.m_gameSession, message);
 	}
 
 
@@ -86,7 +86,7 @@ public class MessagesSend : MonoBehaviour
 		message.skills.AddRange(skills);
 		// Message ids in this class are mostly sequential, but several are not; for example 10043
 		// (diamond skill learning) sits next to 10011, and 10052 is sent after 10053 and 10054.
-		HttpSendMsg.MessageToServer(10003, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSBattleStart, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -104,7 +104,7 @@ public class MessagesSend : MonoBehaviour
 		// killMonsterNumber is sent along with the round result even though the summary does not
 		// list it as a parameter.
 		message.killMonsterNumber = killMonsterNumber;
-		HttpSendMsg.MessageToServer(10004, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSRoundEnd, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -114,7 +114,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSBagIncrease message = new CSBagIncrease();
 		message.type = type;
-		HttpSendMsg.MessageToServer(10005, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSBagIncrease, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -125,7 +125,7 @@ public class MessagesSend : MonoBehaviour
 		CSIntensifyAll message = new CSIntensifyAll();
         // The one-key intensify request always sends id 0.
         message.id = 0;
-		HttpSendMsg.MessageToServer(10006, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSIntensifyAll, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -136,7 +136,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSIntensify message = new CSIntensify();
 		message.position = position;
-		HttpSendMsg.MessageToServer(10007, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSIntensify, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -147,7 +147,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSEquip message = new CSEquip();
 		message.id = id;
-		HttpSendMsg.MessageToServer(10008, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSEquip, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -158,7 +158,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSUnEquip message = new CSUnEquip();
 		message.position = position;
-		HttpSendMsg.MessageToServer(10009, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSUnEquip, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -171,7 +171,7 @@ public class MessagesSend : MonoBehaviour
 		message.serverId = serverID;
 		// The player list is requested with m_accoutSession, not m_gameSession, because it is
 		// fetched before a character is logged in.
-		HttpSendMsg.MessageToServer(10010, GameClient.Instance.m_accoutSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSPlayerList, GameClient.Instance.m_accoutSession, message);
 	}
 
 	/// <summary>
@@ -182,7 +182,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSLearSKill message = new CSLearSKill();
 		message.id = id;
-		HttpSendMsg.MessageToServer(10011, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSLearSKill, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -192,7 +192,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSLearSKillUseDiamond message = new CSLearSKillUseDiamond();
 		message.id = id;
-		HttpSendMsg.MessageToServer(10043, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSLearSKillUseDiamond, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -204,7 +204,7 @@ public class MessagesSend : MonoBehaviour
 		// kivistruct must not be null, because it is passed straight to AddRange with no null
 		// check.
 		message.slots.AddRange(kivistruct);
-		HttpSendMsg.MessageToServer(10012, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSUseSkillSet, GameClient.Instance.m_gameSession, message);
 	}
 
 	/// <summary>
@@ -215,7 +215,7 @@ public class MessagesSend : MonoBehaviour
 	{
 		CSReceiveStageRewards message = new CSReceiveStageRewards();
 		message.id = id;
-		HttpSendMsg.MessageToServer(10015, GameClient.Instance.m_gameSession, message);
+		HttpSendMsg.MessageToServer(Opcode.CSReceiveStageRewards, GameClient.Instance.m_gameSession, message);
 	}
 
     /// <summary>
@@ -226,14 +226,14 @@ public class MessagesSend : MonoBehaviour
         CSResetLegionInvasion message = new CSResetLegionInvasion();
         // The reset request always sends id 1.
         message.id = 1;
-        HttpSendMsg.MessageToServer(10026, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSResetLegionInvasion, GameClient.Instance.m_gameSession, message);
     }
 
     public static void ReceiveTitanStageRewards(TitanRewardType e_Type)
     {
         CSReceiveTitanReward message = new CSReceiveTitanReward();
         message.type = e_Type;
-        HttpSendMsg.MessageToServer(10028, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveTitanReward, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -244,7 +244,7 @@ public class MessagesSend : MonoBehaviour
         CSReceiveLegionInvasion message = new CSReceiveLegionInvasion();
         // The id is written to the field named stargeid on the message.
         message.stargeid = id;
-        HttpSendMsg.MessageToServer(10027, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveLegionInvasion, GameClient.Instance.m_gameSession, message);
     }
     /// <summary>
     /// 删除角色
@@ -254,7 +254,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSDelPlayer message = new CSDelPlayer();
         message.id = id;
-        HttpSendMsg.MessageToServer(10016, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSDelPlayer, GameClient.Instance.m_gameSession, message);
     }
 
     #region 商店
@@ -268,7 +268,7 @@ public class MessagesSend : MonoBehaviour
         CSBuyMarketItem message = new CSBuyMarketItem();
         message.type = p_MarketType;
         message.position = i_Position;
-        HttpSendMsg.MessageToServer(10029, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSBuyMarketItem, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -279,7 +279,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("商店物品刷新");
         CSResetMarket message = new CSResetMarket();
         message.type = p_MarketType;
-        HttpSendMsg.MessageToServer(10030, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSResetMarket, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -294,7 +294,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("读取邮件");
         CSReadMail message = new CSReadMail();
         message.id = p_EmailId;
-        HttpSendMsg.MessageToServer(10033, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReadMail, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -305,7 +305,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("领取单个邮件附件");
         CSReceiveAttachments message = new CSReceiveAttachments();
         message.id = p_EmailId;
-        HttpSendMsg.MessageToServer(10034, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveAttachments, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -315,7 +315,7 @@ public class MessagesSend : MonoBehaviour
     {
         Debugger.Log("领取所有邮件附件");
         CSReceiveAllAttachments message = new CSReceiveAllAttachments();
-        HttpSendMsg.MessageToServer(10035, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveAllAttachments, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -325,7 +325,7 @@ public class MessagesSend : MonoBehaviour
     {
         Debugger.Log("删除所有没有附件的邮件");
         CSDelAllMail message = new CSDelAllMail();
-        HttpSendMsg.MessageToServer(10036, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSDelAllMail, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -336,7 +336,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("删除单个邮件");
         CSDelMail message = new CSDelMail();
         message.id = p_EmailId;
-        HttpSendMsg.MessageToServer(10037, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSDelMail, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -351,7 +351,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("完成任务");
         CSCompleteTask message = new CSCompleteTask();
         message.id = i_TaskId;
-        HttpSendMsg.MessageToServer(10039, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSCompleteTask, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -362,7 +362,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("完成成就");
         CSCompleteAchievement message = new CSCompleteAchievement();
         message.id = i_TaskId;
-        HttpSendMsg.MessageToServer(10040, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSCompleteAchievement, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -377,7 +377,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("购买道具");
         CSBuyItemFromItemShop message = new CSBuyItemFromItemShop();
         message.id = i_ItemId;
-        HttpSendMsg.MessageToServer(10041, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSBuyItemFromItemShop, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -388,7 +388,7 @@ public class MessagesSend : MonoBehaviour
         Debugger.Log("购买功能");
         CSBuyItemFromNormalShop message = new CSBuyItemFromNormalShop();
         message.id = i_ItemId;
-        HttpSendMsg.MessageToServer(10042, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSBuyItemFromNormalShop, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -403,7 +403,7 @@ public class MessagesSend : MonoBehaviour
         CSSellItem message = new CSSellItem();
         message.id = id;
         message.number = count;
-        HttpSendMsg.MessageToServer(10013, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSSellItem, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -415,7 +415,7 @@ public class MessagesSend : MonoBehaviour
         CSSellItemByQuality message = new CSSellItemByQuality();
         // The quality enum is cast to its integer value for the wire field.
         message.quality = (int)quality;
-        HttpSendMsg.MessageToServer(10014, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSSellItemByQuality, GameClient.Instance.m_gameSession, message);
     }
     #region 自动战斗设置
 
@@ -425,7 +425,7 @@ public class MessagesSend : MonoBehaviour
         message.useSkill = useSkill;
         // sellItems must not be null, because it is passed directly to AddRange.
         message.sellItems.AddRange(sellItems);
-        HttpSendMsg.MessageToServer(10017, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSPlayerAutoBattle, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -445,7 +445,7 @@ public class MessagesSend : MonoBehaviour
         message.attributeId = attrid;
         message.isSkill = isSkill;
         message.type = type;
-        HttpSendMsg.MessageToServer(10018, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSEquipRecast, GameClient.Instance.m_gameSession, message);
     }
     #endregion
 
@@ -460,7 +460,7 @@ public class MessagesSend : MonoBehaviour
         message.isSkill = isSkill;
         message.type = type;
         message.advanced = advanced;
-        HttpSendMsg.MessageToServer(10019, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSEquipClear, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -472,7 +472,7 @@ public class MessagesSend : MonoBehaviour
         message.itemInstanceId = id;
         // retain is sent as saveAttribute.
         message.saveAttribute = retain;
-        HttpSendMsg.MessageToServer(10020, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSEquipUpGrade, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -487,7 +487,7 @@ public class MessagesSend : MonoBehaviour
         CSGemSynthetic message = new CSGemSynthetic();
         message.itemId = id;
         message.times = num;
-        HttpSendMsg.MessageToServer(10021, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSGemSynthetic, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -502,7 +502,7 @@ public class MessagesSend : MonoBehaviour
         // position is the gem slot on the equipment, and equipType tells the server which
         // container holds the equipment.
         message.position = position;
-        HttpSendMsg.MessageToServer(10022, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSGemInlayToEquip, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -514,7 +514,7 @@ public class MessagesSend : MonoBehaviour
         message.equipId = equipid;
         message.type = equipType;
         message.position = position;
-        HttpSendMsg.MessageToServer(10023, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSGemDemount, GameClient.Instance.m_gameSession, message);
     }
 
     public static void EquipPunch(string equipid, ContainerType equipType)
@@ -522,7 +522,7 @@ public class MessagesSend : MonoBehaviour
         CSEquipPunch message = new CSEquipPunch();
         message.equipId = equipid;
         message.type = equipType;
-        HttpSendMsg.MessageToServer(10024, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSEquipPunch, GameClient.Instance.m_gameSession, message);
     }
 
     public static void EquipResolve(List<string> ids)
@@ -530,7 +530,7 @@ public class MessagesSend : MonoBehaviour
         CSEquipResolve message = new CSEquipResolve();
         // ids must not be null. An empty list is still sent as a request.
         message.itemIds.AddRange(ids);
-        HttpSendMsg.MessageToServer(10025, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSEquipResolve, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -545,7 +545,7 @@ public class MessagesSend : MonoBehaviour
         CSUseItem message = new CSUseItem();
         message.id = id;
         message.number = number;
-        HttpSendMsg.MessageToServer(10031, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSUseItem, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -555,7 +555,7 @@ public class MessagesSend : MonoBehaviour
     {
         // The heartbeat carries no fields and uses the current game session.
         CSHeartbeat message = new CSHeartbeat();
-        HttpSendMsg.MessageToServer(10032, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSHeartbeat, GameClient.Instance.m_gameSession, message);
     }
 
     /// <summary>
@@ -571,7 +571,7 @@ public class MessagesSend : MonoBehaviour
         message.number = number;
         // Only the source container is sent, so the server decides the destination.
         message.source = currentContainer;
-        HttpSendMsg.MessageToServer(10038, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSMoveItem, GameClient.Instance.m_gameSession, message);
     }
 
     #region Rank
@@ -579,19 +579,19 @@ public class MessagesSend : MonoBehaviour
     public static void RequestLevelRank()
     {
         CSRequestLevelRanking message = new CSRequestLevelRanking();
-        HttpSendMsg.MessageToServer(10044, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSRequestLevelRanking, GameClient.Instance.m_gameSession, message);
     }
 
     public static void RequestPowerRank()
     {
         CSRequestPowerRanking message = new CSRequestPowerRanking();
-        HttpSendMsg.MessageToServer(10045, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSRequestPowerRanking, GameClient.Instance.m_gameSession, message);
     }
 
     public static void RequestPassStageRank()
     {
         CSRequestPassStageRanking message = new CSRequestPassStageRanking();
-        HttpSendMsg.MessageToServer(10046, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSRequestPassStageRanking, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -602,7 +602,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSPlayerGuide message = new CSPlayerGuide();
         message.value = step;
-        HttpSendMsg.MessageToServer(10047, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSPlayerGuide, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -612,14 +612,14 @@ public class MessagesSend : MonoBehaviour
     public static void GoldExchange()
     {
         CSGoldExchange message = new CSGoldExchange();
-        HttpSendMsg.MessageToServer(10048, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSGoldExchange, GameClient.Instance.m_gameSession, message);
 
     }
 
     public static void GoldExchangeAll()
     {
         CSGoldExchangeAll message = new CSGoldExchangeAll();
-        HttpSendMsg.MessageToServer(10049, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSGoldExchangeAll, GameClient.Instance.m_gameSession, message);
     }
 
 
@@ -630,7 +630,7 @@ public class MessagesSend : MonoBehaviour
     public static void OpenArena()
     {
         CSOpenArena message = new CSOpenArena();
-        HttpSendMsg.MessageToServer(10050, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSOpenArena, GameClient.Instance.m_gameSession, message);
     }
 
     public static void ArenaBattle(long Rank ,string id)
@@ -639,26 +639,26 @@ public class MessagesSend : MonoBehaviour
         // The challenger's ranking is sent together with the id, and is typed as long.
         message.ranking = Rank;
         message.id = id;
-        HttpSendMsg.MessageToServer(10051, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSArenaChallenge, GameClient.Instance.m_gameSession, message);
 
     }
 
     public static void ArenaRandomNewChallenger()
     {
         CSArenaRandomNewChallenger message = new CSArenaRandomNewChallenger();
-        HttpSendMsg.MessageToServer(10053, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSArenaRandomNewChallenger, GameClient.Instance.m_gameSession, message);
     }
 
     public static void CleanArenaChallengeCD()
     {
         CSCleanArenaChallengeCD message = new CSCleanArenaChallengeCD();
-        HttpSendMsg.MessageToServer(10054, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSCleanArenaChallengeCD, GameClient.Instance.m_gameSession, message);
     }
 
     public static void BuyArenaChallengeTimes()
     {
         CSBuyArenaChallengeTimes message = new CSBuyArenaChallengeTimes();
-        HttpSendMsg.MessageToServer(10052, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSBuyArenaChallengeTimes, GameClient.Instance.m_gameSession, message);
 
     }
 
@@ -666,13 +666,13 @@ public class MessagesSend : MonoBehaviour
     {
         CSArenaChallengeResult message = new CSArenaChallengeResult();
         message.result = result;
-        HttpSendMsg.MessageToServer(10055, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSArenaChallengeResult, GameClient.Instance.m_gameSession, message);
     }
 
     public static void RequestArenaRanking()
     {
         CSRequestArenaRanking message = new CSRequestArenaRanking();
-        HttpSendMsg.MessageToServer(10056, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSRequestArenaRanking, GameClient.Instance.m_gameSession, message);
 
     }
 
@@ -683,7 +683,7 @@ public class MessagesSend : MonoBehaviour
     public static void RequestSignin()
     {
         CSSignIn message = new CSSignIn();
-        HttpSendMsg.MessageToServer(10057, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSSignIn, GameClient.Instance.m_gameSession, message);
     }
     #endregion
     #region 竞技场
@@ -696,7 +696,7 @@ public class MessagesSend : MonoBehaviour
         // kivistruct must not be null, because it goes straight to AddRange.
         message.slots.AddRange(kivistruct);
         
-        HttpSendMsg.MessageToServer(10058, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSSetArenaSkills, GameClient.Instance.m_gameSession, message);
     }
     #endregion
 
@@ -704,7 +704,7 @@ public class MessagesSend : MonoBehaviour
     public static void RequestUpBadge()
     {
         CSMedalUpgrade message = new CSMedalUpgrade();
-        HttpSendMsg.MessageToServer(10059, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSMedalUpgrade, GameClient.Instance.m_gameSession, message);
     }
     #endregion
 
@@ -713,7 +713,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSRecharge message = new CSRecharge();
         message.id = tableId;
-        HttpSendMsg.MessageToServer(10060, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSRecharge, GameClient.Instance.m_gameSession, message);
     }
     #endregion
     #region 复活
@@ -721,7 +721,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSPlayerRecover message = new CSPlayerRecover();
         message.id = playerId;
-        HttpSendMsg.MessageToServer(10063, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSPlayerRecover, GameClient.Instance.m_gameSession, message);
     }
     #endregion 
     #region 领取充值奖励
@@ -731,7 +731,7 @@ public class MessagesSend : MonoBehaviour
     public static void CSReceiveFirstRechargeReward()
     {
         CSReceiveFirstRechargeReward message = new CSReceiveFirstRechargeReward();
-        HttpSendMsg.MessageToServer(10061, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveFirstRechargeReward, GameClient.Instance.m_gameSession, message);
     }
     /// <summary>
     /// 领取7天登录奖励
@@ -741,7 +741,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSReceiveSevenDaysReward message = new CSReceiveSevenDaysReward();
         message.day = day;
-        HttpSendMsg.MessageToServer(10062, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveSevenDaysReward, GameClient.Instance.m_gameSession, message);
     }
     #endregion
 
@@ -749,7 +749,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSPackUp message = new CSPackUp();
         message.type = type;
-        HttpSendMsg.MessageToServer(10064, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSPackUp, GameClient.Instance.m_gameSession, message);
     }
     #region 成长基金
 
@@ -759,13 +759,13 @@ public class MessagesSend : MonoBehaviour
     public static void CSBuyGrowthFund()
     {
         CSBuyGrowthFund message = new CSBuyGrowthFund();
-        HttpSendMsg.MessageToServer(10066, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSBuyGrowthFund, GameClient.Instance.m_gameSession, message);
     }
     /// 领取奖励
     public static void CSReceiveGrowthFund()
     {
         CSReceiveGrowthFund message = new CSReceiveGrowthFund();
-        HttpSendMsg.MessageToServer(10067, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveGrowthFund, GameClient.Instance.m_gameSession, message);
     }
 
     #endregion
@@ -777,7 +777,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSReceiveAccumulatedRechargeReward message = new CSReceiveAccumulatedRechargeReward();
         message.rewardId = id;
-        HttpSendMsg.MessageToServer(10065, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveAccumulatedRechargeReward, GameClient.Instance.m_gameSession, message);
     }
     #endregion
 
@@ -789,7 +789,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSBuyCard message = new CSBuyCard();
         message.cardId = cardId;
-        HttpSendMsg.MessageToServer(10068, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSBuyCard, GameClient.Instance.m_gameSession, message);
     }
     /// <summary>
     /// 领取返利
@@ -798,7 +798,7 @@ public class MessagesSend : MonoBehaviour
     {
         CSReceiveCardRebate message = new CSReceiveCardRebate();
         message.cardId = cardId;
-        HttpSendMsg.MessageToServer(10069, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSReceiveCardRebate, GameClient.Instance.m_gameSession, message);
     }
     #endregion
 
@@ -810,7 +810,7 @@ public class MessagesSend : MonoBehaviour
         message.channel = channel;
         // The resource check, like account login, uses a fresh SCAccountSession, so it can run
         // before any login.
-        HttpSendMsg.MessageToServer(10070, new SCAccountSession(), message);
+        HttpSendMsg.MessageToServer(Opcode.CSCheckResource, new SCAccountSession(), message);
     }
 
     // 输入CDKey
@@ -819,6 +819,6 @@ public class MessagesSend : MonoBehaviour
         CSUseGiftCode message = new CSUseGiftCode();
         message.code = cdkey;
         // The gift code string is sent exactly as it was entered, with no trimming or validation.
-        HttpSendMsg.MessageToServer(10071, GameClient.Instance.m_gameSession, message);
+        HttpSendMsg.MessageToServer(Opcode.CSUseGiftCode, GameClient.Instance.m_gameSession, message);
     }
 }

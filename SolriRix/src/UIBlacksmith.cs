@@ -372,7 +372,7 @@ public class UIBlacksmith : UIWindow
             //装备升级
             case 2:
                 upgrade_bag_Grid.GetComponent<RadioButton>().RefreshTrigger();
-                if (opcode != null && opcode.MessageId == 10020)
+                if (opcode != null && opcode.MessageId == Opcode.CSEquipUpGrade)
                 {
                     gi_ItemIcon1.transform.PlayUIEffect("effect_ui_zhuangbeishengji");
                     SoundMgr.Instance.PlaySound(SoundMgr.eSoundType.EquipUpgrade, false);
@@ -390,7 +390,7 @@ public class UIBlacksmith : UIWindow
                     //重铸物品栏位数据刷新
                     this.UpdateAttrSlot(changeButton.SelectIndex);
                     this.ShowAttrSlot(recastAttrGrid, false);
-                    if (opcode != null && opcode.MessageId == 10018)
+                    if (opcode != null && opcode.MessageId == Opcode.CSEquipRecast)
                     {
                         changeButton.Current.transform.PlayUIEffect("effect_ui_shuxingtisheng");
                     }
@@ -406,7 +406,7 @@ public class UIBlacksmith : UIWindow
                     //重铸物品栏位数据刷新
                     this.UpdateAttrSlot(cleanButton.SelectIndex);
                     this.ShowAttrSlot(cleanAttrGrid, true);
-                    if (opcode != null && opcode.MessageId == 10019)
+                    if (opcode != null && opcode.MessageId == Opcode.CSEquipClear)
                     {
                         cleanButton.Current.transform.PlayUIEffect("effect_ui_shuxingtisheng");
                     }

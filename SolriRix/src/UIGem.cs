@@ -322,7 +322,7 @@ public class UIGem : UIWindow
         {
             switch (opcode.MessageId)
             {
-                case 10024://打孔
+                case Opcode.CSEquipPunch://打孔
                     var equip = this.mActionItem as Equip;
                     if (equip != null)
                     {
@@ -333,7 +333,7 @@ public class UIGem : UIWindow
                         Singleton<SoundMgr>.Instance.PlaySound(SoundMgr.eSoundType.Punch, false);
                     }
                     break;
-                case 10022://镶嵌
+                case Opcode.CSGemInlayToEquip://镶嵌
                     var equip2 = this.mActionItem as Equip;
                     if (equip2 != null)
                     {
@@ -343,11 +343,11 @@ public class UIGem : UIWindow
                         Singleton<SoundMgr>.Instance.PlaySound(SoundMgr.eSoundType.InlayGem, false);
                     }
                     break;
-                case 10021://合成
+                case Opcode.CSGemSynthetic://合成
                     GameUIExtend.PlayUIEffect(this.compositeItem2.transform, "effect_ui_baoshihecheng");
                     Singleton<SoundMgr>.Instance.PlaySound(SoundMgr.eSoundType.ComposeGem, false);
                     break;
-                case 10023://卸除
+                case Opcode.CSGemDemount://卸除
                     Singleton<SoundMgr>.Instance.PlaySound(SoundMgr.eSoundType.RemoveGem, false);
                     break;
             }
