@@ -58,8 +58,7 @@ public class RadioButton : GameControlsGroup
     }
 
     /// <summary>
-    /// this method do not send selection change notify.
-    /// you could use RefreshTrigger() to trigger notify by hand.
+    /// this method sends selection change notify for the index it selects.
     /// </summary>
     public void Resets(int index)
     {

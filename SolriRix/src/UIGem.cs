@@ -326,9 +326,8 @@ public class UIGem : UIWindow
                     var equip = this.mActionItem as Equip;
                     if (equip != null)
                     {
-                        // Runs after the reply, when punchNumber has already grown by one, so this
-                        // index points one past the new hole. With a ceiling of two, a second hole
-                        // would make this index 2.
+                        // Runs after the reply, but mActionItem is still the equipment from before
+                        // the punch, so punchNumber is the index of the new hole.
                         GameUIExtend.PlayUIEffect(this.ic_InlaySlots[equip.punchNumber].transform, "effect_ui_dakong");
                         Singleton<SoundMgr>.Instance.PlaySound(SoundMgr.eSoundType.Punch, false);
                     }
