@@ -160,7 +160,7 @@ public class SummonDesc : SummonTD
         // Only AttackSpeed and MoveSpeed are filled from the table row. Every other attribute
         // keeps the container's defaults.
         this.Container = new BattleAttrContainer(false);
-        this.Container.GetAttr(BattleAttribute.AttrType.AttackSpeed).val = (float)this.AttackSpeed;
+        this.Container.GetAttr(BattleAttribute.AttrType.AttackSpeed).val = this.AttackSpeed;
         this.Container.GetAttr(BattleAttribute.AttrType.MoveSpeed).val = (float)this.MoveSpeed;
 
         // Table columns Skill2 to Skill7 are split into pairs: second, special and passive skills.

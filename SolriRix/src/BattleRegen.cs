@@ -77,7 +77,7 @@ public class BattleRegen
     /// </summary>
     public void RegenHP(int val)
     {
-        m_actor.HP += (int)val;
+        m_actor.HP += val;
         m_actor.NoticeHPChange();
     }
 
@@ -86,7 +86,7 @@ public class BattleRegen
     /// </summary>
     public void RegenMana(int val)
     {
-        m_actor.Mana += (int)val;
+        m_actor.Mana += val;
         m_actor.NoticeMPChange();
     }
 }

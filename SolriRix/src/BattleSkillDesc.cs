@@ -70,9 +70,9 @@ public class BattleSkillDesc : SkillTableTD
 	{
 		dic_tagToValue.Add("skillcount" , (float)Skillcount );
 		dic_tagToValue.Add("skillspeed" , Skillspeed );
-		dic_tagToValue.Add("skilllifetime" , (float)Skilllifetime );
+		dic_tagToValue.Add("skilllifetime" , Skilllifetime );
 		dic_tagToValue.Add("skillactiondistance" , Skillactiondistance );
-		dic_tagToValue.Add("skillrange" , (float)Skillrange );
+		dic_tagToValue.Add("skillrange" , Skillrange );
 		dic_tagToValue.Add("skillactiontargetcount" , (float)Skillactiontargetcount );
 		dic_tagToValue.Add("skillcritrate" , Skillcritrate );
 		dic_tagToValue.Add("skillpeopertyrate" , (float)Skillpeopertyrate );
@@ -80,21 +80,21 @@ public class BattleSkillDesc : SkillTableTD
 
 		// Effect slots are stored even when their id is zero, unlike list_ExtraEffectData.
 		dic_tagToValue.Add("effect1" , (float)Effect1 );
-		dic_tagToValue.Add("effect11" , (float)Effect11 );
-		dic_tagToValue.Add("effect12" , (float)Effect12 );
-		dic_tagToValue.Add("effect13" , (float)Effect13 );
-		dic_tagToValue.Add("effect14" , (float)Effect14 );
+		dic_tagToValue.Add("effect11" , Effect11 );
+		dic_tagToValue.Add("effect12" , Effect12 );
+		dic_tagToValue.Add("effect13" , Effect13 );
+		dic_tagToValue.Add("effect14" , Effect14 );
 
 		dic_tagToValue.Add("effect2" , (float)Effect2 );
-		dic_tagToValue.Add("effect21" , (float)Effect21 );
-		dic_tagToValue.Add("effect22" , (float)Effect22 );
-		dic_tagToValue.Add("effect23" , (float)Effect23 );
-		dic_tagToValue.Add("effect24" , (float)Effect24 );
+		dic_tagToValue.Add("effect21" , Effect21 );
+		dic_tagToValue.Add("effect22" , Effect22 );
+		dic_tagToValue.Add("effect23" , Effect23 );
+		dic_tagToValue.Add("effect24" , Effect24 );
 
 		dic_tagToValue.Add("effect3" , (float)Effect3 );
-		dic_tagToValue.Add("effect31" , (float)Effect31 );
-		dic_tagToValue.Add("effect32" , (float)Effect32 );
-		dic_tagToValue.Add("effect33" , (float)Effect33 );
-		dic_tagToValue.Add("effect34" , (float)Effect34 );
+		dic_tagToValue.Add("effect31" , Effect31 );
+		dic_tagToValue.Add("effect32" , Effect32 );
+		dic_tagToValue.Add("effect33" , Effect33 );
+		dic_tagToValue.Add("effect34" , Effect34 );
 	}
 }

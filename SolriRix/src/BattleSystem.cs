@@ -422,7 +422,7 @@ public class BattleSystem : MonoBehaviour
     static private void CreatePlayerActor()
     {
         // Requires Awake to have set Instance and cam_Main first.
-        BattleActor player_actor = (BattleActor)(object)BattleActorMgr.Instance.CreatePlayer(GameClient.Instance.m_MyPlayerData);
+        BattleActor player_actor = (BattleActor)BattleActorMgr.Instance.CreatePlayer(GameClient.Instance.m_MyPlayerData);
         player_actor.gameObject.AddComponent<PlayerActorController>();
 		Instance.cam_Main.transform.parent = player_actor.transform;
 	}
