@@ -145,7 +145,7 @@ public class GrownFundData
 public class ActivityMgr : Singleton<ActivityMgr>
 {
     /// <summary>
-    /// Must match activity table Ids. Id 3 is handled as a literal in the switches below.
+    /// Must match activity table Ids.
     /// </summary>
     public class ActivityID
     {
@@ -336,7 +336,7 @@ public class ActivityMgr : Singleton<ActivityMgr>
                 GameCenter.WindowManager.OpenWindow("UIActivity_CumulativeCharge", GameUIProxy.eUILayer.Popup);
                 break;
 
-            case 3:
+            case ActivityID.FiveDay:
                 break;
 
             case ActivityID.SevenDay:
@@ -365,7 +365,7 @@ public class ActivityMgr : Singleton<ActivityMgr>
             case ActivityID.TotalPay:
                 break;
 
-            case 3:
+            case ActivityID.FiveDay:
                 break;
 
             case ActivityID.SevenDay:

@@ -402,7 +402,7 @@ public class BattleSkillManager
                     {
                         BattleSkillFactory factory = GetFactoryById(skillAttrTD.TouchSkill);
                         // Factories whose desc Type is 4 are never cast from here.
-                        if (factory != null && factory.m_Desc.Type != 4)
+                        if (factory != null && factory.m_Desc.Type != (int)SkillType.Passive)
                         {
                             BattleSkill skill = factory.CreateSkillInst(caster, Vector3.zero);
                             skill.BeginCast();
@@ -416,7 +416,7 @@ public class BattleSkillManager
                     {
                         // In this branch the attribute's TouchSkill is cast as well.
                         BattleSkillFactory factory = GetFactoryById(skillAttrTD.TouchSkill);
-                        if (factory != null && factory.m_Desc.Type != 4)
+                        if (factory != null && factory.m_Desc.Type != (int)SkillType.Passive)
                         {
                             BattleSkill skill = factory.CreateSkillInst(caster, Vector3.zero);
                             skill.BeginCast();
