@@ -118,8 +118,7 @@ using UnityEngine;
             {
                 // A value above the type's cap is clamped to the cap. The constructor bypasses
                 // this clamp.
-                float new_val = value <= maxValues[(int)_type - (int)AttrType.Strength] ? value : maxValues[(int)_type - (int)AttrType.Strength];
-                _val = new_val; 
+                _val = value <= maxValues[(int)_type - (int)AttrType.Strength] ? value : maxValues[(int)_type - (int)AttrType.Strength];
             }
         }
         public float MaxValue

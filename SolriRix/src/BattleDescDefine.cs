@@ -55,8 +55,7 @@ public class PlayerDesc : RoleTableTD
         var str=td.Skills.Split(',');
         for (int i = 0; i < str.Length; i++)
         {
-            var strSkill = str[i];
-            int skillId = int.Parse(strSkill);
+            int skillId = int.Parse(str[i]);
             this.list_Skills.Add(skillId);
         }
 

@@ -101,8 +101,7 @@ public class BattleSkillFactory : IComparable
 
 	protected virtual bool PreLoadResourceImpl()
 	{
-		bool bLoaded = true;
-		return bLoaded;
+		return true;
 	}
 
 	public void ImplExtraEffect()
