@@ -198,7 +198,7 @@ public class IdleState : FSMState
                 {
                     BattleSkillFactory factory = BattleSkillManager.Instance.GetFactoryById(skillId);
                     // Arena opponents leave out skills of type 1 and 4.
-                    if (factory.m_Desc.Type != 1 && factory.m_Desc.Type != 4)
+                    if (factory.m_Desc.Type != (int)SkillType.Magic && factory.m_Desc.Type != (int)SkillType.Passive)
                     {
                         factorys.Add(factory);
                     }
