@@ -135,10 +135,10 @@ public class ItemMgr : Singleton<ItemMgr>
     public void LoadSuitTable()
     {
         mSuitTable = new Dictionary<int, SuitData>();
-        List<SuitTD> this_talbeList = TableManager.Singleton.GetTable<SuitTD>(eTableNames.Suit);
-        for (int i = 0; i < this_talbeList.Count; i++)
+        List<SuitTD> suitList = TableManager.Singleton.GetTable<SuitTD>(eTableNames.Suit);
+        for (int i = 0; i < suitList.Count; i++)
         {
-            SuitData data = new SuitData(this_talbeList[i]);
+            SuitData data = new SuitData(suitList[i]);
             mSuitTable.Add(data.id, data);
         }
     }
