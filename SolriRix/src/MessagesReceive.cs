@@ -125,14 +125,14 @@ public class MessagesReceive : MonoBehaviour {
 
 			//玩家拥有的金钱
 			case (int)networkDefineManager.ServerExplain.S2C_PlayerOwnMoney:
-				SCPlayerGold uplayer = (SCPlayerGold)_value;
-				SyncPlayerGold(uplayer);
+				SCPlayerGold playerGold = (SCPlayerGold)_value;
+				SyncPlayerGold(playerGold);
 				break;
 
 			//玩家拥有的钻石
 			case (int)networkDefineManager.ServerExplain.S2C_PlayerOwnHighMoney:
-				SCPlayerDiamond uplayer1 = (SCPlayerDiamond)_value;
-				SyncPlayerDiamond(uplayer1);
+				SCPlayerDiamond playerDiamond = (SCPlayerDiamond)_value;
+				SyncPlayerDiamond(playerDiamond);
 				break;
 
 			//玩家已学技能
@@ -479,8 +479,8 @@ public class MessagesReceive : MonoBehaviour {
 				bar.SwitchButtons(0);
 				break;
 			case (int)networkDefineManager.ServerExplain.S2C_ArenaMsg:
-				SCPlayerArenaNotice sccMessgae = (SCPlayerArenaNotice)_value;
-				NotifySystem.Send(eNotifyMessage.C2C_ArenaNotice,sccMessgae);
+				SCPlayerArenaNotice arenaNotice = (SCPlayerArenaNotice)_value;
+				NotifySystem.Send(eNotifyMessage.C2C_ArenaNotice,arenaNotice);
 				break;
 			case(int)networkDefineManager.ServerExplain.S2C_ArenaReward:
 				SCArenaReward scArenaReward = (SCArenaReward)_value;
