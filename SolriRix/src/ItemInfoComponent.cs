@@ -465,27 +465,27 @@ public class ItemInfoComponent : UIComponent
             SuitData.SuitEffectData suit = data.suitEffects[i];
             string tip = string.Format("-------{0}件套装效果-------", suit.triggerNumber.ToString());
             sb.AppendLine(GameString.SetStringColor(tip, GameString.eColor.SUIT_Green));
-            string temp = string.Empty;
+            string effectText = string.Empty;
             if (suit.suitEffectType == (int)suitEffectType.SuitEffectSkill)
             {
                 SkillPropLibraryTD skillData = Singleton<AttributeLibraryMgr>.Instance.GetSkillAttributeById(suit.suitEffectId);
-                temp = skillData.Describe;
+                effectText = skillData.Describe;
             }
             else
             {
                 AttributeLibraryData attrLib = Singleton<AttributeLibraryMgr>.Instance.GetSuitAttributeById(suit.suitEffectId);
                 AttributeData attrData = Singleton<AttributeLibraryMgr>.Instance.GetAttributeDataById(attrLib.attributeId);
-                temp = GameCenter.LocalizeManager.GetFormat("format{0} {1}", attrData.name, Equip.AttributeValueToString(attrLib.GetLevelValue(equipLevel), attrData.isPercent));
+                effectText = GameCenter.LocalizeManager.GetFormat("format{0} {1}", attrData.name, Equip.AttributeValueToString(attrLib.GetLevelValue(equipLevel), attrData.isPercent));
             }
             // An effect is green once the count of matching pieces reaches its trigger number, for
             // example 3 of 5 worn lights the 2- and 3-piece effects.
             if (suitEquips.Count >= suit.triggerNumber)
             {
-                sb.AppendLine(GameString.SetStringColor(temp, GameString.eColor.SUIT_Green));
+                sb.AppendLine(GameString.SetStringColor(effectText, GameString.eColor.SUIT_Green));
             }
             else
             {
-                sb.AppendLine(GameString.SetStringColor(temp, GameString.eColor.SUIT_Gray));
+                sb.AppendLine(GameString.SetStringColor(effectText, GameString.eColor.SUIT_Gray));
             }
         }
         return sb.ToString();
