@@ -61,10 +61,8 @@ public class GameApplication : MonoBehaviour
                 BattleSystem.Instance.SetPauseStartTime();
             }
             //获取当前时间
-            string NowTime = string.Empty;
-            NowTime = System.DateTime.Now.ToString();
             // Stored as DateTime.Now.ToString(), so the saved format follows the device culture.
-            PlayerPrefs.SetString("PauseTime", NowTime);
+            PlayerPrefs.SetString("PauseTime", System.DateTime.Now.ToString());
             TalkingDataSDK.Instance.StopTrack();
         }
         else

@@ -407,11 +407,7 @@ public class GameClient
     /// </summary>
     private PlayerDesc InitPlayerData()
     {
-        PlayerDesc playerData = null;
-
-        playerData = BattleActorMgr.Instance.GetPlayerDesc(m_UserData);
-
-        return playerData;
+        return BattleActorMgr.Instance.GetPlayerDesc(m_UserData);
     }
 
     public bool HasLevelReward()
