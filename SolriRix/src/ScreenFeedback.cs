@@ -36,7 +36,7 @@ public class ScreenFeedback : MonoBehaviour {
 	}
 
 	private ParticleSystem Create() {
-		GameObject obj = (GameObject)GameObject.Instantiate(ps_effect.gameObject);
+		GameObject obj = GameObject.Instantiate(ps_effect.gameObject);
 		obj.transform.parent = gameObject.transform;
 		obj.GetComponent<UnpauseParticleSystem>().pool = pool;
 		return obj.GetComponent<ParticleSystem>();
