@@ -151,7 +151,7 @@ public class PlayerActorController : ActorController {
     {
         for(int i=0;i<3;i++)
         {
-            arr_passiveSkillsID[i] = GameClient.Instance.arr_equipSkills[i+4];
+            arr_passiveSkillsID[i] = GameClient.Instance.arr_equipSkills[i+(int)SkillPos.PassiveSkill_1];
 
             if(arr_passiveSkillsID[i]!=0)
             {
@@ -171,7 +171,7 @@ public class PlayerActorController : ActorController {
         for(int i=0;i<3;i++)
         {
 
-            if(arr_passiveSkillsID[i]!=GameClient.Instance.arr_equipSkills[i+4])
+            if(arr_passiveSkillsID[i]!=GameClient.Instance.arr_equipSkills[i+(int)SkillPos.PassiveSkill_1])
             {
 
                 if(arr_passiveSkillsID[i]!=0)
@@ -179,7 +179,7 @@ public class PlayerActorController : ActorController {
                     CancelPassiveSkill(arr_passiveSkillsID[i]);
 
                 }
-                arr_passiveSkillsID[i] = GameClient.Instance.arr_equipSkills[i+4];
+                arr_passiveSkillsID[i] = GameClient.Instance.arr_equipSkills[i+(int)SkillPos.PassiveSkill_1];
 
                 if (arr_passiveSkillsID[i] != 0)
                 {

@@ -126,7 +126,7 @@ public class PlayerEquip
                         // ascending triggerNumber.
                         if (equipsOneSuit.Count >= sed.triggerNumber)
                         {
-                            if (sed.suitEffectType == 2)//技能
+                            if (sed.suitEffectType == (int)suitEffectType.SuitEffectSkill)//技能
                             {
                                 if (!mActiveSkills.Contains(sed.suitEffectId))
                                 {

@@ -33,7 +33,7 @@ public class SkillAnimationBullet : MonoBehaviour
         if (HitEnemys.Length > 0)
         {
             //当为子弹类型时
-            if (SkillTD.Skillflytype == 2)
+            if (SkillTD.Skillflytype == (int)BulletFlyLogic.LikelyToDisappearAfterHit)
             {
                 // Type 2 stops at first contact. Destroy takes effect at frame end, so every enemy
                 // overlapping this frame still gets an effect.
@@ -55,7 +55,7 @@ public class SkillAnimationBullet : MonoBehaviour
                 }
             }
             //当为激光类型时
-            else if (SkillTD.Skillflytype == 1)
+            else if (SkillTD.Skillflytype == (int)BulletFlyLogic.BreakingThrough)
             {
                 // Type 1 passes through, repeating effects every 0.5 s while enemies overlap.
                 // Timer runs from spawn, so the first contact after 0.5 s shows an effect at once.
