@@ -18,8 +18,7 @@ public class SkillRangeTrap : BattleSkill
             {
                 Collider c = cs[i];
 
-                BattleActor enemy = c.GetComponent<BattleActor>();
-                enemys[i] = enemy;
+                enemys[i] = c.GetComponent<BattleActor>();
             }
         }, true, (int)m_Caster.layer_Enemy);
 

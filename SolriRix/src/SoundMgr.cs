@@ -42,8 +42,7 @@ public class SoundMgr : Singleton<SoundMgr>
 
     public void PlaySound(eSoundType type, bool lowerBGM = false)
     {
-        int key = (int)type;
-        PlaySound(key,lowerBGM);
+        PlaySound((int)type,lowerBGM);
     }
 
     /// <summary>

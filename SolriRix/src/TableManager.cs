@@ -55,14 +55,11 @@ public class TableManager
     /// <returns></returns>
     public List<T> GetTable<T>(eTableNames tableName) where T : TabledataRow
     {
-        List<T> dataList = null;
-
         // Null if the table is not loaded yet, or if T is not the row type it was read with, e.g.
         // GetTable<GemTD>(eTableNames.Card).
         if (m_DataTables != null && m_DataTables.ContainsKey(tableName))
         {
-            dataList = m_DataTables[tableName] as List<T>;
-            return dataList;
+            return m_DataTables[tableName] as List<T>;
         }
 
         return null;
