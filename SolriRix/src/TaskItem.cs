@@ -95,19 +95,19 @@ public class TaskItem : MonoBehaviour, IItem<int>,IBindComponent
     /// </summary>
     public void InitItem(string s_TaskName, string s_Expalin, List<int> i_RewardIdArray, List<int> i_CountArray, int i_Gold, int i_Diamond, int i_TaskFunction)
     {
-        string r = string.Empty;
+        string rewardText = string.Empty;
 
         // A zero gold or diamond amount is left out of the reward text.
         if (i_Gold != 0)
         {
-            r += BaseUI.GetLocalizeText("taskGlod"); r += i_Gold + " ";
-            r = GameString.SetStringColor(r, GameString.eColor.Orange);
+            rewardText += BaseUI.GetLocalizeText("taskGlod"); rewardText += i_Gold + " ";
+            rewardText = GameString.SetStringColor(rewardText, GameString.eColor.Orange);
         }
 
         if (i_Diamond != 0)
         {
-            r += BaseUI.GetLocalizeText("taskDiamond"); r += i_Diamond + " ";
-            r = GameString.SetStringColor(r, GameString.eColor.Blue);
+            rewardText += BaseUI.GetLocalizeText("taskDiamond"); rewardText += i_Diamond + " ";
+            rewardText = GameString.SetStringColor(rewardText, GameString.eColor.Blue);
         }
 
         // i_CountArray is read with the same index, so it must be at least as long as
@@ -117,10 +117,10 @@ public class TaskItem : MonoBehaviour, IItem<int>,IBindComponent
         {
             for (int i = 0; i < i_RewardIdArray.Count; i++)
             {
-                ItemDataBase mBase = Singleton<ItemMgr>.Instance.GetBaseData(i_RewardIdArray[i]);
-                r += mBase.ItemName + "X" + i_CountArray[i] + " ";
+                ItemDataBase rewardItem = Singleton<ItemMgr>.Instance.GetBaseData(i_RewardIdArray[i]);
+                rewardText += rewardItem.ItemName + "X" + i_CountArray[i] + " ";
 
-                r = GameString.SetQualityColor(r, mBase.Quality);
+                rewardText = GameString.SetQualityColor(rewardText, rewardItem.Quality);
 
             }
         }
@@ -130,7 +130,7 @@ public class TaskItem : MonoBehaviour, IItem<int>,IBindComponent
         //初始化内容
         taskNameLabel.text = s_TaskName;
         taskExplainLabel.text = s_Expalin;
-        taskRewardLabel.text = r;
+        taskRewardLabel.text = rewardText;
 
         // The table is laid out again after the label text changes, so the icon and count line up
         // with the new width.
