@@ -46,14 +46,14 @@ public class SkillCastAICondition
             // big body type. This assumes every hit collider has a BattleActorMonster.
             case AICondition.NearBigEnemy:
                 //如果视野内大体型怪物存活个数大于等于1，策划要求
-                Collider[] bodyType = Physics.OverlapSphere(actor.transform.position, f.m_Desc.Skillactiondistance, actor.layer_Enemy);
-                if (bodyType.Length > 0)
+                Collider[] nearbyEnemies = Physics.OverlapSphere(actor.transform.position, f.m_Desc.Skillactiondistance, actor.layer_Enemy);
+                if (nearbyEnemies.Length > 0)
                 {
-                    Array.Sort(bodyType, delegate (Collider x, Collider y)
+                    Array.Sort(nearbyEnemies, delegate (Collider x, Collider y)
                     {
                         return Vector3.Distance(x.transform.position, actor.transform.position).CompareTo(Vector3.Distance(y.transform.position, actor.transform.position));
                     });
-                    if (bodyType[0].GetComponent<BattleActor>().Alive && bodyType[0].GetComponent<BattleActorMonster>().m_Desc.BodyType
+                    if (nearbyEnemies[0].GetComponent<BattleActor>().Alive && nearbyEnemies[0].GetComponent<BattleActorMonster>().m_Desc.BodyType
                         == MonsterBodyType.Big)
                     {
                         return true;
