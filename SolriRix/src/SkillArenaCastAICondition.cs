@@ -26,12 +26,12 @@ public class SkillArenaCastAICondition
                 Collider[] cols = Physics.OverlapSphere(actor.transform.position, f.m_Desc.Skillactiondistance, actor.layer_Enemy);
                 if (cols.Length >= 1)
                 {
-                    int Cols = 0;
+                    int colsCount = 0;
                     for (int i = 0; i < cols.Length; i++)
                     {
-                        Cols = Cols + 1;
+                        colsCount = colsCount + 1;
                     }
-                    if (Cols >= 1)
+                    if (colsCount >= 1)
                     {
                         return true;
                     }
@@ -62,12 +62,12 @@ public class SkillArenaCastAICondition
                 Collider[] cols1 = Physics.OverlapSphere(actor.transform.position, f.m_Desc.Skillactiondistance, actor.layer_Enemy);
                 if (cols1.Length >= 1)
                 {
-                    int Cols1 = 0;
+                    int cols1Count = 0;
                     for (int i = 0; i < cols1.Length; i++)
                     {
-                        Cols1 = Cols1 + 1;
+                        cols1Count = cols1Count + 1;
                     }
-                    if (Cols1 >= 1)
+                    if (cols1Count >= 1)
                     {
                         sameSkill = true;
                     }
