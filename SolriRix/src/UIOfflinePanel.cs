@@ -59,7 +59,7 @@ public class UIOfflinePanel : UIWindow
 		localizeText = BaseUI.GetLocalizeText("offLineTimeMax");
 		// Multiplying by 360 and then dividing by 360 gives back the same value, unless the
 		// product overflows int. For example, 8 becomes 2880 and then 8 again.
-		int num = (int)GameClient.Instance.m_UserData.OffLineTime * 360;
+		int num = GameClient.Instance.m_UserData.OffLineTime * 360;
 		num /= 360;
 		str = string.Format(localizeText, num.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Red);
@@ -202,7 +202,7 @@ public class UIOfflinePanel : UIWindow
 		str = string.Format(localizeText, num2.ToString(), (num2 - num3).ToString(), num3.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Equip_Orange);
 		localizeText = BaseUI.GetLocalizeText("offLineGetGems");
-		int num8 = (int)p_Body.gemNumber;
+		int num8 = p_Body.gemNumber;
 		// The "00" format pads to at least two digits, so 5 shows as "05".
 		str = string.Format(localizeText, num8.ToString("00")) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.White);

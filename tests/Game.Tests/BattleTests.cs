@@ -114,7 +114,7 @@ public class BattleTests
     {
         Enter("j9cast");
         Play.Wait(2);
-        var player = BattleActorMgr.Instance.ActorPlayer as BattleActor;
+        var player = BattleActorMgr.Instance.ActorPlayer;
         player.Mana = 30;
         Play.Click("UIBattleBar/skill_bar/skills/skill_2");
         Assert.Contains(GameCenter.LocalizeManager.Get("NoEnoughMP"), Play.Show("UITips(Clone)"));
@@ -131,7 +131,7 @@ public class BattleTests
     public void J9_EachAcceptedClickCastsItsSkill()
     {
         Enter("j9again");
-        var player = BattleActorMgr.Instance.ActorPlayer as BattleActor;
+        var player = BattleActorMgr.Instance.ActorPlayer;
         for (int cast = 0; cast < 2; cast++)
         {
             Assert.True(PlayerLoop.RunUntil(() => player.PlayerAnimator.GetCurrentAnimatorStateInfo(0).IsName("Base Layer.idle"), 20));
