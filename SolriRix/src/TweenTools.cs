@@ -32,7 +32,6 @@ public class TweenTools : MonoBehaviour
     {
         // SetLoops(-1) repeats forever, so the caller has to keep the returned Tweener in order to
         // kill it.
-        Tweener tw = DOTween.To(() => go.transform.localRotation, rotation => go.transform.localRotation = rotation, v_ToRotation, duration).SetLoops(-1, LoopType.Restart);
-        return tw;
+        return DOTween.To(() => go.transform.localRotation, rotation => go.transform.localRotation = rotation, v_ToRotation, duration).SetLoops(-1, LoopType.Restart);
     }
 }

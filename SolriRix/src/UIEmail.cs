@@ -481,8 +481,7 @@ public class UIEmail : UIWindow
                 });
 
                 rewardViewTitle.text = contentTD.Title;
-                string sss = contentTD.Describe;
-                rewardViewExplain.text = string.Format(sss, emailItem.content);
+                rewardViewExplain.text = string.Format(contentTD.Describe, emailItem.content);
                 rewardSendName.text = contentTD.Inscribe;
                 break;    
             default:

@@ -85,8 +85,7 @@ public class UIExchangeGold : UIWindow
     {
         int n_Vip = GameClient.Instance.m_UserData.n_vip;
         // dic_VipArray is keyed by VIP level plus one, so VIP 0 reads entry 1.
-        VipData myvipData = Singleton<GameVip>.Instance.dic_VipArray[n_Vip + 1];
-        return myvipData;
+        return Singleton<GameVip>.Instance.dic_VipArray[n_Vip + 1];
     }
 
     /// 点击兑换
