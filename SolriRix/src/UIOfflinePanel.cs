@@ -99,7 +99,7 @@ public class UIOfflinePanel : UIWindow
 		// matching entry counts, and a quality with no entry shows 0.
 		for (int i = 0; i < p_Body.equips.Count; i++)
 		{
-			if (p_Body.equips[i].key == 1)
+			if (p_Body.equips[i].key == (int)eItemQuality.White)
 			{
 				num2 = p_Body.equips[i].value;
 				break;
@@ -107,7 +107,7 @@ public class UIOfflinePanel : UIWindow
 		}
 		for (int j = 0; j < p_Body.sellEquips.Count; j++)
 		{
-			if (p_Body.sellEquips[j].key == 1)
+			if (p_Body.sellEquips[j].key == (int)eItemQuality.White)
 			{
 				num3 = p_Body.sellEquips[j].value;
 				break;
@@ -122,7 +122,7 @@ public class UIOfflinePanel : UIWindow
 		num3 = 0;
 		for (int k = 0; k < p_Body.equips.Count; k++)
 		{
-			if (p_Body.equips[k].key == 2)
+			if (p_Body.equips[k].key == (int)eItemQuality.Green)
 			{
 				num2 = p_Body.equips[k].value;
 				break;
@@ -130,7 +130,7 @@ public class UIOfflinePanel : UIWindow
 		}
 		for (int l = 0; l < p_Body.sellEquips.Count; l++)
 		{
-			if (p_Body.sellEquips[l].key == 2)
+			if (p_Body.sellEquips[l].key == (int)eItemQuality.Green)
 			{
 				num3 = p_Body.sellEquips[l].value;
 				break;
@@ -143,7 +143,7 @@ public class UIOfflinePanel : UIWindow
 		num3 = 0;
 		for (int m = 0; m < p_Body.equips.Count; m++)
 		{
-			if (p_Body.equips[m].key == 3)
+			if (p_Body.equips[m].key == (int)eItemQuality.Blue)
 			{
 				num2 = p_Body.equips[m].value;
 				break;
@@ -151,7 +151,7 @@ public class UIOfflinePanel : UIWindow
 		}
 		for (int n = 0; n < p_Body.sellEquips.Count; n++)
 		{
-			if (p_Body.sellEquips[n].key == 3)
+			if (p_Body.sellEquips[n].key == (int)eItemQuality.Blue)
 			{
 				num3 = p_Body.sellEquips[n].value;
 				break;
@@ -164,7 +164,7 @@ public class UIOfflinePanel : UIWindow
 		num3 = 0;
 		for (int num4 = 0; num4 < p_Body.equips.Count; num4++)
 		{
-			if (p_Body.equips[num4].key == 4)
+			if (p_Body.equips[num4].key == (int)eItemQuality.Purple)
 			{
 				num2 = p_Body.equips[num4].value;
 				break;
@@ -172,7 +172,7 @@ public class UIOfflinePanel : UIWindow
 		}
 		for (int num5 = 0; num5 < p_Body.sellEquips.Count; num5++)
 		{
-			if (p_Body.sellEquips[num5].key == 4)
+			if (p_Body.sellEquips[num5].key == (int)eItemQuality.Purple)
 			{
 				num3 = p_Body.sellEquips[num5].value;
 				break;
@@ -185,7 +185,7 @@ public class UIOfflinePanel : UIWindow
 		num3 = 0;
 		for (int num6 = 0; num6 < p_Body.equips.Count; num6++)
 		{
-			if (p_Body.equips[num6].key == 5)
+			if (p_Body.equips[num6].key == (int)eItemQuality.Orange)
 			{
 				num2 = p_Body.equips[num6].value;
 				break;
@@ -193,7 +193,7 @@ public class UIOfflinePanel : UIWindow
 		}
 		for (int num7 = 0; num7 < p_Body.sellEquips.Count; num7++)
 		{
-			if (p_Body.sellEquips[num7].key == 5)
+			if (p_Body.sellEquips[num7].key == (int)eItemQuality.Orange)
 			{
 				num3 = p_Body.sellEquips[num7].value;
 				break;
