@@ -45,13 +45,13 @@ public class UIOfflinePanel : UIWindow
 		string localizeText = BaseUI.GetLocalizeText("offLineTime");
 		// offLineTime is divided by 1000 before formatting, so it arrives in milliseconds, e.g.
 		// 5400000 becomes 5400 seconds.
-		string text2 = MethodTools.TransTime((int)p_Body.offLineTime / 1000);
+		string offLineTimeText = MethodTools.TransTime((int)p_Body.offLineTime / 1000);
 		// Only the first two colon-separated fields of the formatted time fill the text; if
 		// TransTime returns fewer than two fields, the [1] index throws.
-		string str = string.Format(localizeText, text2.Split(new char[]
+		string str = string.Format(localizeText, offLineTimeText.Split(new char[]
 		{
 			':'
-		})[0], text2.Split(new char[]
+		})[0], offLineTimeText.Split(new char[]
 		{
 			':'
 		})[1]) + "\n";
@@ -59,9 +59,9 @@ public class UIOfflinePanel : UIWindow
 		localizeText = BaseUI.GetLocalizeText("offLineTimeMax");
 		// Multiplying by 360 and then dividing by 360 gives back the same value, unless the
 		// product overflows int. For example, 8 becomes 2880 and then 8 again.
-		int num = GameClient.Instance.m_UserData.OffLineTime * 360;
-		num /= 360;
-		str = string.Format(localizeText, num.ToString()) + "\n";
+		int maxOffLineTime = GameClient.Instance.m_UserData.OffLineTime * 360;
+		maxOffLineTime /= 360;
+		str = string.Format(localizeText, maxOffLineTime.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Red);
 		this.offLineTitle.text = text;
 		text = string.Empty;
@@ -93,15 +93,15 @@ public class UIOfflinePanel : UIWindow
 		str = string.Format(localizeText, GameString.SetStringColor(p_Body.gold.ToString(), GameString.eColor.Green)) + "\n";
 		text += str;
 		localizeText = BaseUI.GetLocalizeText("offLineWhiteEquip");
-		int num2 = 0;
-		int num3 = 0;
+		int foundCount = 0;
+		int soldCount = 0;
 		// Equipment counts are keyed by quality from 1 to 5, white up to orange. Only the first
 		// matching entry counts, and a quality with no entry shows 0.
 		for (int i = 0; i < p_Body.equips.Count; i++)
 		{
 			if (p_Body.equips[i].key == (int)eItemQuality.White)
 			{
-				num2 = p_Body.equips[i].value;
+				foundCount = p_Body.equips[i].value;
 				break;
 			}
 		}
@@ -109,22 +109,22 @@ public class UIOfflinePanel : UIWindow
 		{
 			if (p_Body.sellEquips[j].key == (int)eItemQuality.White)
 			{
-				num3 = p_Body.sellEquips[j].value;
+				soldCount = p_Body.sellEquips[j].value;
 				break;
 			}
 		}
 		// The three slots are: found, kept (found minus sold), and sold. For example, 10 found and
 		// 3 sold shows 10, 7, 3.
-		str = string.Format(localizeText, num2.ToString(), (num2 - num3).ToString(), num3.ToString()) + "\n";
+		str = string.Format(localizeText, foundCount.ToString(), (foundCount - soldCount).ToString(), soldCount.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Equip_White);
 		localizeText = BaseUI.GetLocalizeText("offLineGreenEquip");
-		num2 = 0;
-		num3 = 0;
+		foundCount = 0;
+		soldCount = 0;
 		for (int k = 0; k < p_Body.equips.Count; k++)
 		{
 			if (p_Body.equips[k].key == (int)eItemQuality.Green)
 			{
-				num2 = p_Body.equips[k].value;
+				foundCount = p_Body.equips[k].value;
 				break;
 			}
 		}
@@ -132,20 +132,20 @@ public class UIOfflinePanel : UIWindow
 		{
 			if (p_Body.sellEquips[l].key == (int)eItemQuality.Green)
 			{
-				num3 = p_Body.sellEquips[l].value;
+				soldCount = p_Body.sellEquips[l].value;
 				break;
 			}
 		}
-		str = string.Format(localizeText, num2.ToString(), (num2 - num3).ToString(), num3.ToString()) + "\n";
+		str = string.Format(localizeText, foundCount.ToString(), (foundCount - soldCount).ToString(), soldCount.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Equip_Green);
 		localizeText = BaseUI.GetLocalizeText("offLineBlueEquip");
-		num2 = 0;
-		num3 = 0;
+		foundCount = 0;
+		soldCount = 0;
 		for (int m = 0; m < p_Body.equips.Count; m++)
 		{
 			if (p_Body.equips[m].key == (int)eItemQuality.Blue)
 			{
-				num2 = p_Body.equips[m].value;
+				foundCount = p_Body.equips[m].value;
 				break;
 			}
 		}
@@ -153,20 +153,20 @@ public class UIOfflinePanel : UIWindow
 		{
 			if (p_Body.sellEquips[n].key == (int)eItemQuality.Blue)
 			{
-				num3 = p_Body.sellEquips[n].value;
+				soldCount = p_Body.sellEquips[n].value;
 				break;
 			}
 		}
-		str = string.Format(localizeText, num2.ToString(), (num2 - num3).ToString(), num3.ToString()) + "\n";
+		str = string.Format(localizeText, foundCount.ToString(), (foundCount - soldCount).ToString(), soldCount.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Equip_Blue);
 		localizeText = BaseUI.GetLocalizeText("offLinePurpleEquip");
-		num2 = 0;
-		num3 = 0;
+		foundCount = 0;
+		soldCount = 0;
 		for (int num4 = 0; num4 < p_Body.equips.Count; num4++)
 		{
 			if (p_Body.equips[num4].key == (int)eItemQuality.Purple)
 			{
-				num2 = p_Body.equips[num4].value;
+				foundCount = p_Body.equips[num4].value;
 				break;
 			}
 		}
@@ -174,20 +174,20 @@ public class UIOfflinePanel : UIWindow
 		{
 			if (p_Body.sellEquips[num5].key == (int)eItemQuality.Purple)
 			{
-				num3 = p_Body.sellEquips[num5].value;
+				soldCount = p_Body.sellEquips[num5].value;
 				break;
 			}
 		}
-		str = string.Format(localizeText, num2.ToString(), (num2 - num3).ToString(), num3.ToString()) + "\n";
+		str = string.Format(localizeText, foundCount.ToString(), (foundCount - soldCount).ToString(), soldCount.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Equip_Purple);
 		localizeText = BaseUI.GetLocalizeText("offLineOrangeEquip");
-		num2 = 0;
-		num3 = 0;
+		foundCount = 0;
+		soldCount = 0;
 		for (int num6 = 0; num6 < p_Body.equips.Count; num6++)
 		{
 			if (p_Body.equips[num6].key == (int)eItemQuality.Orange)
 			{
-				num2 = p_Body.equips[num6].value;
+				foundCount = p_Body.equips[num6].value;
 				break;
 			}
 		}
@@ -195,16 +195,16 @@ public class UIOfflinePanel : UIWindow
 		{
 			if (p_Body.sellEquips[num7].key == (int)eItemQuality.Orange)
 			{
-				num3 = p_Body.sellEquips[num7].value;
+				soldCount = p_Body.sellEquips[num7].value;
 				break;
 			}
 		}
-		str = string.Format(localizeText, num2.ToString(), (num2 - num3).ToString(), num3.ToString()) + "\n";
+		str = string.Format(localizeText, foundCount.ToString(), (foundCount - soldCount).ToString(), soldCount.ToString()) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.Equip_Orange);
 		localizeText = BaseUI.GetLocalizeText("offLineGetGems");
-		int num8 = p_Body.gemNumber;
+		int gemCount = p_Body.gemNumber;
 		// The "00" format pads to at least two digits, so 5 shows as "05".
-		str = string.Format(localizeText, num8.ToString("00")) + "\n";
+		str = string.Format(localizeText, gemCount.ToString("00")) + "\n";
 		text += GameString.SetStringColor(str, GameString.eColor.White);
 		this.offLineFile.text = text;
 	}
