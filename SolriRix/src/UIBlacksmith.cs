@@ -1114,39 +1114,39 @@ public class UIBlacksmith : UIWindow
         {
             Equip.EquipAppendAttribute attr = this.mAttrGridSlot[index];
             UILabel label = gb.transform.Find("Label").GetComponent<UILabel>();
-            string t1;
-            string t2;
+            string attrName;
+            string attrValue;
             //判断是否技能属性
             if (attr.isSkill)
             {
                 BattleSkillDesc desc = BattleSkillManager.Instance.SkillDesc[attr.id];
-                t1 = desc.Name;
+                attrName = desc.Name;
                 // In clean mode, a value is shown in green when CheckValuePropUpper says it has
                 // reached the limit for the item's level.
                 if (isClean && AttributeLibraryMgr.Instance.CheckValuePropUpper(true, attr.id, mActionEquip.Level, attr.value))
                 {
-                    t2 = Equip.AttributeValueToString(attr.value, false, false).SetStringColor(GameString.eColor.Green);
+                    attrValue = Equip.AttributeValueToString(attr.value, false, false).SetStringColor(GameString.eColor.Green);
                 }
                 else
                 {
-                    t2 = Equip.AttributeValueToString(attr.value, false, false);
+                    attrValue = Equip.AttributeValueToString(attr.value, false, false);
                 }
             }
             else
             {
                 AttributeData data = AttributeLibraryMgr.Instance.GetAttributeDataById(attr.id);
-                t1 = data.name;
+                attrName = data.name;
                 if (isClean && AttributeLibraryMgr.Instance.CheckValuePropUpper(false, data.id, mActionEquip.Level, attr.value))
                 {
-                    t2 = Equip.AttributeValueToString(attr.value, data.isPercent, false).SetStringColor(GameString.eColor.Green);
+                    attrValue = Equip.AttributeValueToString(attr.value, data.isPercent, false).SetStringColor(GameString.eColor.Green);
                 }
                 else
                 {
-                    t2 = Equip.AttributeValueToString(attr.value, data.isPercent, false);
+                    attrValue = Equip.AttributeValueToString(attr.value, data.isPercent, false);
                 }
             }
 
-            label.text = string.Format("{0}     {1}", t1, t2);
+            label.text = string.Format("{0}     {1}", attrName, attrValue);
             // The attribute object is stored on the row, and the recast and clean handlers read it
             // back from the selected row.
             gb.appendInfo = attr;

@@ -103,10 +103,10 @@ public class UIMap : UIWindow
         int num = points.childCount;
         for (int i = 0; i < num; i++)
         {
-            CheckPointTableItem temp = points.GetChild(i).GetComponent<CheckPointTableItem>();
-            temp.SetData(dic[ids[i]]);
+            CheckPointTableItem pointItem = points.GetChild(i).GetComponent<CheckPointTableItem>();
+            pointItem.SetData(dic[ids[i]]);
 
-            temp.InitItem(dic[ids[i]].CheckIdList);
+            pointItem.InitItem(dic[ids[i]].CheckIdList);
         }
 
         // Page tabs are created only on the first call; later calls reuse them, and the two arrow
@@ -144,22 +144,22 @@ public class UIMap : UIWindow
     /// <returns></returns>
     eClickResult Check_Click(GameButton gb)
     {
-        StageWorldMap temp1 = gb.GetComponent<CheckPointTableItem>().GetTableClass();
+        StageWorldMap checkPointData = gb.GetComponent<CheckPointTableItem>().GetTableClass();
 
         // A checkpoint opens only when its first map id is at or below the highest map the player
         // has reached.
-        if (temp1.CheckIdList[0] <= GameClient.Instance.m_UserData.n_curMaxMapID)
+        if (checkPointData.CheckIdList[0] <= GameClient.Instance.m_UserData.n_curMaxMapID)
         {
             Dictionary<int, MapDesc> dic = BattlefiledData.Instance.MapData;
-            List<MapDesc> temp = new List<MapDesc>();
+            List<MapDesc> maps = new List<MapDesc>();
 
             int[] arr = gb.GetComponent<CheckPointTableItem>().GetCheckArray();
             for (int i = 0; i < arr.Length; i++)
             {
-                temp.Add(dic[arr[i]]);
+                maps.Add(dic[arr[i]]);
             }
 
-            GameCenter.WindowManager.OpenWindow("UISelectBattles", GameUIProxy.eUILayer.Popup, temp);
+            GameCenter.WindowManager.OpenWindow("UISelectBattles", GameUIProxy.eUILayer.Popup, maps);
             NotifySystem.Send(eNotifyMessage.C2C_Select_Check, arr);
         }
 
