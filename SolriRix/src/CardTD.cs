@@ -70,24 +70,24 @@ public class CardTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._name = (string)(cells[1]);
-        this._description = (string)(cells[2]);
-        this._rmb = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[3])));
-        this._durationDays = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[5])));
-        this._diamondValue = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[6])));
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._name = cells[1];
+        this._description = cells[2];
+        this._rmb = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
+        this._durationDays = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
+        this._diamond = int.Parse(MethodTools.ParseReadEmpty(cells[5]));
+        this._diamondValue = int.Parse(MethodTools.ParseReadEmpty(cells[6]));
     }
 
     public virtual void CloneTD(CardTD target)
     {
-        this._id = (int)(target._id);
-        this._name = (string)(target._name);
-        this._description = (string)(target._description);
-        this._rmb = (int)(target._rmb);
-        this._durationDays = (int)(target._durationDays);
-        this._diamond = (int)(target._diamond);
-        this._diamondValue = (int)(target._diamondValue);
+        this._id = target._id;
+        this._name = target._name;
+        this._description = target._description;
+        this._rmb = target._rmb;
+        this._durationDays = target._durationDays;
+        this._diamond = target._diamond;
+        this._diamondValue = target._diamondValue;
         this.OnCloneFinish();
     }
 }

@@ -50,20 +50,20 @@ public class CoinExchangeTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._levels = (string)(cells[1]);
-        this._golds = (string)(cells[2]);
-        this._times = (string)(cells[3]);
-        this._diamonds = (string)(cells[4]);
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._levels = cells[1];
+        this._golds = cells[2];
+        this._times = cells[3];
+        this._diamonds = cells[4];
     }
 
     public virtual void CloneTD(CoinExchangeTD target)
     {
-        this._id = (int)(target._id);
-        this._levels = (string)(target._levels);
-        this._golds = (string)(target._golds);
-        this._times = (string)(target._times);
-        this._diamonds = (string)(target._diamonds);
+        this._id = target._id;
+        this._levels = target._levels;
+        this._golds = target._golds;
+        this._times = target._times;
+        this._diamonds = target._diamonds;
         this.OnCloneFinish();
     }
 }

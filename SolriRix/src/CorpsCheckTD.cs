@@ -151,42 +151,42 @@ public class CorpsCheckTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._iD = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._checkName = (string)(cells[1]);
-        this._meshName = (string)(cells[2]);
-        this._timeLimit = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[3])));
-        this._forwardId = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._rounds = (string)(cells[5]);
-        this._bossIcon = (string)(cells[6]);
-        this._bossExplain = (string)(cells[7]);
-        this._hitBack = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[8])));
-        this._hpWeight = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[9])));
-        this._mpWeight = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[10])));
-        this._hpBack = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[11])));
-        this._mpBack = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[12])));
-        this._rewardGold = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[13])));
-        this._items = (string)(cells[14]);
-        this._rewardDisplay = (string)(cells[15]);
+        this._iD = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._checkName = cells[1];
+        this._meshName = cells[2];
+        this._timeLimit = float.Parse(MethodTools.ParseReadEmpty(cells[3]));
+        this._forwardId = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
+        this._rounds = cells[5];
+        this._bossIcon = cells[6];
+        this._bossExplain = cells[7];
+        this._hitBack = int.Parse(MethodTools.ParseReadEmpty(cells[8]));
+        this._hpWeight = int.Parse(MethodTools.ParseReadEmpty(cells[9]));
+        this._mpWeight = int.Parse(MethodTools.ParseReadEmpty(cells[10]));
+        this._hpBack = float.Parse(MethodTools.ParseReadEmpty(cells[11]));
+        this._mpBack = float.Parse(MethodTools.ParseReadEmpty(cells[12]));
+        this._rewardGold = int.Parse(MethodTools.ParseReadEmpty(cells[13]));
+        this._items = cells[14];
+        this._rewardDisplay = cells[15];
     }
 
     public virtual void CloneTD(CorpsCheckTD target)
     {
-        this._iD = (int)(target._iD);
-        this._checkName = (string)(target._checkName);
-        this._meshName = (string)(target._meshName);
-        this._timeLimit = (float)(target._timeLimit);
-        this._forwardId = (int)(target._forwardId);
-        this._rounds = (string)(target._rounds);
-        this._bossIcon = (string)(target._bossIcon);
-        this._bossExplain = (string)(target._bossExplain);
-        this._hitBack = (int)(target._hitBack);
-        this._hpWeight = (int)(target._hpWeight);
-        this._mpWeight = (int)(target._mpWeight);
-        this._hpBack = (float)(target._hpBack);
-        this._mpBack = (float)(target._mpBack);
-        this._rewardGold = (int)(target._rewardGold);
-        this._items = (string)(target._items);
-        this._rewardDisplay = (string)(target._rewardDisplay);
+        this._iD = target._iD;
+        this._checkName = target._checkName;
+        this._meshName = target._meshName;
+        this._timeLimit = target._timeLimit;
+        this._forwardId = target._forwardId;
+        this._rounds = target._rounds;
+        this._bossIcon = target._bossIcon;
+        this._bossExplain = target._bossExplain;
+        this._hitBack = target._hitBack;
+        this._hpWeight = target._hpWeight;
+        this._mpWeight = target._mpWeight;
+        this._hpBack = target._hpBack;
+        this._mpBack = target._mpBack;
+        this._rewardGold = target._rewardGold;
+        this._items = target._items;
+        this._rewardDisplay = target._rewardDisplay;
         this.OnCloneFinish();
     }
 }

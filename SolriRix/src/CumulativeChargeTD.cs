@@ -68,24 +68,24 @@ public class CumulativeChargeTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._describe = (string)(cells[1]);
-        this._picture = (string)(cells[2]);
-        this._rechargeAmount = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[3])));
-        this._coin = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[5])));
-        this._item = (string)(cells[6]);
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._describe = cells[1];
+        this._picture = cells[2];
+        this._rechargeAmount = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
+        this._coin = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
+        this._diamond = int.Parse(MethodTools.ParseReadEmpty(cells[5]));
+        this._item = cells[6];
     }
 
     public virtual void CloneTD(CumulativeChargeTD target)
     {
-        this._id = (int)(target._id);
-        this._describe = (string)(target._describe);
-        this._picture = (string)(target._picture);
-        this._rechargeAmount = (int)(target._rechargeAmount);
-        this._coin = (int)(target._coin);
-        this._diamond = (int)(target._diamond);
-        this._item = (string)(target._item);
+        this._id = target._id;
+        this._describe = target._describe;
+        this._picture = target._picture;
+        this._rechargeAmount = target._rechargeAmount;
+        this._coin = target._coin;
+        this._diamond = target._diamond;
+        this._item = target._item;
         this.OnCloneFinish();
     }
 }

@@ -88,28 +88,28 @@ public class DailyTaskTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._name = (string)(cells[1]);
-        this._description = (string)(cells[2]);
-        this._pathFunction = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[3])));
-        this._type = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._value = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[5])));
-        this._gold = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[6])));
-        this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[7])));
-        this._items = (string)(cells[8]);
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._name = cells[1];
+        this._description = cells[2];
+        this._pathFunction = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
+        this._type = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
+        this._value = int.Parse(MethodTools.ParseReadEmpty(cells[5]));
+        this._gold = int.Parse(MethodTools.ParseReadEmpty(cells[6]));
+        this._diamond = int.Parse(MethodTools.ParseReadEmpty(cells[7]));
+        this._items = cells[8];
     }
 
     public virtual void CloneTD(DailyTaskTD target)
     {
-        this._id = (int)(target._id);
-        this._name = (string)(target._name);
-        this._description = (string)(target._description);
-        this._pathFunction = (int)(target._pathFunction);
-        this._type = (int)(target._type);
-        this._value = (int)(target._value);
-        this._gold = (int)(target._gold);
-        this._diamond = (int)(target._diamond);
-        this._items = (string)(target._items);
+        this._id = target._id;
+        this._name = target._name;
+        this._description = target._description;
+        this._pathFunction = target._pathFunction;
+        this._type = target._type;
+        this._value = target._value;
+        this._gold = target._gold;
+        this._diamond = target._diamond;
+        this._items = target._items;
         this.OnCloneFinish();
     }
 }

@@ -59,22 +59,22 @@ public class EquipClearTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._quality = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._gold = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[1])));
-        this._value = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[2])));
-        this._useGoldUpRate = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[3]), System.Globalization.CultureInfo.InvariantCulture));
-        this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._useDiamondUpRate = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[5]), System.Globalization.CultureInfo.InvariantCulture));
+        this._quality = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._gold = int.Parse(MethodTools.ParseReadEmpty(cells[1]));
+        this._value = int.Parse(MethodTools.ParseReadEmpty(cells[2]));
+        this._useGoldUpRate = float.Parse(MethodTools.ParseReadEmpty(cells[3]), System.Globalization.CultureInfo.InvariantCulture);
+        this._diamond = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
+        this._useDiamondUpRate = float.Parse(MethodTools.ParseReadEmpty(cells[5]), System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public virtual void CloneTD(EquipClearTD target)
     {
-        this._quality = (int)(target._quality);
-        this._gold = (int)(target._gold);
-        this._value = (int)(target._value);
-        this._useGoldUpRate = (float)(target._useGoldUpRate);
-        this._diamond = (int)(target._diamond);
-        this._useDiamondUpRate = (float)(target._useDiamondUpRate);
+        this._quality = target._quality;
+        this._gold = target._gold;
+        this._value = target._value;
+        this._useGoldUpRate = target._useGoldUpRate;
+        this._diamond = target._diamond;
+        this._useDiamondUpRate = target._useDiamondUpRate;
         this.OnCloneFinish();
     }
 }

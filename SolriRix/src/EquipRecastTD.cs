@@ -23,14 +23,14 @@ public class EquipRecastTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._quality = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[1])));
+        this._quality = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._diamond = int.Parse(MethodTools.ParseReadEmpty(cells[1]));
     }
 
     public virtual void CloneTD(EquipRecastTD target)
     {
-        this._quality = (int)(target._quality);
-        this._diamond = (int)(target._diamond);
+        this._quality = target._quality;
+        this._diamond = target._diamond;
         this.OnCloneFinish();
     }
 }

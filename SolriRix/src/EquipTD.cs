@@ -224,58 +224,58 @@ public class EquipTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._name = (string)(cells[1]);
-        this._icon = (string)(cells[2]);
-        this._dropType = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[3])));
-        this._career = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
-        this._type = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[5])));
-        this._position = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[6])));
-        this._level = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[7])));
-        this._quality = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[8])));
-        this._suitId = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[9])));
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._name = cells[1];
+        this._icon = cells[2];
+        this._dropType = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
+        this._career = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
+        this._type = int.Parse(MethodTools.ParseReadEmpty(cells[5]));
+        this._position = int.Parse(MethodTools.ParseReadEmpty(cells[6]));
+        this._level = int.Parse(MethodTools.ParseReadEmpty(cells[7]));
+        this._quality = int.Parse(MethodTools.ParseReadEmpty(cells[8]));
+        this._suitId = int.Parse(MethodTools.ParseReadEmpty(cells[9]));
         this._canSell = cells[10].Equals("TRUE") ? true : false;
-        this._sellGold = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[11])));
-        this._resolveGold = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[12])));
-        this._resolveItems = (string)(cells[13]);
-        this._punchNumber = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[14])));
-        this._basePropId = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[15])));
-        this._propType = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[16])));
-        this._propRange = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[17])));
-        this._specialPropIds = (string)(cells[18]);
-        this._minAttrNumber = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[19])));
-        this._maxAttrNumber = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[20])));
-        this._valueProps = (string)(cells[21]);
-        this._fixedAttributes = (string)(cells[22]);
-        this._limit = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[23])));
+        this._sellGold = int.Parse(MethodTools.ParseReadEmpty(cells[11]));
+        this._resolveGold = int.Parse(MethodTools.ParseReadEmpty(cells[12]));
+        this._resolveItems = cells[13];
+        this._punchNumber = int.Parse(MethodTools.ParseReadEmpty(cells[14]));
+        this._basePropId = int.Parse(MethodTools.ParseReadEmpty(cells[15]));
+        this._propType = int.Parse(MethodTools.ParseReadEmpty(cells[16]));
+        this._propRange = int.Parse(MethodTools.ParseReadEmpty(cells[17]));
+        this._specialPropIds = cells[18];
+        this._minAttrNumber = int.Parse(MethodTools.ParseReadEmpty(cells[19]));
+        this._maxAttrNumber = int.Parse(MethodTools.ParseReadEmpty(cells[20]));
+        this._valueProps = cells[21];
+        this._fixedAttributes = cells[22];
+        this._limit = int.Parse(MethodTools.ParseReadEmpty(cells[23]));
     }
 
     public virtual void CloneTD(EquipTD target)
     {
-        this._id = (int)(target._id);
-        this._name = (string)(target._name);
-        this._icon = (string)(target._icon);
-        this._dropType = (int)(target._dropType);
-        this._career = (int)(target._career);
-        this._type = (int)(target._type);
-        this._position = (int)(target._position);
-        this._level = (int)(target._level);
-        this._quality = (int)(target._quality);
-        this._suitId = (int)(target._suitId);
-        this._canSell = (bool)(target._canSell);
-        this._sellGold = (int)(target._sellGold);
-        this._resolveGold = (int)(target._resolveGold);
-        this._resolveItems = (string)(target._resolveItems);
-        this._punchNumber = (int)(target._punchNumber);
-        this._basePropId = (int)(target._basePropId);
-        this._propType = (int)(target._propType);
-        this._propRange = (int)(target._propRange);
-        this._specialPropIds = (string)(target._specialPropIds);
-        this._minAttrNumber = (int)(target._minAttrNumber);
-        this._maxAttrNumber = (int)(target._maxAttrNumber);
-        this._valueProps = (string)(target._valueProps);
-        this._fixedAttributes = (string)(target._fixedAttributes);
-        this._limit = (int)(target._limit);
+        this._id = target._id;
+        this._name = target._name;
+        this._icon = target._icon;
+        this._dropType = target._dropType;
+        this._career = target._career;
+        this._type = target._type;
+        this._position = target._position;
+        this._level = target._level;
+        this._quality = target._quality;
+        this._suitId = target._suitId;
+        this._canSell = target._canSell;
+        this._sellGold = target._sellGold;
+        this._resolveGold = target._resolveGold;
+        this._resolveItems = target._resolveItems;
+        this._punchNumber = target._punchNumber;
+        this._basePropId = target._basePropId;
+        this._propType = target._propType;
+        this._propRange = target._propRange;
+        this._specialPropIds = target._specialPropIds;
+        this._minAttrNumber = target._minAttrNumber;
+        this._maxAttrNumber = target._maxAttrNumber;
+        this._valueProps = target._valueProps;
+        this._fixedAttributes = target._fixedAttributes;
+        this._limit = target._limit;
         this.OnCloneFinish();
     }
 }

@@ -50,20 +50,20 @@ public class EquipUpgradeTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._quality = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._diamond = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[1])));
-        this._itemId = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[2])));
-        this._numbers = (string)(cells[3]);
-        this._golds = (string)(cells[4]);
+        this._quality = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._diamond = int.Parse(MethodTools.ParseReadEmpty(cells[1]));
+        this._itemId = int.Parse(MethodTools.ParseReadEmpty(cells[2]));
+        this._numbers = cells[3];
+        this._golds = cells[4];
     }
 
     public virtual void CloneTD(EquipUpgradeTD target)
     {
-        this._quality = (int)(target._quality);
-        this._diamond = (int)(target._diamond);
-        this._itemId = (int)(target._itemId);
-        this._numbers = (string)(target._numbers);
-        this._golds = (string)(target._golds);
+        this._quality = target._quality;
+        this._diamond = target._diamond;
+        this._itemId = target._itemId;
+        this._numbers = target._numbers;
+        this._golds = target._golds;
         this.OnCloneFinish();
     }
 }

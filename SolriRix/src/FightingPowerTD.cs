@@ -52,20 +52,20 @@ public class FightingPowerTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._value = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[1])));
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._value = int.Parse(MethodTools.ParseReadEmpty(cells[1]));
         this._useEquipLevel = cells[2].Equals("TRUE") ? true : false;
         this._usePlayerLevel = cells[3].Equals("TRUE") ? true : false;
-        this._careerValue = (float)(float.Parse(MethodTools.ParseReadEmpty(cells[4])));
+        this._careerValue = float.Parse(MethodTools.ParseReadEmpty(cells[4]));
     }
 
     public virtual void CloneTD(FightingPowerTD target)
     {
-        this._id = (int)(target._id);
-        this._value = (int)(target._value);
-        this._useEquipLevel = (bool)(target._useEquipLevel);
-        this._usePlayerLevel = (bool)(target._usePlayerLevel);
-        this._careerValue = (float)(target._careerValue);
+        this._id = target._id;
+        this._value = target._value;
+        this._useEquipLevel = target._useEquipLevel;
+        this._usePlayerLevel = target._usePlayerLevel;
+        this._careerValue = target._careerValue;
         this.OnCloneFinish();
     }
 }

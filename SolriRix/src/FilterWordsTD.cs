@@ -41,18 +41,18 @@ public class FilterWordsTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._name = (string)(cells[1]);
-        this._isChat = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[2])));
-        this._isPlayerName = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[3])));
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._name = cells[1];
+        this._isChat = int.Parse(MethodTools.ParseReadEmpty(cells[2]));
+        this._isPlayerName = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
     }
 
     public virtual void CloneTD(FilterWordsTD target)
     {
-        this._id = (int)(target._id);
-        this._name = (string)(target._name);
-        this._isChat = (int)(target._isChat);
-        this._isPlayerName = (int)(target._isPlayerName);
+        this._id = target._id;
+        this._name = target._name;
+        this._isChat = target._isChat;
+        this._isPlayerName = target._isPlayerName;
         this.OnCloneFinish();
     }
 }

@@ -68,24 +68,24 @@ public class FirstChargeTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._name = (string)(cells[1]);
-        this._banner = (string)(cells[2]);
-        this._describe = (string)(cells[3]);
-        this._picture = (string)(cells[4]);
-        this._coin = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[5])));
-        this._item = (string)(cells[6]);
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._name = cells[1];
+        this._banner = cells[2];
+        this._describe = cells[3];
+        this._picture = cells[4];
+        this._coin = int.Parse(MethodTools.ParseReadEmpty(cells[5]));
+        this._item = cells[6];
     }
 
     public virtual void CloneTD(FirstChargeTD target)
     {
-        this._id = (int)(target._id);
-        this._name = (string)(target._name);
-        this._banner = (string)(target._banner);
-        this._describe = (string)(target._describe);
-        this._picture = (string)(target._picture);
-        this._coin = (int)(target._coin);
-        this._item = (string)(target._item);
+        this._id = target._id;
+        this._name = target._name;
+        this._banner = target._banner;
+        this._describe = target._describe;
+        this._picture = target._picture;
+        this._coin = target._coin;
+        this._item = target._item;
         this.OnCloneFinish();
     }
 }

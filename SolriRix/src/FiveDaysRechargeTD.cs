@@ -77,26 +77,26 @@ public class FiveDaysRechargeTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._describe = (string)(cells[1]);
-        this._picture = (string)(cells[2]);
-        this._rechargeDay = (string)(cells[3]);
-        this._rechargeAmount = (string)(cells[4]);
-        this._coin = (string)(cells[5]);
-        this._diamond = (string)(cells[6]);
-        this._item = (string)(cells[7]);
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._describe = cells[1];
+        this._picture = cells[2];
+        this._rechargeDay = cells[3];
+        this._rechargeAmount = cells[4];
+        this._coin = cells[5];
+        this._diamond = cells[6];
+        this._item = cells[7];
     }
 
     public virtual void CloneTD(FiveDaysRechargeTD target)
     {
-        this._id = (int)(target._id);
-        this._describe = (string)(target._describe);
-        this._picture = (string)(target._picture);
-        this._rechargeDay = (string)(target._rechargeDay);
-        this._rechargeAmount = (string)(target._rechargeAmount);
-        this._coin = (string)(target._coin);
-        this._diamond = (string)(target._diamond);
-        this._item = (string)(target._item);
+        this._id = target._id;
+        this._describe = target._describe;
+        this._picture = target._picture;
+        this._rechargeDay = target._rechargeDay;
+        this._rechargeAmount = target._rechargeAmount;
+        this._coin = target._coin;
+        this._diamond = target._diamond;
+        this._item = target._item;
         this.OnCloneFinish();
     }
 }

@@ -50,20 +50,20 @@ public class FunctionOpeningTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._function = (string)(cells[1]);
-        this._level = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[2])));
-        this._stageId = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[3])));
-        this._guideId = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[4])));
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._function = cells[1];
+        this._level = int.Parse(MethodTools.ParseReadEmpty(cells[2]));
+        this._stageId = int.Parse(MethodTools.ParseReadEmpty(cells[3]));
+        this._guideId = int.Parse(MethodTools.ParseReadEmpty(cells[4]));
     }
 
     public virtual void CloneTD(FunctionOpeningTD target)
     {
-        this._id = (int)(target._id);
-        this._function = (string)(target._function);
-        this._level = (int)(target._level);
-        this._stageId = (int)(target._stageId);
-        this._guideId = (int)(target._guideId);
+        this._id = target._id;
+        this._function = target._function;
+        this._level = target._level;
+        this._stageId = target._stageId;
+        this._guideId = target._guideId;
         this.OnCloneFinish();
     }
 }

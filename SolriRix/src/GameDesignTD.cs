@@ -34,16 +34,16 @@ public class GameDesignTD : TabledataRow
 
     public override void ParseRead(string[] cells)
     {
-        this._id = (int)(int.Parse(MethodTools.ParseReadEmpty(cells[0])));
-        this._name = (string)(cells[1]);
-        this._value = (string)(cells[2]);
+        this._id = int.Parse(MethodTools.ParseReadEmpty(cells[0]));
+        this._name = cells[1];
+        this._value = cells[2];
     }
 
     public virtual void CloneTD(GameDesignTD target)
     {
-        this._id = (int)(target._id);
-        this._name = (string)(target._name);
-        this._value = (string)(target._value);
+        this._id = target._id;
+        this._name = target._name;
+        this._value = target._value;
         this.OnCloneFinish();
     }
 }
