@@ -50,11 +50,11 @@ public class GameApplication : MonoBehaviour
     void OnApplicationFocus(bool focus)
     {
         Debugger.Log("OnApplicationFocus:" + focus);
-        // Losing focus ends the analytics session and records when the pause began; regaining
-        // focus schedules a reminder 30 seconds ahead and restarts tracking.
+        // Losing focus schedules a reminder 30 seconds ahead, ends the analytics session and records
+        // when the pause began; regaining focus clears the reminder and restarts tracking.
         if (!focus)
         {
-            NotificationServiceManager.CleanNotification();
+            NotificationServiceManager.NotificationMessage("你已经有半分钟没有上线了！快来玩游戏啊！", System.DateTime.Now.AddSeconds(30), false);
             //设置暂停时间
             if (BattleSystem.Instance != null)
             {
@@ -67,7 +67,7 @@ public class GameApplication : MonoBehaviour
         }
         else
         {
-            NotificationServiceManager.NotificationMessage("你已经有半分钟没有上线了！快来玩游戏啊！", System.DateTime.Now.AddSeconds(30), false);
+            NotificationServiceManager.CleanNotification();
             if (BattleSystem.Instance != null)
             {
                 BattleSystem.Instance.GetPauseTime();

@@ -79,6 +79,7 @@ public class PlayerEquip
     {
         int pos = (int)equip.Position;
         mEquipIds[pos - equipBaseIndex] = equip.id;
+        CheckIsActiveSkill();
     }
 
     /// <summary>
@@ -175,6 +176,7 @@ public class PlayerEquip
                 if (mEquipIds[i].Equals(id))
                 {
                     mEquipIds[i] = null;
+                    CheckIsActiveSkill();
                     break;
                 }
             }

@@ -31,14 +31,10 @@ public class RangeBullet : BattleSkillOjbect
         {
             BattleActor b = colliders[i].GetComponent<BattleActor>();
 
-            // The damage pass repeats once per extra effect, so two extra effects hit each target
-            // twice and an empty list deals no damage at all.
-            for (int j = 0; j < m_Skill.arr_ExtraEffect.Length; j++)
-            {
-                m_Skill.ImpExtraEffect_BeforeATK(b);
-                BattleSkill.ImplSingleDamage(this.gameObject, m_Caster, b, m_Skill);
-                m_Skill.ImpExtraEffect_AfterATK(b);
-            }
+            // Each target is hit once; the extra effects run over their own list before and after.
+            m_Skill.ImpExtraEffect_BeforeATK(b);
+            BattleSkill.ImplSingleDamage(this.gameObject, m_Caster, b, m_Skill);
+            m_Skill.ImpExtraEffect_AfterATK(b);
         }
 
         // The object is removed two seconds after the hit, leaving time for the bullet effect to

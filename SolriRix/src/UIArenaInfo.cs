@@ -66,20 +66,20 @@ public class UIArenaInfo : UIWindow
         GameObject win = null, fail = null;
         UISprite sp_Flag = null;
         UILabel lab_Flag = null;
-        // For a win the "win" child is hidden, and for anything else the "fail" child is hidden.
+        // For a win the "fail" child is hidden, and for anything else the "win" child is hidden.
         if (notice.result == ArenaNoticeType.ChallengeSuccess || notice.result == ArenaNoticeType.DefensiveSuccess)
-        {
-            QUtil.FindTo(go.transform, "win", ref win);
-            win.SetActive(false);
-        }
-        else
         {
             QUtil.FindTo(go.transform, "fail", ref fail);
             fail.SetActive(false);
         }
+        else
+        {
+            QUtil.FindTo(go.transform, "win", ref win);
+            win.SetActive(false);
+        }
         QUtil.FindTo<UISprite>(go.transform, "Flag", ref sp_Flag);
         QUtil.FindTo<UILabel>(go.transform, "Flag/Label", ref lab_Flag);
-        // The two Unchanged results get the red Challenge flag. Every other result gets the green
+        // The two Challenge results get the red Challenge flag. Every other result gets the green
         // Defence flag.
         if (notice.result == ArenaNoticeType.ChallengeSuccess || notice.result == ArenaNoticeType.ChallengeFailed)
         {

@@ -94,6 +94,7 @@ public class UIRank : UIWindow
 		switch (this.mOptionIndex)
 		{
 		case 0:
+			GameUIExtend.TextLocalize(this.titles[2], "titlePower", new object[0]);
 			// A null list means nothing is cached yet, so a request is sent and the notify handler
 			// draws it later. Otherwise the cached list is drawn at once.
 			if (Singleton<RanksMgr>.Instance.mArenaRank == null)

@@ -37,14 +37,14 @@ public static class ViewTweens
             // Turns on anchorOffset on a UIPanel so anchors follow the moving or scaling panel.
             panel.anchorOffset = true;
         }
+        // TweenScale.Begin reuses the component that exists, so callbacks from earlier plays
+        // are cleared to keep them from firing again.
+        if (tween.onFinished.Count > 0)
+        {
+            tween.onFinished.Clear();
+        }
         if (playFinish != null)
         {
-            // TweenScale.Begin reuses the component that exists, so callbacks from earlier plays
-            // are cleared to keep them from firing again.
-            if (tween.onFinished.Count > 0)
-            {
-                tween.onFinished.Clear();
-            }
             tween.SetOnFinished(playFinish);
         }
     }

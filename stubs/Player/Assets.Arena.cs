@@ -14,6 +14,8 @@ namespace Player
             ["UIRank/option/btn_passStage"] = "GameButton",
             ["UIRank/option/btn_level"] = "GameButton",
             ["UIRank/Prefabs/item"] = "RankListItem",
+            ["UIArenaInfo/Prefabs/Item/win"] = "",
+            ["UIArenaInfo/Prefabs/Item/fail"] = "",
             ["UIExpedition/SelectView/UIGrid/item0"] = "ExpeditionButtonItem",
             ["UIExpedition/SelectView/UIGrid/item1"] = "ExpeditionButtonItem",
             ["UIExpedition/SelectView/UIGrid/item2"] = "ExpeditionButtonItem",

@@ -16,6 +16,9 @@ public class ArenaTests
     /// <summary>UIArenaInfo's rows, newest first (each row is named after its notice's id).</summary>
     static string[] Notices() => Play.Show("UIArenaInfo/Scroll View/Grid").Split('\n').Where(l => l.Contains("/lab_Text")).Select(l => l.Split('"')[1]).ToArray();
 
+    /// <summary>The marker each row of UIArenaInfo shows, "win" or "fail", newest first.</summary>
+    static string[] Markers() => Play.Show("UIArenaInfo/Scroll View/Grid").Split('\n').Where(l => l.EndsWith("/win") || l.EndsWith("/fail")).Select(l => l.Substring(l.LastIndexOf('/') + 1)).ToArray();
+
     static string[] Cards() => Enumerable.Range(1, 3).Select(i => Play.Label($"UIArena/Player_{i}/Labs/lab_name")).ToArray();
 
     /// <summary>A fight against the copy of a role, whose HP is set on the server first.</summary>
@@ -93,15 +96,18 @@ public class ArenaTests
         Play.Click("UIArenaRewardPopup/btn_ok");
         Play.Click("UIArena/btn_battleInfo");
         Assert.Equal(new[] { "你挑战N1b胜利，排名升至" + foeRank, "你挑战N1c失败，排名不变" }, Notices().Select(n => n.Substring(n.IndexOf('你'))));
+        Assert.Equal(new[] { "win", "fail" }, Markers());
 
         Play.EnterAgain("N1b");
         Home("btn_jingjichang");
         Play.Click("UIArena/btn_battleInfo");
         Assert.EndsWith("N1挑战你胜利，排名降至" + rank, Notices().Single());
+        Assert.Equal("fail", Markers().Single());
         Play.EnterAgain("N1c");
         Home("btn_jingjichang");
         Play.Click("UIArena/btn_battleInfo");
         Assert.EndsWith("N1挑战你失败，排名不变", Notices().Single());
+        Assert.Equal("win", Markers().Single());
     }
 
     /// <summary>On a server with one role robots fill the three cards; a win over one, ranked lower, moves no rank and tells of none.</summary>
@@ -142,6 +148,7 @@ public class ArenaTests
             else Assert.Contains(rows, l => l.Contains("/value2  [label \"[392109]00:30[-]\"]"));
         }
         Assert.Equal("我的排名 " + Role("R1").ArenaRanking, Play.Label("UIRank/rankContainer/lab_myRank"));
+        Assert.Equal("战斗力", Play.Label("UIRank/rankContainer/lab_title_2"));
     }
 
     [Fact]
