@@ -143,32 +143,6 @@ public class BattleTests
         }
     }
 
-    /// <summary>The range skill (102) hits each target in its line once, whether it has no extra effect or two.</summary>
-    [Fact]
-    public void J9_ARangeSkillHitsEachTargetOnceWhateverItsExtraEffects()
-    {
-        Enter("j9range");
-        Play.Wait(2);
-        BattleSystem.Instance.GameState = GameState.Pause;
-        var player = (BattleActor)BattleActorMgr.Instance.ActorPlayer;
-        var monster = BattleSystem.Instance.MonsterBattacks.CreatedMonsters.First(m => m.Alive);
-        player.Attributes.GetAttr(BattleAttribute.AttrType.HitValue).val = 100;
-        monster.Attributes.GetAttr(BattleAttribute.AttrType.DodgeValue).val = 0;
-        monster.Attributes.GetAttr(BattleAttribute.AttrType.MaxHP).val = 100000;
-        monster.HP = 100000;
-        monster.transform.position = player.GetBone(NodePoint.Center).position + player.transform.forward * 2;
-        foreach (int effects in new[] { 0, 2 })
-        {
-            var skill = (SkillRangeDamage)BattleSkillManager.Instance.CreateSkillInstance(102, player, Vector3.zero);
-            skill.arr_ExtraEffect = Enumerable.Repeat(skill.arr_ExtraEffect[0], effects).ToArray();
-            int hp = monster.HP;
-            skill.CreateBullet();
-            Play.Wait(0.1f);
-            Assert.True(skill.SingleDamage > 0);
-            Assert.Equal(skill.SingleDamage, hp - monster.HP);
-        }
-    }
-
     [Fact]
     public void J9_ASkillLearnedForGoldIsEquippedAndSaved()
     {
@@ -323,7 +297,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void DamageThroughImplSingleDamageTakesTheCriticalAndBlockBranches()
+    public void DamageThroughImplSingleDamageTakesTheCriticalAndBlockBranchesAndARangeSkillHitsEachTargetOnce()
     {
         Enter("damage");
         Play.Wait(2);
@@ -357,5 +331,20 @@ public class BattleTests
         hp = monster.HP;
         BattleSkill.ImplSingleDamage(null, player, monster, BattleSkillManager.Instance.CreateSkillInstance(101, player, Vector3.zero));
         Assert.DoesNotContain(GameString.SetStringColor((hp - monster.HP).ToString(), GameString.eColor.HURT_Crit), Play.Show("HurtParent"));
+
+        // The range skill (102) hits a monster in its line once, whether it has no extra effect or two.
+        monster.Attributes.GetAttr(BattleAttribute.AttrType.MaxHP).val = 100000;
+        monster.HP = 100000;
+        monster.transform.position = player.GetBone(NodePoint.Center).position + player.transform.forward * 2;
+        foreach (int effects in new[] { 0, 2 })
+        {
+            var skill = (SkillRangeDamage)BattleSkillManager.Instance.CreateSkillInstance(102, player, Vector3.zero);
+            skill.arr_ExtraEffect = Enumerable.Repeat(skill.arr_ExtraEffect[0], effects).ToArray();
+            hp = monster.HP;
+            skill.CreateBullet();
+            Play.Wait(0.1f);
+            Assert.True(skill.SingleDamage > 0);
+            Assert.Equal(skill.SingleDamage, hp - monster.HP);
+        }
     }
 }
